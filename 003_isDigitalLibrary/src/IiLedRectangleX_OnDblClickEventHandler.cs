@@ -1,0 +1,11 @@
+namespace isDigitalLibrary
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Hidden from COM and from type-library browsers. The empty signature matches the dispatch
+    /// event it wraps and must not gain parameters.
+    /// </summary>
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public delegate void IiLedRectangleXEvents_OnDblClickEventHandler();
+}

@@ -1,0 +1,11 @@
+namespace isDigitalLibrary
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Unlike the down and up handlers, move carries no Button argument, so there are only three
+    /// parameters.
+    /// </summary>
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public delegate void IiLedRectangleXEvents_OnMouseMoveEventHandler([In] short Shift, [In] int X, [In] int Y);
+}

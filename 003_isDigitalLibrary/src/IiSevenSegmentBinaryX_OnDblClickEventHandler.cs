@@ -1,0 +1,7 @@
+namespace isDigitalLibrary
+{
+    using System.Runtime.InteropServices;
+
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public delegate void IiSevenSegmentBinaryXEvents_OnDblClickEventHandler();
+}

@@ -1,0 +1,7 @@
+namespace isDigitalLibrary
+{
+    using System.Runtime.InteropServices;
+
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public delegate void IiSevenSegmentCharacterXEvents_OnMouseMoveEventHandler([In] short Shift, [In] int X, [In] int Y);
+}

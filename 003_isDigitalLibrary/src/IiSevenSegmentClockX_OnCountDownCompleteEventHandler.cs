@@ -1,0 +1,10 @@
+namespace isDigitalLibrary
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Takes no arguments, matching OnCountDownComplete at DispId 4.
+    /// </summary>
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public delegate void IiSevenSegmentClockXEvents_OnCountDownCompleteEventHandler();
+}
