@@ -8,7 +8,7 @@ namespace isAnalogLibrary
     /// Events arrive through IDispatch::Invoke and are matched by DispId alone, so each DispId must
     /// equal the one in the control's type library. Member order here does not matter.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsDispatch), Guid("C5412DE5-2E2F-11D3-85BF-00105AC8B715"), TypeLibType((short)0x1000)]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("C5412DE5-2E2F-11D3-85BF-00105AC8B715"), TypeLibType((short)0x1000)]
     public interface IiLinearGaugeXEvents
     {
         /// <summary>
@@ -87,7 +87,7 @@ namespace isAnalogLibrary
     /// This is a dispinterface with flags 0x1000, dispatchable only. The host implements it as an
     /// event sink, and the control calls it by DispId.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsDispatch), TypeLibType((short)0x1000), Guid("C5412E26-2E2F-11D3-85BF-00105AC8B715")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType((short)0x1000), Guid("C5412E26-2E2F-11D3-85BF-00105AC8B715")]
     public interface IiOdometerXEvents
     {
         
@@ -133,7 +133,7 @@ namespace isAnalogLibrary
     [DispId(0x1a), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
     void Unlock();
     }
-    [TypeLibType((short)0x1000), InterfaceType(ComInterfaceType.InterfaceIsDispatch), ComImport, Guid("C5412E31-2E2F-11D3-85BF-00105AC8B715")]
+    [TypeLibType((short)0x1000), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport, Guid("C5412E31-2E2F-11D3-85BF-00105AC8B715")]
     public interface IiSevenSegmentAnalogXEvents
     {
         
@@ -185,7 +185,7 @@ namespace isAnalogLibrary
     /// DispIds in this sink are not in declaration order (2, 4, 5, … then 1, 3). This is valid only
     /// because dispatch is by DispId. Do not renumber them to match the order.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsDispatch), TypeLibType((short)0x1000), Guid("C5412E04-2E2F-11D3-85BF-00105AC8B715")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType((short)0x1000), Guid("C5412E04-2E2F-11D3-85BF-00105AC8B715")]
     public interface IiSliderXEvents
     {
         
@@ -242,106 +242,106 @@ namespace isAnalogLibrary
     void OnPositionChangeUser();
     }
     /// <summary>
-    /// Delegate types for the event sinks' members, hidden (TypeLibType 16) and not exposed to COM.
+    /// Delegate types for the event sinks' members, not exposed to COM.
     /// Each signature must match its sink method exactly, including In and Out and BStr marshaling.
     /// </summary>
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnClickEventHandler();
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnCurrentMaxChangeEventHandler();
 
-    [TypeLibType((short)16), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnCurrentMinChangeEventHandler();
 
     /// <summary>
     /// The ref string must stay ref with BStr marshaling, as on the sink method. Otherwise a
     /// handler's replacement label text is not returned.
     /// </summary>
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnCustomizeTickLabelEventHandler([In] int Index, [MarshalAs(UnmanagedType.BStr), In, Out] ref string DisplayText);
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnDblClickEventHandler();
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnMouseDownEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnMouseMoveEventHandler([In] short Shift, [In] int X, [In] int Y);
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnMouseUpEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnPositionChangeEventHandler();
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnPositionOverLimitEventHandler([In] int LimitIndex);
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnPositionOverMaxEventHandler();
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnPositionUnderLimitEventHandler([In] int LimitIndex);
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiLinearGaugeXEvents_OnPositionUnderMinEventHandler();
 
     /// <summary>
     /// Odometer handlers cover only OnChange, click and mouse events, matching its sink. It has no
     /// limit or tick-label events.
     /// </summary>
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiOdometerXEvents_OnChangeEventHandler();
 
-    [TypeLibType((short)16), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IiOdometerXEvents_OnClickEventHandler();
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiOdometerXEvents_OnDblClickEventHandler();
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiOdometerXEvents_OnMouseDownEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 
-    [TypeLibType((short)16), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IiOdometerXEvents_OnMouseMoveEventHandler([In] short Shift, [In] int X, [In] int Y);
 
-    [TypeLibType((short)16), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IiOdometerXEvents_OnMouseUpEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentAnalogXEvents_OnClickEventHandler();
 
-    [TypeLibType((short)16), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentAnalogXEvents_OnDblClickEventHandler();
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentAnalogXEvents_OnMouseDownEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentAnalogXEvents_OnMouseMoveEventHandler([In] short Shift, [In] int X, [In] int Y);
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentAnalogXEvents_OnMouseUpEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 
     /// <summary>
     /// The seven-segment value event is OnValueChange (DispId 1), not OnPositionChange as on the
     /// gauge and slider.
     /// </summary>
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentAnalogXEvents_OnValueChangeEventHandler();
 
     /// <summary>
     /// Delegates are declared only for the slider's click and current min and max events. Its other
     /// sink members have no handler type here.
     /// </summary>
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiSliderXEvents_OnClickEventHandler();
 
-    [TypeLibType((short)16), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IiSliderXEvents_OnCurrentMaxChangeEventHandler();
 
-    [ComVisible(false), TypeLibType((short)16)]
+    [ComVisible(false)]
     public delegate void IiSliderXEvents_OnCurrentMinChangeEventHandler();
 }

@@ -6,6 +6,6 @@ namespace isDigitalLibrary
     /// Hidden from COM and from type-library browsers. The empty signature matches the dispatch
     /// event it wraps and must not gain parameters.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void IiLedRectangleXEvents_OnDblClickEventHandler();
 }

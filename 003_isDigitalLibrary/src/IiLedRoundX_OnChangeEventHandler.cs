@@ -5,6 +5,6 @@ namespace isDigitalLibrary
     /// <summary>
     /// Hidden from COM so that only the managed event wrapper exposes it.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void IiLedRoundXEvents_OnChangeEventHandler();
 }

@@ -5,6 +5,6 @@ namespace isDigitalLibrary
     /// <summary>
     /// Takes no arguments, so the new value has to be read back from the control itself.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentBinaryXEvents_OnValueChangeEventHandler();
 }

@@ -2,6 +2,6 @@ namespace isDigitalLibrary
 {
     using System.Runtime.InteropServices;
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentCharacterXEvents_OnMouseDownEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 }

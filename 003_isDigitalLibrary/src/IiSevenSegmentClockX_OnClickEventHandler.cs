@@ -2,6 +2,6 @@ namespace isDigitalLibrary
 {
     using System.Runtime.InteropServices;
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentClockXEvents_OnClickEventHandler();
 }

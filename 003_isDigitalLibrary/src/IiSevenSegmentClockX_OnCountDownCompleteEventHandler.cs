@@ -5,6 +5,6 @@ namespace isDigitalLibrary
     /// <summary>
     /// Takes no arguments, matching OnCountDownComplete at DispId 4.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentClockXEvents_OnCountDownCompleteEventHandler();
 }

@@ -2,6 +2,6 @@ namespace isDigitalLibrary
 {
     using System.Runtime.InteropServices;
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void IiSevenSegmentClockXEvents_OnMouseMoveEventHandler([In] short Shift, [In] int X, [In] int Y);
 }
