@@ -91,7 +91,7 @@ namespace VScope
 
         internal void OpenFile()
         {
-            byte[] buffer = UTF8Encoding.ASCII.GetBytes(File);
+            byte[] buffer = UTF8Encoding.ASCII.GetBytes(File + "\0");
             // Reopens by the stored path without changing Open or checking the returned handle.
             Handle = dfaOpen(buffer, dfaSourceDataT.dfaSourceData_File_Descriptor);
         }
@@ -105,7 +105,7 @@ namespace VScope
                 throw new Exception("Must close the file before opening a new one");
             }
 
-            byte[] buffer = UTF8Encoding.ASCII.GetBytes(FileName);
+            byte[] buffer = UTF8Encoding.ASCII.GetBytes(FileName + "\0");
             Handle = dfaOpen(buffer, dfaSourceDataT.dfaSourceData_File_Descriptor);
             // dfaOpen returns a negative error code instead of a handle on failure, and that code
             // is cast to dfaErrorT for the message.
@@ -152,7 +152,7 @@ namespace VScope
         {
             bool Changed = false;
 
-            byte[] buffer = UTF8Encoding.ASCII.GetBytes(File);
+            byte[] buffer = UTF8Encoding.ASCII.GetBytes(File + "\0");
             Handle = dfaOpen(buffer, dfaSourceDataT.dfaSourceData_File_Descriptor);
             if (Handle < 0)
             {
@@ -211,7 +211,7 @@ namespace VScope
         /// </summary>
         internal void Refresh()
         {
-            byte[] buffer = UTF8Encoding.ASCII.GetBytes(File);
+            byte[] buffer = UTF8Encoding.ASCII.GetBytes(File + "\0");
             Handle = dfaOpen(buffer, dfaSourceDataT.dfaSourceData_File_Descriptor);
             if (Handle < 0)
             {
