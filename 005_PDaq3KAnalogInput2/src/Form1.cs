@@ -761,6 +761,7 @@ public class Form1 : Form {
         // Arm starts the acquisition under the software start trigger; the timer is enabled only
         // after Arm succeeds, so a failed start does not poll the data store.
         pAcq.Arm();
+        MyLastScanCount = 0;
         Status.Text = "System Started...Ready...!";
         DaqStart.Enabled = false;
         DaqStop.Enabled = true;
