@@ -19,7 +19,7 @@ using Microsoft.VisualBasic.Logging;
 
 using Scope=VScope.Scope;
 using AxprineRen;
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 
 
 namespace VScope
@@ -78,8 +78,8 @@ namespace VScope
         internal System.Windows.Forms.ContextMenu contextMenu8;
         private System.Windows.Forms.MenuItem menuItem30;
         private System.Windows.Forms.ToolBarButton toolBarButton23;
-        public WeifenLuo.WinFormsUI.DockPanel dockPanel1;
-        private WeifenLuo.WinFormsUI.DockContent ScopeViewer;
+        public WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel1;
+        private WeifenLuo.WinFormsUI.Docking.DockContent ScopeViewer;
         private System.Windows.Forms.Panel panel1;
         internal System.Windows.Forms.ToolBarButton toolBarButton21;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
@@ -436,8 +436,8 @@ namespace VScope
             this.contextMenu7 = new System.Windows.Forms.ContextMenu();
             this.menuItem29 = new System.Windows.Forms.MenuItem();
             this.menuItem34 = new System.Windows.Forms.MenuItem();
-            this.dockPanel1 = new WeifenLuo.WinFormsUI.DockPanel();
-            this.ScopeViewer = new WeifenLuo.WinFormsUI.DockContent();
+            this.dockPanel1 = new WeifenLuo.WinFormsUI.Docking.DockPanel();
+            this.ScopeViewer = new WeifenLuo.WinFormsUI.Docking.DockContent();
             this.panel1 = new System.Windows.Forms.Panel();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.ScanListTreeView = new VScope.MSTreeView();
@@ -1149,6 +1149,7 @@ namespace VScope
             // 
             // dockPanel1
             // 
+            this.dockPanel1.Theme = new PlainTheme();
             this.dockPanel1.ActiveAutoHideContent = null;
             this.dockPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dockPanel1.DockLeftPortion = 0.2D;
@@ -1165,9 +1166,9 @@ namespace VScope
             this.ScopeViewer.ClientSize = new System.Drawing.Size(774, 556);
             this.ScopeViewer.CloseButton = false;
             this.ScopeViewer.Controls.Add(this.panel1);
-            this.ScopeViewer.DockableAreas = WeifenLuo.WinFormsUI.DockAreas.Document;
+            this.ScopeViewer.DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Document;
             this.ScopeViewer.DockPanel = this.dockPanel1;
-            this.ScopeViewer.DockState = WeifenLuo.WinFormsUI.DockState.Document;
+            this.ScopeViewer.DockState = WeifenLuo.WinFormsUI.Docking.DockState.Document;
             this.ScopeViewer.FloatPane = null;
             this.ScopeViewer.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.ScopeViewer.IsFloat = false;
@@ -1178,7 +1179,7 @@ namespace VScope
             this.ScopeViewer.TabPageContextMenu = this.contextMenu7;
             this.ScopeViewer.Text = "Display Page 1";
             this.ScopeViewer.Visible = false;
-            this.ScopeViewer.VisibleState = WeifenLuo.WinFormsUI.DockState.Document;
+            this.ScopeViewer.VisibleState = WeifenLuo.WinFormsUI.Docking.DockState.Document;
             this.ScopeViewer.Closing += new System.ComponentModel.CancelEventHandler(this.page_Closing);
             this.ScopeViewer.Closed += new System.EventHandler(this.page_Closed);
             // 
@@ -1900,7 +1901,7 @@ namespace VScope
             // Adding and then closing a page runs page_Closed, which switches the close button off
             // again while one page remains.
             menuItem29_Click(this, new EventArgs());
-            ((WeifenLuo.WinFormsUI.DockContent)dockPanel1.Contents[dockPanel1.Contents.Count - 1]).Close();
+            ((WeifenLuo.WinFormsUI.Docking.DockContent)dockPanel1.Contents[dockPanel1.Contents.Count - 1]).Close();
 		}
 
 		internal void OptionsClosed(object sender, System.ComponentModel.CancelEventArgs e)
@@ -2777,12 +2778,12 @@ namespace VScope
         {
             // Remove Display Page follows the active page's close button, so it is disabled on the
             // last page.
-            contextMenu7.MenuItems[1].Enabled = dockPanel1.ActiveDocument.CloseButton;
+            contextMenu7.MenuItems[1].Enabled = dockPanel1.ActiveDocument.DockHandler.CloseButton;
         }
         internal void menuItem29_Click(object sender, EventArgs e)
         {
             // Once a second page exists, the first can be closed too.
-            dockPanel1.Documents[0].CloseButton = true;
+            dockPanel1.DocumentsToArray()[0].DockHandler.CloseButton = true;
             DockContent d = new DockContent();
             ArrayList names = new ArrayList();
             foreach (DockContent doc in dockPanel1.Contents)
@@ -2804,7 +2805,7 @@ namespace VScope
             d.Controls[0].Dock = DockStyle.Fill;
             ((Panel)d.Controls[0]).AutoScroll = true;
             d.Show(dockPanel1, DockState.Document);
-            d.DockableAreas = DockAreas.Document;
+            d.DockAreas = DockAreas.Document;
             d.TabPageContextMenu = contextMenu7;
 			d.CloseButton=true;
             d.Closing += new CancelEventHandler(this.page_Closing);
@@ -2866,9 +2867,9 @@ namespace VScope
         {
             // The closing page's position is kept for page_Closed, which activates a neighbour
             // afterwards.
-            for (int i = 0; i < dockPanel1.Documents.Length; i++)
+            for (int i = 0; i < dockPanel1.DocumentsCount; i++)
             {
-                if (dockPanel1.Documents[i].Equals(sender))
+                if (dockPanel1.DocumentsToArray()[i].Equals(sender))
                 {
                     pageclosing = i;
                 }
@@ -2894,19 +2895,19 @@ namespace VScope
         {
             // With a single page left its close button is switched off, so the last page cannot be
             // closed.
-            if (dockPanel1.Documents.Length == 1)
+            if (dockPanel1.DocumentsCount == 1)
             {
-                dockPanel1.Documents[0].CloseButton = false;
+                dockPanel1.DocumentsToArray()[0].DockHandler.CloseButton = false;
  
             }
             else if(pageclosing!=0)
             {
 				// The page now at the closed one's position is activated, or the last page when
 				// the closed page was last. When the first page closed, nothing is activated here.
-				if(pageclosing<dockPanel1.Documents.Length)
-                    dockPanel1.Documents[pageclosing].Activate();
+				if(pageclosing<dockPanel1.DocumentsCount)
+                    dockPanel1.DocumentsToArray()[pageclosing].DockHandler.Activate();
                 else
-					dockPanel1.Documents[dockPanel1.Documents.Length - 1].Activate();
+					dockPanel1.DocumentsToArray()[dockPanel1.DocumentsCount - 1].DockHandler.Activate();
             }
 
         }
@@ -3011,13 +3012,13 @@ namespace VScope
             // Goes through the toolbar dispatch with the Add Display Page button, then closes the
             // newest page. page_Closed then leaves the remaining page without a close button.
             ToolBar1_ButtonClick(toolBarButton21, new ToolBarButtonClickEventArgs(toolBarButton21));
-            ((WeifenLuo.WinFormsUI.DockContent)dockPanel1.Documents[dockPanel1.Documents.Length - 1]).Close();
+            ((WeifenLuo.WinFormsUI.Docking.DockContent)dockPanel1.DocumentsToArray()[dockPanel1.DocumentsCount - 1]).Close();
             ResizeGraphs();
         }
 
         private void menuItem34_Click(object sender, EventArgs e)
         {
-            (dockPanel1.ActiveDocument).Close();
+            (dockPanel1.ActiveDocument).DockHandler.Close();
             
         }
 

@@ -3,7 +3,7 @@ namespace VScope {
 	using System;
 	using System.IO;
 	using System.Windows.Forms;
-	using Scope;
+	using static VScope.Scope;
 	using Iocomp.DSP;
 	using System.ComponentModel;
     using Iocomp.Classes;

@@ -67,10 +67,10 @@ namespace VScope
 								WaveformGraph1.Annotations[0].Visible = false;
 								WaveformGraph1.Annotations[1].Visible = false;
 								WaveformGraph1.Annotations[2].Visible = false;
-								myGraph.Channels.Count = 0L;
+								myGraph.Channels.Count = 0;
 								myGraph.Processing.Buffer.RawData = null;
 								PForm.Cursor = Cursors.Default;
-								myGraph.FileChannels.Count = 0L;
+								myGraph.FileChannels.Count = 0;
 							}
 							else
 							{
@@ -162,10 +162,10 @@ namespace VScope
 								WaveformGraph1.Annotations[0].Visible = false;
 								WaveformGraph1.Annotations[1].Visible = false;
 								WaveformGraph1.Annotations[2].Visible = false;
-								myGraph.Channels.Count = 0L;
+								myGraph.Channels.Count = 0;
 								myGraph.Processing.Buffer.RawData = null;
 								PForm.Cursor = Cursors.Default;
-								myGraph.FileChannels.Count = 0L;
+								myGraph.FileChannels.Count = 0;
 							}
 							else
 							{
@@ -375,7 +375,7 @@ namespace VScope
 							if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogAveraged)
 							{
 								num1 = (int)myGraph.Processing.Averaging.DataPointsToAverage;
-								if (myGraph.Processing.Averaging.DaqViewAvg && PForm.RawData.InAvgMode)
+								if (myGraph.Processing.Averaging.HostAvg && PForm.RawData.InAvgMode)
 								{
 									num1 = PForm.RawData.AvgAmount;
 								}

@@ -16,7 +16,6 @@ using WeifenLuo.WinFormsUI.Docking;
 
 namespace VScope
 {
-	[System.Runtime.InteropServices.GuidAttribute("113E1218-2A25-4b89-9466-FC8E6256CFEF")]
 	internal partial class GraphInterface : UserControl
 	{
 		internal void SwitchToAnalogMode()

@@ -29,9 +29,9 @@ namespace VScope
 					case Scope.YAxisModes.AnalogAveraged:
 
 						// The acquisition's own averaging amount overrides the panel setting when
-						// DaqViewAvg is on and the acquisition is in averaging mode.
+						// HostAvg is on and the acquisition is in averaging mode.
 						count = (int)myGraph.Processing.Averaging.DataPointsToAverage;
-						if(myGraph.Processing.Averaging.DaqViewAvg && PForm.RawData.InAvgMode)
+						if(myGraph.Processing.Averaging.HostAvg && PForm.RawData.InAvgMode)
 						{
 							count = PForm.RawData.AvgAmount;
 						}

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text;
 
-using Scope;
+using static VScope.Scope;
 
 using Iocomp.Instrumentation.Plotting;
 

@@ -58,7 +58,7 @@ namespace VScope
 				{
 					case Scope.YAxisModes.AnalogAveraged:
 						analogaverage=(int)myGraph.Processing.Averaging.DataPointsToAverage;
-						if(myGraph.Processing.Averaging.DaqViewAvg && PForm.RawData.InAvgMode)
+						if(myGraph.Processing.Averaging.HostAvg && PForm.RawData.InAvgMode)
 						{
 							analogaverage=PForm.RawData.AvgAmount;
 						}

@@ -11,7 +11,7 @@ using Iocomp.Delegates;
 		int pretrigger;
 		internal Scope.ScopeModes Type;
 		Form1 PForm;
-		internal WeifenLuo.WinFormsUI.DockContent myPage;
+		internal WeifenLuo.WinFormsUI.Docking.DockContent myPage;
 		internal int Graph;
 		Scope.Graph myGraph;
 		internal int[] map;
@@ -110,7 +110,7 @@ using Iocomp.Delegates;
 		/// one axis on each side. It also wires up cursor and zoom change handlers and ties the
 		/// control to its parent form and dock page.
 		/// </summary>
-		internal GraphInterface(Form1 ParentForm, WeifenLuo.WinFormsUI.DockContent mypage,int Graph,Scope.Graph myGraph)
+		internal GraphInterface(Form1 ParentForm, WeifenLuo.WinFormsUI.Docking.DockContent mypage,int Graph,Scope.Graph myGraph)
 		{
 			// A designer failure is reported and construction carries on into the second block.
 			// Errors there are also reported rather than thrown, so the control can come back only

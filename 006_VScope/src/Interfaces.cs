@@ -141,5 +141,15 @@ namespace VScope
 	{
 		bool Record{get; set;}
 	}
+
+	[GuidAttribute("56C41701-5D9E-4A0C-843D-68F2EEBDE744")]
+	public interface IStopEventArgs
+	{
+	}
+
+	[GuidAttribute("F5F6927B-2CC0-41D6-A7FB-398F6DCDD842")]
+	public interface ITriggerEventArgs
+	{
+	}
 	#endregion
 }

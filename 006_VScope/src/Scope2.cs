@@ -238,7 +238,7 @@ namespace VScope
             }
         }
 
-        public virtual void OnTiggerPressed(TriggerEventArgs e)
+        public override void OnTiggerPressed(TriggerEventArgs e)
         {
             try
             {
@@ -260,7 +260,7 @@ namespace VScope
             }
         }
 
-        public virtual void OnStopPressed(StopEventArgs e)
+        public override void OnStopPressed(StopEventArgs e)
         {
             try
             {
@@ -271,7 +271,7 @@ namespace VScope
             }
         }
 
-        public virtual void OnStartPressed(StartEventArgs e)
+        public override void OnStartPressed(StartEventArgs e)
         {
             try
             {
