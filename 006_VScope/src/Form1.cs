@@ -2778,7 +2778,7 @@ namespace VScope
         {
             // Remove Display Page follows the active page's close button, so it is disabled on the
             // last page.
-            contextMenu7.MenuItems[1].Enabled = dockPanel1.ActiveDocument.DockHandler.CloseButton;
+            contextMenu7.MenuItems[1].Enabled = dockPanel1.ActiveDocumentPane.ActiveContent.DockHandler.CloseButton;
         }
         internal void menuItem29_Click(object sender, EventArgs e)
         {
@@ -2893,6 +2893,9 @@ namespace VScope
 
         internal void page_Closed(object sender, EventArgs e)
         {
+            // The docking library lets go of a closed page only when it is disposed; it is let go
+            // here, so that what follows sees the pages that remain.
+            ((DockContent)sender).DockPanel = null;
             // With a single page left its close button is switched off, so the last page cannot be
             // closed.
             if (dockPanel1.DocumentsCount == 1)
@@ -3018,7 +3021,7 @@ namespace VScope
 
         private void menuItem34_Click(object sender, EventArgs e)
         {
-            (dockPanel1.ActiveDocument).DockHandler.Close();
+            (dockPanel1.ActiveDocumentPane.ActiveContent).DockHandler.Close();
             
         }
 

@@ -136,9 +136,8 @@ namespace VScope
 
             internal Graph(Form1 form, int index)
             {
-                DockContent page = (DockContent)form.dockPanel1.ActiveDocument;
-                if (page == null)
-                    page = (DockContent)form.dockPanel1.DocumentsToArray()[0];
+                DockPane pane = form.dockPanel1.ActiveDocumentPane;
+                DockContent page = (DockContent)(pane != null ? pane.ActiveContent : form.dockPanel1.DocumentsToArray()[0]);
                 Component = new GraphInterface(form, page, index, this);
                 page.Controls[0].Controls.Add(Component);
             }
@@ -415,8 +414,22 @@ namespace VScope
             return ModifyChannelList(ref list);
         }
 
+        /// <summary>
+        /// Every display is emptied (its channel counts and data too), then the scan list.
+        /// </summary>
         public int RemoveAllChannels()
         {
+            if (PForm.InvokeRequired)
+                return (int)PForm.Invoke(new Func<int>(RemoveAllChannels));
+            foreach (Graph g in Graphs.Item)
+            {
+                if (g != null)
+                {
+                    g.Component.RemoveAllChannels();
+                    g.Channels.Count = g.FileChannels.Count = 0;
+                    g.Processing.Buffer.RawData = null;
+                }
+            }
             ScanListChannel[] list = new ScanListChannel[0];
             return ModifyChannelList(ref list);
         }
