@@ -87,6 +87,11 @@ namespace VScope
                 return path;
             }
 
+            protected override void OnRefreshChanges()
+            {
+                Invalidate();
+            }
+
             protected override void OnPaint(PaintEventArgs e)
             {
                 e.Graphics.Clear(SystemColors.Control);
