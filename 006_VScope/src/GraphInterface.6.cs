@@ -370,8 +370,8 @@ namespace VScope
 						// ampc and enbw stay 1 when no window is applied or an unscaled one is
 						// used, so later conversions get neutral gain factors. Only a scaled
 						// window's Apply replaces them. Spectrum mode skips windowing when
-						// PowerWindow is LowSideLobe.
-						if(myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogWindowedTime || (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT && myGraph.Processing.FFT.usewindow) || (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum && myGraph.Processing.PowerSpectrum.PowerWindow != NationalInstruments.Analysis.SpectralMeasurements.WindowType.LowSideLobe))
+						// PowerWindow is None.
+						if(myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogWindowedTime || (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT && myGraph.Processing.FFT.usewindow) || (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum && myGraph.Processing.PowerSpectrum.PowerWindow != NationalInstruments.Analysis.SpectralMeasurements.WindowType.None))
 						{
 							NationalInstruments.Analysis.Dsp.ScaledWindow w = null;
 
@@ -496,15 +496,15 @@ namespace VScope
 
 								// When DataPoints exceeds the samples per channel, the whole
 								// buffer is copied and the rest zero-filled. Otherwise DataPoints
-								// elements are taken from the start, or from the tail when FFT.end
-								// is set.
+								// scans of all channels are taken from the start, or from the tail
+								// when FFT.end is set.
 								if(myGraph.Processing.FFT.DataPoints > a.Length/myGraph.Channels.Count)
 								{
 									cur1 = a.Length;
 								}
 								else
 								{	
-									cur1 = start;
+									cur1 = start*myGraph.Channels.Count;
 									ind = (myGraph.Processing.FFT.end) ? a.Length-cur1 : 0;
 								}
 							

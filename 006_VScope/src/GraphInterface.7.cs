@@ -443,11 +443,11 @@ namespace VScope
 								}
 							} else {
 								for (ii = 0; ii < inc; ii++) {
-									if (tempDoubleA[ii] > myGraph.FileChannels.Item[FileChannelIndex].Value.Max)
-										myGraph.FileChannels.Item[FileChannelIndex].Value.Max = tempDoubleA[ii];
+									if (info[ii] > myGraph.FileChannels.Item[FileChannelIndex].Value.Max)
+										myGraph.FileChannels.Item[FileChannelIndex].Value.Max = info[ii];
 
-									if (tempDoubleA[ii] < myGraph.FileChannels.Item[FileChannelIndex].Value.Min)
-										myGraph.FileChannels.Item[FileChannelIndex].Value.Min = tempDoubleA[ii];
+									if (info[ii] < myGraph.FileChannels.Item[FileChannelIndex].Value.Min)
+										myGraph.FileChannels.Item[FileChannelIndex].Value.Min = info[ii];
 								}
 							}
 
