@@ -1754,7 +1754,7 @@ namespace VScope
 		/// Scaled and unscaled windows have different lists, so the list is rebuilt and the old
 		/// index is kept where it still fits. Options page 7 (Spectral Analysis) being shown drops
 		/// "Low Sidelobe" and "Rectangular": removing at 8 twice takes out both. An index out of
-		/// range falls back to 9.
+		/// range falls back to the last window of the new list.
 		/// </summary>
 		private void Scaledcheck_CheckedChanged(object sender, System.EventArgs e)
 		{
@@ -1779,7 +1779,7 @@ namespace VScope
 			}
 			catch
 			{
-				WindowFunc.SelectedIndex=9;
+				WindowFunc.SelectedIndex=WindowFunc.Items.Count-1;
 			}
 		}
 
