@@ -98,6 +98,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AFileTheHostCannotOpenIsReportedToTheHost()
+        {
+            var s = ScopeHost.Create();
+            using (var f = s.PForm)
+            {
+                int code = 0;
+                s.ErrorThrown += (o, e) => code = e.ErrorCode;
+                s.OpenFile("/nonexistent/missing.DSC");
+                Assert.Equal(-1, code);
+                Assert.Contains("missing.DSC", f.ErrorBox.textBox1.Text);
+                f.ErrorBox.Dispose();
+            }
+        }
+
+        [Fact]
         public void AutoRearmAndRecordTogglesAgreeWithTheHost()
         {
             var s = ScopeHost.Create();

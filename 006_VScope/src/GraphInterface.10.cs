@@ -707,7 +707,14 @@ namespace VScope {
 				fc.xmin = 0;
 			}
 			fc.interval = (int)interval;
-			if (myGraph.Axes.Y.Mode == YAxisModes.AnalogFFT ||
+			// Harmonic results hold the amplitudes, then their frequencies, drawn as points as
+			// the live display does.
+			if (myGraph.Axes.Y.Mode == YAxisModes.AnalogSpectrum && myGraph.Processing.PowerSpectrum.Type == SpecType.Harmonic) {
+				int nh = myGraph.Processing.PowerSpectrum.numHarmonics;
+				for (int i = 0; i < nh; i++)
+					if (fc.transformdata[i + nh] != 0)
+						WaveformGraph1.Channels[fc.Name].AddXY(fc.transformdata[i + nh], fc.transformdata[i]);
+			} else if (myGraph.Axes.Y.Mode == YAxisModes.AnalogFFT ||
 				myGraph.Axes.Y.Mode == YAxisModes.AnalogSpectrum)
 				WaveformGraph1.Channels[fc.Name].AddDataArray(fc.xmin/xinc,xmul / 4 * interval * 1 / xinc, data);
 			else

@@ -72,6 +72,7 @@ namespace VScope
             TreeView1.DragDrop += new System.Windows.Forms.DragEventHandler(this.TreeView1_DragDrop);
             // Add the new treeview back
             PanelTree.Controls.Add(TreeView1);
+            myGraph.ChannelTree = TreeView1;
             TreeView1.SelectedNode = tempnode;
 
             // add all nodes back
@@ -99,10 +100,12 @@ namespace VScope
                     // previous sibling, or null if it was the first.
                     if (TempNode == TreeView1.SelectedNode)
                         TempNode = TempNode.PrevNode;
+                    int count = myGraph.FileChannels.Count;
                     TreeView1_KeyDown(this, new KeyEventArgs(Keys.Delete));
-                    // Stepping i back rechecks the same slot, so the Delete handler is expected to
-                    // remove entry i from FileChannels.
-                    i--;
+                    // Stepping i back rechecks the same slot once the Delete handler has removed
+                    // entry i; while an acquisition runs it removes nothing and the channel stays.
+                    if (myGraph.FileChannels.Count < count)
+                        i--;
                 }
             }
             TreeView1.SelectedNode = TempNode;
@@ -124,9 +127,9 @@ namespace VScope
 
             // File channels occupy the last graph channels, in the same order as FileChannels.
             int fileindex = WaveformGraph1.Channels.Count - myGraph.FileChannels.Count;
-            foreach (FileChannel af in myGraph.FileChannels.Item)
+            for (int k = 0; k < myGraph.FileChannels.Count; k++)
             {
-                if (af == null) continue;
+                FileChannel af = (FileChannel)myGraph.FileChannels.Item[k];
 
                 int startscan = blockstart;
                 // A file shorter than blockstart shows its last block instead. With NumScans 2500

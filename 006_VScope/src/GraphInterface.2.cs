@@ -558,14 +558,14 @@ namespace VScope
 						case Scope.YAxisModes.AnalogFilter:
 						{
 							WaveformGraph1.XAxes[0].Min = (0.0 - fileChannel3.Pretrigger + index2) / fileChannel3.ScanRate;
-							WaveformGraph1.XAxes[0].Span = (index2 + fileChannel3.transformdata.Length - fileChannel3.Pretrigger) / fileChannel3.ScanRate;
+							WaveformGraph1.XAxes[0].Span = fileChannel3.transformdata.Length / fileChannel3.ScanRate;
 							break;
 						}
 						default:
 						{
 							int num18 = fileChannel3.NumScans;
 							WaveformGraph1.XAxes[0].Min = 0.0 - fileChannel3.Pretrigger / fileChannel3.ScanRate;
-							WaveformGraph1.XAxes[0].Span = (num18 - fileChannel3.Pretrigger) / fileChannel3.ScanRate;
+							WaveformGraph1.XAxes[0].Span = num18 / fileChannel3.ScanRate;
 							break;
 						}
 						}

@@ -117,11 +117,11 @@ namespace VScope
 					{
 						length = max;
 					}
-					// When the shared block start lies past this file's end, start is replaced by
-					// this file's block count.
+					// When the shared block start lies past this file's end, this file shows its
+					// last block.
 					if(start>=FC.NumScans) // we are out of block limits
 					{
-						start = max;
+						start = (FC.NumScans-1)/myGraph.Processing.blocksize*myGraph.Processing.blocksize;
 					}
 					FC.BeginUpdate();
 						FC.transformdata = FC.GetData(start,start+myGraph.Processing.blocksize);

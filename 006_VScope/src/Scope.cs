@@ -827,6 +827,10 @@ namespace VScope
             catch (Exception e)
             {
                 PForm.ErrorBox.Show(name + ": " + e.Message);
+                // The host hears of it too: -1, a recorded file that cannot be read.
+                Scope2 s = this as Scope2;
+                if (s != null)
+                    s.OnErrorThrown(new ErrorEventArgs(-1));
             }
         }
 

@@ -146,7 +146,8 @@ namespace VScope
         /// <summary>
         /// Reopens the file and compares path, channel count, scan count, both rates and pretrigger
         /// with the values stored at the last open or Refresh. The stored values are left as they
-        /// were, so repeated calls keep reporting a change until Refresh runs.
+        /// were, so repeated calls keep reporting a change until Refresh runs. A file that no longer
+        /// opens counts as changed.
         /// </summary>
         internal Boolean Changed()
         {
@@ -156,7 +157,7 @@ namespace VScope
             Handle = dfaOpen(buffer, dfaSourceDataT.dfaSourceData_File_Descriptor);
             if (Handle < 0)
             {
-                throw new Exception(((dfaErrorT)Handle).ToString());
+                return true;
             }
 
             Open = true;
