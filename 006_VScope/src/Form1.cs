@@ -1579,7 +1579,7 @@ namespace VScope
 			Graphs.Item[Convert.ToInt32(ii)].Axes.X.Minimum = 0;
 			Graphs.Item[Convert.ToInt32(ii)].Axes.X.Maximum = 10;
 			Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.XAxes[0].Min = 0;
-			Graphs.Item[ii].Component.WaveformGraph1.XAxes[0].Span = 10;
+			Graphs.Item[ii].Component.WaveformGraph1.XAxes[0].Span = Mode == Scope.ScopeModes.ScrollingUpdate ? Graphs.Item[ii].Processing.StripChart.displayseconds : 10;
 			Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Mode = Type;
 			Graphs.Item[Convert.ToInt32(ii)].Processing.Averaging.DataPointsToAverage = 10;
 			Graphs.Item[Convert.ToInt32(ii)].Processing.Decimation.DecimateInterval = 10;
@@ -2435,7 +2435,8 @@ namespace VScope
                     // The picture goes through the clipboard, so printing replaces whatever the
                     // user had copied.
                     Graphs.Item[PrintPagenum + offset].Component.WaveformGraph1.ToolBarAdapter.DoButtonClickCopyPicture();
-				    Bitmap b = (Bitmap)Clipboard.GetDataObject().GetData(DataFormats.Bitmap);
+				    // Mono's clipboard gives the picture back only under its type.
+				    Bitmap b = (Bitmap)(Clipboard.GetDataObject().GetData(DataFormats.Bitmap) ?? Clipboard.GetDataObject().GetData(typeof(Bitmap)));
 				    // The image is stretched to the full page bounds, ignoring margins.
 				    e.Graphics.DrawImage(b,e.PageBounds);
                     foundgraph=true;

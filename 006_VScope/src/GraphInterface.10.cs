@@ -172,7 +172,7 @@ namespace VScope {
 				int i;
 				if (tenths == 1) {
 					for(i = 0;i < TreeView1.Nodes[0].Nodes[0].Nodes.Count;i++) {
-						WaveformGraph1.Channels[i].AddXY(time+myGraph.Display.TimeBetweenUpdates,(PForm.RawData.Data[start*PForm.pScope.Channels.Count+myGraph.Channels.Item[i].ScanListIndex]/Math.Pow(2,i))%2);
+						WaveformGraph1.Channels[i].AddXY(time+myGraph.Display.TimeBetweenUpdates,(int)(PForm.RawData.Data[start*PForm.pScope.Channels.Count+myGraph.Channels.Item[0].ScanListIndex]/Math.Pow(2,i))%2);
 					}
 					if (WaveformGraph1.Channels[0].XMax > WaveformGraph1.XAxes[0].Max)
 						WaveformGraph1.XAxes[0].Min = (WaveformGraph1.Channels[0].XMax - WaveformGraph1.XAxes[0].Span);
@@ -275,8 +275,8 @@ namespace VScope {
 			menuItem4.Checked = false;
 			menuItem5.Checked = false;
 			menuItem6.Checked = false;
-			// The submenu is rebuilt to hold only the item for the current mode, checked. A mode
-			// with no case, such as CountsFrequency, leaves it empty.
+			// The submenu is rebuilt to hold only the item for the current mode, checked; a counts
+			// display also offers the other counts mode (Counts or Counts Frequency).
 			TreeContextMenu.MenuItems[0].MenuItems.Clear();
 			switch (myGraph.Axes.Y.Mode) {
 				case YAxisModes.Analog:
@@ -300,8 +300,8 @@ namespace VScope {
 					menuItem7.Checked = true;
 					break;
 				case YAxisModes.AnalogWindowedTime:
-					TreeContextMenu.MenuItems[0].MenuItems.Add(menuItem8);
-					menuItem8.Checked = true;
+					TreeContextMenu.MenuItems[0].MenuItems.Add(menuItem11);
+					menuItem11.Checked = true;
 					break;
 				case YAxisModes.AnalogFFT:
 					TreeContextMenu.MenuItems[0].MenuItems.Add(menuItem9);
@@ -312,8 +312,11 @@ namespace VScope {
 					menuItem10.Checked = true;
 					break;
 				case YAxisModes.Counts:
+				case YAxisModes.CountsFrequency:
 					TreeContextMenu.MenuItems[0].MenuItems.Add(MenuItem31);
-					MenuItem31.Checked = true;
+					TreeContextMenu.MenuItems[0].MenuItems.Add(menuItem8);
+					MenuItem31.Checked = myGraph.Axes.Y.Mode == YAxisModes.Counts;
+					menuItem8.Checked = !MenuItem31.Checked;
 					break;
 				case YAxisModes.Logic:
 					TreeContextMenu.MenuItems[0].MenuItems.Add(MenuItem32);
@@ -393,16 +396,16 @@ namespace VScope {
 				for(int j = 0;j < numbits;j++) {
 					if (data1.Length > 0) {
 						bool pretigger = false;
-						if (i < 0)
+						if (i - fc.Pretrigger < 0)
 							pretigger = true;
-						WaveformGraph1.Channels[j].AddXY(i/(pretigger ? fc.PretriggerScanRate : fc.ScanRate),(data1[0] % 2));
+						WaveformGraph1.Channels[j].AddXY((i - fc.Pretrigger)/(pretigger ? fc.PretriggerScanRate : fc.ScanRate),(data1[0] % 2));
 						data1[0] = (int)((data1[0])/2);
 					}
 					if (data2.Length > 0) {
 						bool pretigger = false;
-						if (i+j2/2 < 0)
+						if (i+j2/2 - fc.Pretrigger < 0)
 							pretigger = true;
-						WaveformGraph1.Channels[j].AddXY((i+j2/2)/(pretigger ? fc.PretriggerScanRate : fc.ScanRate),(data2[0] % 2));
+						WaveformGraph1.Channels[j].AddXY((i+j2/2 - fc.Pretrigger)/(pretigger ? fc.PretriggerScanRate : fc.ScanRate),(data2[0] % 2));
 						data2[0] = (int)((data2[0])/2);
 					}
 				}

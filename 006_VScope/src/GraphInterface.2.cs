@@ -388,6 +388,7 @@ namespace VScope
 					num7 = 1.0 / num7;
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepCount = (int)((double)myGraph.Processing.StripChart.historysize / num7);
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepXInterval = num7;
+					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).ClearOnRetrace = (Type == Scope.ScopeModes.ScrollingBlockUpdate);
 				}
 				else
 				{

@@ -445,7 +445,7 @@ namespace VScope
 							// cached window.
 							if(currentfactor!=factor || min<mindisp || max>maxdisp)
 							{
-								if(max<=min)return;
+								if(max<=min){DontMove=false;return;}
 								currentfactor=factor;
 								// Only live channels are cleared; the trailing file channels are
 								// drawn by displayAllFiles.

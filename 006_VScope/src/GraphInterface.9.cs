@@ -140,9 +140,9 @@ namespace VScope
 						// channel's YMax, YMin and YMean are shown instead.
 						if (channelIndex >= myGraph.Channels.Count)
 						{
-							PForm.StatusBar1.Panels[7].Text = "Max: " + ((PlotDataCursorChannelBase)WaveformGraph1.DataCursors[0]).Channel.YMax.ToString(".000000");
-							PForm.StatusBar1.Panels[6].Text = "Min: " + ((PlotDataCursorChannelBase)WaveformGraph1.DataCursors[0]).Channel.YMin.ToString(".000000");
-							PForm.StatusBar1.Panels[5].Text = "Avg: " + ((PlotDataCursorChannelBase)WaveformGraph1.DataCursors[0]).Channel.YMean.ToString(".000000");
+							PForm.StatusBar1.Panels[7].Text = "Max: " + ((PlotDataCursorChannelBase)WaveformGraph1.DataCursors[1]).Channel.YMax.ToString(".000000");
+							PForm.StatusBar1.Panels[6].Text = "Min: " + ((PlotDataCursorChannelBase)WaveformGraph1.DataCursors[1]).Channel.YMin.ToString(".000000");
+							PForm.StatusBar1.Panels[5].Text = "Avg: " + ((PlotDataCursorChannelBase)WaveformGraph1.DataCursors[1]).Channel.YMean.ToString(".000000");
 							PForm.StatusBar1.Panels[8].Text = "";
 							PForm.StatusBar1.Panels[7].BorderStyle = StatusBarPanelBorderStyle.Sunken;
 							PForm.StatusBar1.Panels[8].BorderStyle = StatusBarPanelBorderStyle.None;
@@ -382,9 +382,10 @@ namespace VScope
 				else if (myGraph.Processing.Buffer.RawData != null)
 				{
 					// Here cursor 0 is the active sample and cursor 1 the other end of the span.
-					// Each X value is divided by TimeBetweenUpdates to get a sample index.
-					int cursorSample = (int)(WaveformGraph1.XAxes[0].PercentToValue(WaveformGraph1.DataCursors[0].Pointer1.Position) / myGraph.Display.TimeBetweenUpdates);
-					int otherSample = (int)(WaveformGraph1.XAxes[0].PercentToValue(WaveformGraph1.DataCursors[1].Pointer1.Position) / myGraph.Display.TimeBetweenUpdates);
+					// Each X value is divided by TimeBetweenUpdates and shifted by pretrigger to get a
+					// sample index.
+					int cursorSample = (int)(WaveformGraph1.XAxes[0].PercentToValue(WaveformGraph1.DataCursors[0].Pointer1.Position) / myGraph.Display.TimeBetweenUpdates) + pretrigger;
+					int otherSample = (int)(WaveformGraph1.XAxes[0].PercentToValue(WaveformGraph1.DataCursors[1].Pointer1.Position) / myGraph.Display.TimeBetweenUpdates) + pretrigger;
 					// Clamps both indices into 0..Length-1 before RawData and highs are indexed.
 					if (cursorSample < 0)
 					{

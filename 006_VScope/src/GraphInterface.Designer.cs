@@ -66,6 +66,7 @@ namespace VScope {
 			this.menuItem8 = new System.Windows.Forms.MenuItem();
 			this.menuItem9 = new System.Windows.Forms.MenuItem();
 			this.menuItem10 = new System.Windows.Forms.MenuItem();
+			this.menuItem11 = new System.Windows.Forms.MenuItem();
 			this.MenuItem31 = new System.Windows.Forms.MenuItem();
 			this.MenuItem32 = new System.Windows.Forms.MenuItem();
 			this.contextMenu2 = new System.Windows.Forms.ContextMenu();
@@ -180,6 +181,7 @@ namespace VScope {
 			// 
 			this.toolBarButton3.ImageIndex = 2;
 			this.toolBarButton3.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.toolBarButton3.Pushed = true;
 			this.toolBarButton3.ToolTipText = "Select";
 			// 
 			// toolBarButton4
@@ -312,7 +314,8 @@ namespace VScope {
 			this.MenuItem29.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 			this.MenuItem30,
 			this.MenuItem31,
-			this.MenuItem32});
+			this.MenuItem32,
+			this.menuItem8});
 			this.MenuItem29.Text = "Display Type";
 			// 
 			// MenuItem30
@@ -324,7 +327,7 @@ namespace VScope {
 			this.menuItem5,
 			this.menuItem6,
 			this.menuItem7,
-			this.menuItem8,
+			this.menuItem11,
 			this.menuItem9,
 			this.menuItem10});
 			this.MenuItem30.Text = "Analog";
@@ -356,15 +359,15 @@ namespace VScope {
 			// 
 			// menuItem7
 			// 
-			// Items 7 to 10 only show the present mode: menuItem7_Click and menuItem8_Click
-			// switch to Counts and Counts Frequency, so they are not wired to these labels.
+			// Items 7, 11, 9 and 10 only show the present mode. menuItem7_Click (Counts) is left
+			// unwired: MenuItem31 does the same.
 			this.menuItem7.Index = 4;
 			this.menuItem7.Text = "Filter";
 			// 
-			// menuItem8
+			// menuItem11
 			// 
-			this.menuItem8.Index = 5;
-			this.menuItem8.Text = "Windowed Time";
+			this.menuItem11.Index = 5;
+			this.menuItem11.Text = "Windowed Time";
 			// 
 			// menuItem9
 			// 
@@ -387,6 +390,12 @@ namespace VScope {
 			this.MenuItem32.Index = 2;
 			this.MenuItem32.Text = "Logic";
 			this.MenuItem32.Click += new System.EventHandler(this.MenuItem32_Click);
+			// 
+			// menuItem8
+			// 
+			this.menuItem8.Index = 3;
+			this.menuItem8.Text = "Counts Frequency";
+			this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
 			// 
 			// contextMenu2
 			// 
@@ -508,5 +517,7 @@ namespace VScope {
 
 		}
 		#endregion
+		// The type menu's Windowed Time item, shown by TreeContextMenu_Popup.
+		private System.Windows.Forms.MenuItem menuItem11;
 	}
 }

@@ -146,13 +146,12 @@ namespace VScope
         }
 
         /// <summary>
-        /// Only an index of at least Graphs.Count gets past the first test. From there the result
-        /// is the index-th (counting from 1) non-null graph whose Y axis is not in Logic mode, or
-        /// null when fewer exist.
+        /// The result is the index-th (counting from 1) non-null graph whose Y axis is not in Logic
+        /// mode, or null when index lies outside 1..GraphsWithLimits.
         /// </summary>
         public Scope.ProcessLimits Limits(int index)
         {
-            if (index < this.Graphs.Count)
+            if (index > this.GraphsWithLimits)
             {
                 return null;
             }

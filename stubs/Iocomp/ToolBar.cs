@@ -92,7 +92,8 @@ namespace Iocomp.Classes
 			Clipboard.SetDataObject(sb.ToString(), true);
 		}
 
-		public void DoButtonClickPrint() { MakeDocument().Print(); }
+		/// <summary>Prints on the default printer; with no printer installed nothing happens (the caller has no catch).</summary>
+		public void DoButtonClickPrint() { if (new PrinterSettings().IsValid) MakeDocument().Print(); }
 
 		/// <summary>Shows the print preview; with no printer installed it throws InvalidPrinterException instead.</summary>
 		public void DoButtonClickPrintPreview()
