@@ -118,7 +118,7 @@ namespace Tests
                     MoveTo(f, Device(f, 0).Nodes[1], 1);
                     Assert.Equal("You cannot add File Channels to real time data graphs", f.ErrorBox.textBox1.Text);
                     Assert.Empty(s.Graphs.Item[1].Component.TreeView1.Nodes[0].Nodes);
-                    s.InitializeAcqSettings(new Scope.AcquisitionSettings { numScans = 100, uSecondsBetweenUpdates = 1000 });
+                    s.InitScope("Test Scope", ScopeHost.Rights(maxscans: max));
                     var ramp = Trace(s, 0, 0);
                     Assert.Equal(-3.2, At(ramp, -0.016), 4);
                     Assert.Equal(max == 40 ? 0.7 : 3.1, ramp.YMax, 4);
@@ -178,7 +178,7 @@ namespace Tests
                 File.Delete(path);
                 f.contextMenu9.MenuItems[0].PerformClick();
                 Assert.Equal(path + ": dfaError_File_Not_Found", f.ErrorBox.textBox1.Text);
-                s.InitializeAcqSettings(new Scope.AcquisitionSettings { numScans = 100, uSecondsBetweenUpdates = 1000 });
+                s.InitScope("Test Scope", ScopeHost.Rights(optmsk: 8));
                 Assert.Equal(path + " needs to be refreshed or reopened", f.ErrorBox.textBox1.Text);
                 f.contextMenu9.MenuItems[1].PerformClick();
                 Assert.Equal(1, f.ScanListTreeView.Nodes[0].Nodes.Count);

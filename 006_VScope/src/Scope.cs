@@ -338,7 +338,11 @@ namespace VScope
                 // rights here, so the host's restrictions stay as they were.
                 PForm.Text = ScopeTitle;
                 if ((AuthRestrictions.OptMsk & 32) == 0)
+                {
                     PForm.AuthRestrictions = restrictions = AuthRestrictions;
+                    UpdateCapture();
+                    ForEachGraph(delegate (GraphInterface g) { g.SetFileMaxScans(restrictions.MaxScans); });
+                }
                 return 1;
             }
             restrictions = AuthRestrictions;
@@ -597,8 +601,6 @@ namespace VScope
             Trigger.PreScans = scans - Trigger.PostScans;
             RawData.Data = new float[scans * Math.Max(1, Channels.Count)];
             capturefill = 0;
-            foreach (cvtTurboAccessor f in OpenFiles())
-                ForEachGraph(delegate (GraphInterface g) { g.SetFileMaxScans(restrictions.MaxScans); });
         }
 
         public int StartScope()
