@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Iocomp.Classes;
 using VScope;
 using Xunit;
+using static Tests.ScopeHost;
 
 namespace Tests
 {
@@ -20,17 +21,10 @@ namespace Tests
             return s.Graphs.Item[n].Component;
         }
 
-        // A click on a display's own toolbar button, or on an item of its opened type menu.
-        static void Click(GraphInterface c, string tip)
-        {
-            var bar = (ToolBar)c.toolBarButton11.Parent;
-            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons.Cast<ToolBarButton>().First(b => b.ToolTipText == tip)) });
-        }
-
+        // The items of a display's type menu, opened as a right click opens it.
         static MenuItem[] TypeMenu(GraphInterface c)
         {
-            typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c.TreeContextMenu, new object[] { EventArgs.Empty });
+            Popup(c.TreeContextMenu);
             return c.MenuItem29.MenuItems.Cast<MenuItem>().ToArray();
         }
 

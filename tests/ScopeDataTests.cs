@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using VScope;
 using Xunit;
+using static Tests.ScopeHost;
 
 namespace Tests
 {
@@ -70,11 +71,11 @@ namespace Tests
             {
                 s.StartPressed += (o, e) => s.StartScope();
                 s.StopPressed += (o, e) => s.StopScope();
-                f.ToolBar1_ButtonClick(f.ToolBar1, new ToolBarButtonClickEventArgs(f.ToolBarButton4));
+                Toolbar(f, f.ToolBarButton4);
                 Assert.True(s.Charting);
                 Assert.Equal(new[] { false, true }, new[] { f.ToolBarButton4.Enabled, f.ToolBarButton5.Enabled });
                 Assert.Equal("Running", f.StatusBarPanel1.Text);
-                f.ToolBar1_ButtonClick(f.ToolBar1, new ToolBarButtonClickEventArgs(f.ToolBarButton5));
+                Toolbar(f, f.ToolBarButton5);
                 Assert.False(s.Charting);
                 Assert.Equal(new[] { true, false }, new[] { f.ToolBarButton4.Enabled, f.ToolBarButton5.Enabled });
                 Assert.Equal("Idle", f.StatusBarPanel1.Text);
@@ -131,7 +132,7 @@ namespace Tests
             {
                 Assert.True(s.tenkviolated);
                 Assert.Equal(100, s.Trigger.PreScans + s.Trigger.PostScans);
-                f.ToolBar1_ButtonClick(f.ToolBar1, new ToolBarButtonClickEventArgs(f.ToolBarButton4));
+                Toolbar(f, f.ToolBarButton4);
                 Assert.True(f.ErrorBox.Visible);
                 Assert.Contains("trial mode", f.ErrorBox.textBox1.Text);
                 Assert.False(s.tenkviolated);

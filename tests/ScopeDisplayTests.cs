@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using VScope;
 using Xunit;
+using static Tests.ScopeHost;
 
 namespace Tests
 {
@@ -13,18 +14,7 @@ namespace Tests
     {
         const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static void Toolbar(Form1 f, ToolBarButton b) => f.ToolBar1_ButtonClick(f.ToolBar1, new ToolBarButtonClickEventArgs(b));
-
-        static void Popup(Menu m) => typeof(ContextMenu).GetMethod("OnPopup", Own).Invoke(m, new object[] { EventArgs.Empty });
-
         static Scope.Graph[] Live(Scope2 s) => s.Graphs.Item.Where(g => g != null).ToArray();
-
-        static string Error(Form1 f)
-        {
-            string text = f.ErrorBox.Visible ? f.ErrorBox.textBox1.Text : null;
-            f.ErrorBox.Hide();
-            return text;
-        }
 
         [Fact]
         public void AddScopeDisplayOffersTheDisplaysTheRightsShow()

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using VScope;
@@ -59,6 +61,31 @@ namespace Tests
             foreach (MenuItem m in f.contextMenu8.MenuItems[0].MenuItems)
                 if (m.Text.EndsWith(" " + (display + 1)))
                     m.PerformClick();
+        }
+
+        // A click on a button of the window's toolbar.
+        internal static void Toolbar(Form1 f, ToolBarButton b) => f.ToolBar1_ButtonClick(f.ToolBar1, new ToolBarButtonClickEventArgs(b));
+
+        // A click on the graph toolbar's button with this tooltip (a toggle button flips first, as on screen).
+        internal static ToolBarButton Click(GraphInterface c, string tip)
+        {
+            var bar = (ToolBar)c.toolBarButton11.Parent;
+            var b = bar.Buttons.Cast<ToolBarButton>().First(x => x.ToolTipText == tip);
+            if (b.Style == ToolBarButtonStyle.ToggleButton)
+                b.Pushed = !b.Pushed;
+            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(b) });
+            return b;
+        }
+
+        // Opens a context menu as a right click does, running its Popup handler.
+        internal static void Popup(Menu m) => typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m, new object[] { EventArgs.Empty });
+
+        // The error box's text, or null when it is not showing; the box is hidden again.
+        internal static string Error(Form1 f)
+        {
+            string text = f.ErrorBox.Visible ? f.ErrorBox.textBox1.Text : null;
+            f.ErrorBox.Hide();
+            return text;
         }
 
         internal static void Pump(int ms = 100)

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Iocomp.Types;
 using VScope;
 using Xunit;
+using static Tests.ScopeHost;
 using NI = NationalInstruments.Analysis;
 
 namespace Tests
@@ -50,7 +51,7 @@ namespace Tests
             var s = ScopeHost.Create();
             using (var f = s.PForm)
             {
-                f.ToolBar1_ButtonClick(f.ToolBar1, new ToolBarButtonClickEventArgs(f.ToolBarButton19));
+                Toolbar(f, f.ToolBarButton19);
                 ScopeHost.Drop(s, 0, 0, 1);
                 ScopeHost.Drop(s, 1, 1);
                 s.StartScope();
@@ -123,7 +124,7 @@ namespace Tests
             var s = ScopeHost.Create();
             using (var f = s.PForm)
             {
-                f.ToolBar1_ButtonClick(f.ToolBar1, new ToolBarButtonClickEventArgs(f.ToolBarButton19));
+                Toolbar(f, f.ToolBarButton19);
                 ScopeHost.Drop(s, 1, 1);
                 Form2 o = Open(f, 2);
                 ScopePageDisplay d = o.ScopeDisplays[1];

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Iocomp.Classes;
 using VScope;
 using Xunit;
+using static Tests.ScopeHost;
 
 namespace Tests
 {
@@ -126,7 +127,7 @@ namespace Tests
                 Assert.Equal(Math.Sqrt(2), Plot(s, 2).YMax, 5);
                 // choosing the type again from the display's own menu keeps it
                 var c = s.Graphs.Item[1].Component;
-                typeof(ContextMenu).GetMethod("OnPopup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c.TreeContextMenu, new object[] { EventArgs.Empty });
+                Popup(c.TreeContextMenu);
                 c.MenuItem29.MenuItems.Cast<MenuItem>().Single(m => m.Checked && m.Text == "RMS Time").PerformClick();
                 Capture(s);
                 Assert.Equal(Math.Sqrt(2), Plot(s, 0).YMax, 5);

@@ -3,14 +3,13 @@ using System.Linq;
 using System.Windows.Forms;
 using VScope;
 using Xunit;
+using static Tests.ScopeHost;
 
 namespace Tests
 {
     // 006: settings saved and restored, File > New, and the host's trigger, auto-rearm and record.
     public class ScopeSettingsTests
     {
-        static void Toolbar(Form1 f, ToolBarButton b) => f.ToolBar1_ButtonClick(f.ToolBar1, new ToolBarButtonClickEventArgs(b));
-
         static string Layout(Scope2 s) => string.Join(" | ", s.Graphs.Item.Where(g => g != null).Select(g =>
             g.Name + ":" + g.Component.myPage.Text + ":" + string.Join(",", g.Component.TreeView1.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)) + ":" + g.Processing.StripChart.displayseconds));
 

@@ -8,6 +8,7 @@ using Iocomp.Classes;
 using Iocomp.Instrumentation.Plotting;
 using VScope;
 using Xunit;
+using static Tests.ScopeHost;
 
 namespace Tests
 {
@@ -16,29 +17,7 @@ namespace Tests
     {
         const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static void Toolbar(Form1 f, ToolBarButton b) => f.ToolBar1_ButtonClick(f.ToolBar1, new ToolBarButtonClickEventArgs(b));
-
-        static void Popup(Menu m) => typeof(ContextMenu).GetMethod("OnPopup", Own).Invoke(m, new object[] { EventArgs.Empty });
-
-        // A click on the graph toolbar's button with this tooltip (a toggle button flips first, as on screen).
-        static ToolBarButton Click(GraphInterface c, string tip)
-        {
-            var bar = c.Controls.OfType<PlotToolBarStandard>().Single();
-            var b = bar.Buttons.Cast<ToolBarButton>().First(x => x.ToolTipText == tip);
-            if (b.Style == ToolBarButtonStyle.ToggleButton)
-                b.Pushed = !b.Pushed;
-            typeof(ToolBar).GetMethod("OnButtonClick", Own).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(b) });
-            return b;
-        }
-
         static string[] Status(Form1 f, params int[] panels) => panels.Select(i => f.StatusBar1.Panels[i].Text).ToArray();
-
-        static string Error(Form1 f)
-        {
-            string text = f.ErrorBox.Visible ? f.ErrorBox.textBox1.Text : null;
-            f.ErrorBox.Hide();
-            return text;
-        }
 
         // A scope whose displays (added with the given Add Scope Display items: Scope > Analog item,
         // or -1 for Counts, -2 for Logic) hold the given scan-list channels, after one capture.
