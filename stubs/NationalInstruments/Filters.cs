@@ -24,6 +24,13 @@ namespace NationalInstruments.Analysis.Dsp.Filters
         double[] FilterData(double[] data);
     }
 
+    /// <summary>The filter classes below: each constructor designs the filter that FilterData runs.</summary>
+    public abstract class DesignedFilter : IFilter
+    {
+        protected IFilter f;
+        public double[] FilterData(double[] data) { return f.FilterData(data); }
+    }
+
     /// <summary>Windows of the windowed FIR designs, in the order of the filter page's window list.</summary>
     public enum FirWindow
     {
@@ -37,147 +44,107 @@ namespace NationalInstruments.Analysis.Dsp.Filters
     // IIR filters take (order, sampling rate, cutoff(s) in Hz, ...). Band pass and band stop of order n
     // have 2n poles. The passband peak gain is 1.
 
-    public class BesselBandpassFilter : IFilter
+    public class BesselBandpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public BesselBandpassFilter(int order, double samplingRate, double lowCutoff, double highCutoff) { f = Design.Bessel(Design.Bandpass, order, samplingRate, lowCutoff, highCutoff); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class BesselBandstopFilter : IFilter
+    public class BesselBandstopFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public BesselBandstopFilter(int order, double samplingRate, double lowCutoff, double highCutoff) { f = Design.Bessel(Design.Bandstop, order, samplingRate, lowCutoff, highCutoff); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class BesselHighpassFilter : IFilter
+    public class BesselHighpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public BesselHighpassFilter(int order, double samplingRate, double cutoff) { f = Design.Bessel(Design.Highpass, order, samplingRate, cutoff, 0); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class BesselLowpassFilter : IFilter
+    public class BesselLowpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public BesselLowpassFilter(int order, double samplingRate, double cutoff) { f = Design.Bessel(Design.Lowpass, order, samplingRate, cutoff, 0); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class ButterworthBandpassFilter : IFilter
+    public class ButterworthBandpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public ButterworthBandpassFilter(int order, double samplingRate, double lowCutoff, double highCutoff) { f = Design.Iir(Design.Bandpass, PrototypeButterworth.Poles(Design.Order(order)), null, samplingRate, lowCutoff, highCutoff); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class ButterworthBandstopFilter : IFilter
+    public class ButterworthBandstopFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public ButterworthBandstopFilter(int order, double samplingRate, double lowCutoff, double highCutoff) { f = Design.Iir(Design.Bandstop, PrototypeButterworth.Poles(Design.Order(order)), null, samplingRate, lowCutoff, highCutoff); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class ButterworthHighpassFilter : IFilter
+    public class ButterworthHighpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public ButterworthHighpassFilter(int order, double samplingRate, double cutoff) { f = Design.Iir(Design.Highpass, PrototypeButterworth.Poles(Design.Order(order)), null, samplingRate, cutoff, 0); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class ButterworthLowpassFilter : IFilter
+    public class ButterworthLowpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public ButterworthLowpassFilter(int order, double samplingRate, double cutoff) { f = Design.Iir(Design.Lowpass, PrototypeButterworth.Poles(Design.Order(order)), null, samplingRate, cutoff, 0); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
     /// <summary>Chebyshev (type I): passband ripple in dB.</summary>
-    public class ChebyshevBandpassFilter : IFilter
+    public class ChebyshevBandpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public ChebyshevBandpassFilter(int order, double samplingRate, double lowCutoff, double highCutoff, double rippleDb) { f = Design.Iir(Design.Bandpass, PrototypeChebyshevI.Poles(Design.Order(order), Design.Db(rippleDb)), null, samplingRate, lowCutoff, highCutoff); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class ChebyshevBandstopFilter : IFilter
+    public class ChebyshevBandstopFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public ChebyshevBandstopFilter(int order, double samplingRate, double lowCutoff, double highCutoff, double rippleDb) { f = Design.Iir(Design.Bandstop, PrototypeChebyshevI.Poles(Design.Order(order), Design.Db(rippleDb)), null, samplingRate, lowCutoff, highCutoff); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class ChebyshevHighpassFilter : IFilter
+    public class ChebyshevHighpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public ChebyshevHighpassFilter(int order, double samplingRate, double cutoff, double rippleDb) { f = Design.Iir(Design.Highpass, PrototypeChebyshevI.Poles(Design.Order(order), Design.Db(rippleDb)), null, samplingRate, cutoff, 0); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class ChebyshevLowpassFilter : IFilter
+    public class ChebyshevLowpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public ChebyshevLowpassFilter(int order, double samplingRate, double cutoff, double rippleDb) { f = Design.Iir(Design.Lowpass, PrototypeChebyshevI.Poles(Design.Order(order), Design.Db(rippleDb)), null, samplingRate, cutoff, 0); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
     /// <summary>Elliptic: passband ripple and stopband attenuation in dB.</summary>
-    public class EllipticBandpassFilter : IFilter
+    public class EllipticBandpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public EllipticBandpassFilter(int order, double samplingRate, double lowCutoff, double highCutoff, double rippleDb, double attenuationDb) { f = Design.Elliptic(Design.Bandpass, order, samplingRate, lowCutoff, highCutoff, rippleDb, attenuationDb); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class EllipticBandstopFilter : IFilter
+    public class EllipticBandstopFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public EllipticBandstopFilter(int order, double samplingRate, double lowCutoff, double highCutoff, double rippleDb, double attenuationDb) { f = Design.Elliptic(Design.Bandstop, order, samplingRate, lowCutoff, highCutoff, rippleDb, attenuationDb); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class EllipticHighpassFilter : IFilter
+    public class EllipticHighpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public EllipticHighpassFilter(int order, double samplingRate, double cutoff, double rippleDb, double attenuationDb) { f = Design.Elliptic(Design.Highpass, order, samplingRate, cutoff, 0, rippleDb, attenuationDb); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class EllipticLowpassFilter : IFilter
+    public class EllipticLowpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public EllipticLowpassFilter(int order, double samplingRate, double cutoff, double rippleDb, double attenuationDb) { f = Design.Elliptic(Design.Lowpass, order, samplingRate, cutoff, 0, rippleDb, attenuationDb); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
     /// <summary>Inverse Chebyshev (type II): stopband attenuation in dB, reached at the cutoff.</summary>
-    public class InverseChebyshevBandpassFilter : IFilter
+    public class InverseChebyshevBandpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public InverseChebyshevBandpassFilter(int order, double samplingRate, double lowCutoff, double highCutoff, double attenuationDb) { f = Design.InverseChebyshev(Design.Bandpass, order, samplingRate, lowCutoff, highCutoff, attenuationDb); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class InverseChebyshevBandstopFilter : IFilter
+    public class InverseChebyshevBandstopFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public InverseChebyshevBandstopFilter(int order, double samplingRate, double lowCutoff, double highCutoff, double attenuationDb) { f = Design.InverseChebyshev(Design.Bandstop, order, samplingRate, lowCutoff, highCutoff, attenuationDb); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class InverseChebyshevHighpassFilter : IFilter
+    public class InverseChebyshevHighpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public InverseChebyshevHighpassFilter(int order, double samplingRate, double cutoff, double attenuationDb) { f = Design.InverseChebyshev(Design.Highpass, order, samplingRate, cutoff, 0, attenuationDb); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class InverseChebyshevLowpassFilter : IFilter
+    public class InverseChebyshevLowpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public InverseChebyshevLowpassFilter(int order, double samplingRate, double cutoff, double attenuationDb) { f = Design.InverseChebyshev(Design.Lowpass, order, samplingRate, cutoff, 0, attenuationDb); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
     // FIR filters take (sampling rate, frequencies in Hz, ..., number of coefficients, ...). The
@@ -185,90 +152,66 @@ namespace NationalInstruments.Analysis.Dsp.Filters
     // gets (pass, stop), a band pass (stop, pass, pass, stop) and so on. Equiripple designs and the
     // other high pass and band stop designs need an odd number of coefficients.
 
-    public class EquiRippleBandpassFilter : IFilter
+    public class EquiRippleBandpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public EquiRippleBandpassFilter(double samplingRate, double lowerStop, double lowerPass, double upperPass, double upperStop, int taps) { f = Design.EquiRipple(Design.Bandpass, samplingRate, taps, lowerStop, lowerPass, upperPass, upperStop); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class EquiRippleBandstopFilter : IFilter
+    public class EquiRippleBandstopFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public EquiRippleBandstopFilter(double samplingRate, double lowerPass, double lowerStop, double upperStop, double upperPass, int taps) { f = Design.EquiRipple(Design.Bandstop, samplingRate, taps, lowerPass, lowerStop, upperStop, upperPass); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class EquiRippleHighpassFilter : IFilter
+    public class EquiRippleHighpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public EquiRippleHighpassFilter(double samplingRate, double stopFrequency, double passFrequency, int taps) { f = Design.EquiRipple(Design.Highpass, samplingRate, taps, stopFrequency, passFrequency); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class EquiRippleLowpassFilter : IFilter
+    public class EquiRippleLowpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public EquiRippleLowpassFilter(double samplingRate, double stopFrequency, double passFrequency, int taps) { f = Design.EquiRipple(Design.Lowpass, samplingRate, taps, stopFrequency, passFrequency); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
     /// <summary>Windowed sinc with a Kaiser window of the given beta; -6 dB at the cutoffs.</summary>
-    public class KaiserWindowFirBandpassFilter : IFilter
+    public class KaiserWindowFirBandpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public KaiserWindowFirBandpassFilter(double samplingRate, double lowCutoff, double highCutoff, int taps, double beta) { f = Design.Windowed(Design.Bandpass, samplingRate, lowCutoff, highCutoff, taps, null, beta); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class KaiserWindowFirBandstopFilter : IFilter
+    public class KaiserWindowFirBandstopFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public KaiserWindowFirBandstopFilter(double samplingRate, double lowCutoff, double highCutoff, int taps, double beta) { f = Design.Windowed(Design.Bandstop, samplingRate, lowCutoff, highCutoff, taps, null, beta); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class KaiserWindowFirHighpassFilter : IFilter
+    public class KaiserWindowFirHighpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public KaiserWindowFirHighpassFilter(double samplingRate, double cutoff, int taps, double beta) { f = Design.Windowed(Design.Highpass, samplingRate, cutoff, 0, taps, null, beta); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class KaiserWindowFirLowpassFilter : IFilter
+    public class KaiserWindowFirLowpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public KaiserWindowFirLowpassFilter(double samplingRate, double cutoff, int taps, double beta) { f = Design.Windowed(Design.Lowpass, samplingRate, cutoff, 0, taps, null, beta); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
     /// <summary>Windowed sinc with one of the FirWindow windows; -6 dB at the cutoffs.</summary>
-    public class WindowedFirBandpassFilter : IFilter
+    public class WindowedFirBandpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public WindowedFirBandpassFilter(double samplingRate, double lowCutoff, double highCutoff, int taps, FirWindow window) { f = Design.Windowed(Design.Bandpass, samplingRate, lowCutoff, highCutoff, taps, window, 0); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class WindowedFirBandstopFilter : IFilter
+    public class WindowedFirBandstopFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public WindowedFirBandstopFilter(double samplingRate, double lowCutoff, double highCutoff, int taps, FirWindow window) { f = Design.Windowed(Design.Bandstop, samplingRate, lowCutoff, highCutoff, taps, window, 0); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class WindowedFirHighpassFilter : IFilter
+    public class WindowedFirHighpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public WindowedFirHighpassFilter(double samplingRate, double cutoff, int taps, FirWindow window) { f = Design.Windowed(Design.Highpass, samplingRate, cutoff, 0, taps, window, 0); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
-    public class WindowedFirLowpassFilter : IFilter
+    public class WindowedFirLowpassFilter : DesignedFilter
     {
-        private readonly IFilter f;
         public WindowedFirLowpassFilter(double samplingRate, double cutoff, int taps, FirWindow window) { f = Design.Windowed(Design.Lowpass, samplingRate, cutoff, 0, taps, window, 0); }
-        public double[] FilterData(double[] data) { return f.FilterData(data); }
     }
 
     internal static class Design
