@@ -69,7 +69,10 @@ namespace Tests
             {
                 f.Show();
                 string a = Copy("a.DSC"), b = Copy("b.DC2"), c = Copy("c.io$"), missing = Path.Combine(Path.GetTempPath(), "vscope-none.DSC");
-                // File > Open File... once its dialog returns (menuItem46_Click)
+                // File > Open File... once its dialog returns (menuItem46_Click), Sine on the display
+                ScopeHost.Drop(s, 0, 0);
+                var g = s.Graphs.Item[0].Component;
+                g.TreeView1.SelectedNode = g.TreeView1.Nodes[0].Nodes[0];
                 s.AddFile(a, "a.DSC");
                 s.Graphs.Item[0].Component.ResetTreeView();
                 typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f.ScanListTreeView,
@@ -89,7 +92,6 @@ namespace Tests
                 Assert.Equal(files.SelectMany(p => new[] { p + " Sine", p + " Ramp", p + " Port A" }),
                     s.FileChannels.Item.Take(s.FileChannels.Count).Select(ch => ch.DeviceName + " " + ch.Name));
                 // the rebuilt graph tree is still the one the display's type menu renames
-                var g = s.Graphs.Item[0].Component;
                 g.TreeContextMenu.MenuItems[0].MenuItems[0].MenuItems[0].PerformClick();
                 Assert.Equal("Analog Scope 1 (Analog)", g.TreeView1.Nodes[0].Text);
                 // closed while acquiring: the display keeps the trace it may not drop now
@@ -99,7 +101,27 @@ namespace Tests
                 f.menuItem47.PerformClick();
                 Assert.Equal(6, s.FileChannels.Count);
                 Assert.Equal(3, f.ScanListTreeView.Nodes[0].Nodes.Count);
-                Assert.Equal("Ramp", g.TreeView1.Nodes[0].Nodes[0].Text);
+                Assert.Equal("Sine Ramp", string.Join(" ", g.TreeView1.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
+            }
+        }
+
+        [Fact]
+        public void HostChannelChangesLeaveTheFileTracesOfADisplay()
+        {
+            var s = ScopeHost.Create();
+            using (var f = s.PForm)
+            {
+                s.OpenFile(Sample);
+                ScopeHost.Drop(s, 0, 0);
+                MoveTo(f, Device(f, 0).Nodes[1], 0);
+                // a channel inserted first, and the live Ramp switched off
+                var list = new[] { ScopeHost.Channel("Extra", "V", ChannelTypes.Analog, 9, 10), ScopeHost.Channel("Sine", "V", ChannelTypes.Analog, 0, 10),
+                    ScopeHost.Channel("Ramp", "V", ChannelTypes.Analog, 1, 10), ScopeHost.Channel("Counter", "Counts", ChannelTypes.Counter, 0, 65535) };
+                list[2].Status = false;
+                Assert.Equal(1, s.ModifyChannelList(ref list));
+                var g = s.Graphs.Item[0].Component;
+                Assert.Equal(new[] { "Sine 1", "Ramp 1" }, g.TreeView1.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text + " " + n.Tag));
+                Assert.Equal(2, g.WaveformGraph1.Channels.Count);
             }
         }
 

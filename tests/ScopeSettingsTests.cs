@@ -70,10 +70,16 @@ namespace Tests
                 string layout = Layout(s);
                 New(f, false);
                 Assert.Equal(layout, Layout(s));
+                var live = f.ScanListTreeView.Nodes[0].Nodes[0].Nodes[0];
+                f.ScanListTreeView.SelectedNode = live.Nodes[2];
                 New(f, true);
                 Assert.Equal("Analog Scope 1:Display Page 1::2", Layout(s));
                 Assert.Equal(4, s.Channels.Count);
-                Assert.Equal("Port A", f.ScanListTreeView.Nodes[0].Nodes[0].Nodes[0].Nodes[3].Text);
+                live = f.ScanListTreeView.Nodes[0].Nodes[0].Nodes[0];
+                Assert.Equal("Port A", live.Nodes[3].Text);
+                // a channel clicked after the list was rebuilt
+                f.ScanListTreeView.SelectedNode = live.Nodes[0];
+                Assert.Equal(live.Nodes[0], f.ScanListTreeView.SelectedNode);
             }
         }
 

@@ -73,10 +73,10 @@ namespace VScope
             // Add the new treeview back
             PanelTree.Controls.Add(TreeView1);
             myGraph.ChannelTree = TreeView1;
-            TreeView1.SelectedNode = tempnode;
 
             // add all nodes back
             TreeView1.Nodes.Add(n1);
+            TreeView1.SelectedNode = tempnode;
 
             TreeView1.ImageList = Iconlist.IconList;
             TreeView1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.TreeView1_MouseDown);

@@ -454,7 +454,7 @@ namespace VScope
 		internal void ExcludeChannel(int ScanListIndex)
 		{
 			int drops = 0;
-			for(int i=0;i<this.TreeView1.Nodes[0].Nodes.Count;i++)
+			for(int i=0;i<this.TreeView1.Nodes[0].Nodes.Count-myGraph.FileChannels.Count;i++)
 			{
 				TreeNode tn = this.TreeView1.Nodes[0].Nodes[i];
 				if(int.Parse(tn.Tag.ToString())==ScanListIndex)
@@ -472,7 +472,7 @@ namespace VScope
 		internal void AddedChannel(int ScanListIndex)
 		{
 			int drops = 0;
-			for(int i=0;i<this.TreeView1.Nodes[0].Nodes.Count;i++)
+			for(int i=0;i<this.TreeView1.Nodes[0].Nodes.Count-myGraph.FileChannels.Count;i++)
 			{
 				TreeNode tn = this.TreeView1.Nodes[0].Nodes[i];
 				// Tags at or above the inserted index shift up by one. Inserting at 2 turns tags 2

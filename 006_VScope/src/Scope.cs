@@ -524,6 +524,7 @@ namespace VScope
         private void BuildScanList()
         {
             TreeNode root = PForm.ScanListTreeView.Nodes[0];
+            PForm.ScanListTreeView.SelectedNodes = new ArrayList();
             if (root.Nodes.Count > 0 && root.Nodes[0].Tag as string == "live")
                 root.Nodes.RemoveAt(0);
             if (Cache.Count == 0)
