@@ -150,6 +150,28 @@ namespace Tests
         }
 
         [Fact]
+        public void NoScanAtOrPastTheScanLimitIsReadFromAFile()
+        {
+            // 10,240 scans: 0 V for the 10,000 scans of the rights, 9 V after them
+            string path = Path.Combine(Path.GetTempPath(), "vscope-step.DSC");
+            File.WriteAllLines(path, new[] { "channels 1", "scans 10240", "rate 1000", "pretrigger 0 1000", "channel analog 10 -10 V Step", "data" }
+                .Concat(Enumerable.Range(0, 10240).Select(i => i < 10000 ? "0" : "9")));
+            var s = ScopeHost.Create(ScopeHost.Rights(optmsk: 8));
+            using (var f = s.PForm)
+            {
+                f.Show();
+                s.AntiSerialize(Displays.Replace(" blocksize='16'", ""));
+                s.OpenFile(path);
+                MoveTo(f, Device(f, 0).Nodes[0], 0);
+                MoveTo(f, Device(f, 0).Nodes[0], 1);
+                Assert.Equal(0, Trace(s, 0, 0).YMax);
+                // block 10 of 1024 scans: bin 0 is the sum of its scans
+                Control<HScrollBar>(s, 1, "hScrollBar1").Value = 10;
+                Assert.Equal(0, At(Trace(s, 1, 0), 0), 3);
+            }
+        }
+
+        [Fact]
         public void TransformDisplayStepsThroughBlocksAndAShorterFileKeepsItsLastBlock()
         {
             var s = ScopeHost.Create(ScopeHost.Rights(optmsk: 8));

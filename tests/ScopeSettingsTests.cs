@@ -62,6 +62,27 @@ namespace Tests
         }
 
         [Fact]
+        public void SettingsWithATypeTheRightsDoNotShowOrABadValueAreRefusedAndChangeNothing()
+        {
+            var paid = ScopeHost.Create(Rights(optmsk: 15));
+            string fft;
+            using (paid.PForm)
+            {
+                paid.PForm.AddGraphDisplay("", Scope.YAxisModes.AnalogFFT, Scope.ScopeModes.BlockUpdate);
+                fft = paid.Serialize();
+            }
+            var s = TwoPages();
+            using (var f = s.PForm)
+            {
+                string saved = s.Serialize(), layout = Layout(s);
+                Assert.Equal(0, s.AntiSerialize(fft));
+                Assert.Equal(0, s.AntiSerialize(saved.Replace("Minimum=\"", "Minimum=\"abc")));
+                Assert.Equal(0, s.AntiSerialize(System.Text.RegularExpressions.Regex.Replace(saved, "<Axes>.*?</Axes>", "")));
+                Assert.Equal(layout, Layout(s));
+            }
+        }
+
+        [Fact]
         public void FileNewAsksThenRestoresTheDefaultsAndKeepsTheChannels()
         {
             var s = TwoPages();

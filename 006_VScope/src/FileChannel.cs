@@ -56,9 +56,9 @@ namespace VScope
         /// returns the channel data for this triggered data set
         /// </summary>
         /// <param name="start">the start point</param>
-        /// <param name="end">the last point not included in the result</param>
+        /// <param name="end">the last point not included in the result; no scan from NumScans on is read</param>
         /// <returns>the requested data in an array</returns>
-        internal float[] GetData(int start, int end) { return myFile.ChannelData(index, start, end); }
+        internal float[] GetData(int start, int end) { return myFile.ChannelData(index, start, System.Math.Max(start, System.Math.Min(end, NumScans))); }
         /// <summary>
         /// How many total scans are there in the file, capped by MaxScans when it is set.
         /// </summary>

@@ -45,7 +45,8 @@ namespace VScope
 
         /// <summary>
         /// Rebuilds the pages and displays of a Serialize string through the window's own
-        /// calls; a string it cannot read is refused (0) and changes nothing.
+        /// calls; a string it cannot read, or holding a display type that the host's rights don't
+        /// show, is refused (0) and changes nothing.
         /// </summary>
         public int AntiSerialize(String Settings)
         {
@@ -57,10 +58,22 @@ namespace VScope
                 root = doc.DocumentElement;
                 if (root.Name != "Scope" || root["Preferences"] == null)
                     return 0;
+                // Everything is read once into spare objects first, so that a bad value refuses
+                // the string before anything is removed.
+                Read(root["Preferences"], new DisplayPreferences());
                 foreach (XmlElement d in root.SelectNodes("Page/Display"))
                 {
-                    Enum.Parse(typeof(YAxisModes), d.GetAttribute("Type"));
+                    YAxisModes type = (YAxisModes)Enum.Parse(typeof(YAxisModes), d.GetAttribute("Type"));
                     Enum.Parse(typeof(ScopeModes), d.GetAttribute("Mode"));
+                    // The paid types need the OptMsk bit that shows them in the type menu: 1, 2 and
+                    // 4 for Averaged, Decimated and RMS Time, 8 for Windowed Time to Spectrum Analysis.
+                    int bit = type > YAxisModes.AnalogRMS && type <= YAxisModes.AnalogSpectrum ? 8 : type > YAxisModes.Analog && type <= YAxisModes.AnalogRMS ? 1 << (type - YAxisModes.AnalogAveraged) : 0;
+                    if ((PForm.AuthRestrictions.OptMsk & bit) != bit)
+                        return 0;
+                    Read(d["Axes"], new XYAxis { X = new XAxis(), Y = new YAxis() });
+                    Read(d["Processing"], new DataProcessing());
+                    foreach (XmlElement c in d.SelectNodes("Channel"))
+                        int.Parse(c.GetAttribute("Tag"));
                 }
             }
             catch (Exception)
