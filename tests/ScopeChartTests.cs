@@ -65,6 +65,11 @@ namespace Tests
                 Click(c, "Resume");
                 ScopeHost.Feed(s, 100, 1200);
                 Assert.Equal(new[] { 1.299, 0.799 }, new[] { ramp.XMax, x.Min }.Select(v => Math.Round(v, 6)));
+                // Stop and Start: the new run's time starts at 0, and so does the chart
+                s.StopScope();
+                s.StartScope();
+                ScopeHost.Feed(s, 100);
+                Assert.Equal(new[] { 0.099, 0 }, new[] { ramp.XMax, x.Min }.Select(v => Math.Round(v, 6)));
             }
         }
 
@@ -121,6 +126,8 @@ namespace Tests
                 var scope = Add(s, 0, 1, 1);
                 var overlay = Add(s, 2, 1, 2);
                 var sweep = Add(s, 3, 1, 3);
+                // every scrolling mode shows the strip chart's 2 s
+                Assert.Equal(new[] { 2.0, 2.0 }, new[] { overlay.WaveformGraph1.XAxes[0].Span, sweep.WaveformGraph1.XAxes[0].Span });
                 s.Graphs.Item[2].Processing.StripChart.historysize = s.Graphs.Item[3].Processing.StripChart.historysize = 0.1;
                 ScopeHost.Drop(s, 1, 0);
                 Assert.Equal("Only Counter and Digital Channels can be Added to a Counts Display", f.ErrorBox.textBox1.Text);

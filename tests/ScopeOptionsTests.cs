@@ -74,6 +74,9 @@ namespace Tests
                 o.Close();
                 var p = f.DisplayPreference;
                 Assert.Equal(new[] { Color.Red, Color.Red }, new[] { p.TraceColors[0], s.Graphs.Item[1].Component.WaveformGraph1.Channels[0].Color });
+                // the colour key beside the channel in the display's tree
+                var tree = s.Graphs.Item[0].Component.TreeView1;
+                Assert.Equal(Color.Red.ToArgb(), ((Bitmap)tree.ImageList.Images[tree.Nodes[0].Nodes[0].ImageIndex]).GetPixel(8, 8).ToArgb());
                 Assert.Equal(Scope.CursorModes.SingleCursor, p.CursorMode);
                 Assert.True(p.ShowCursors && f.CursorsOn);
                 var plot = s.Graphs.Item[0].Component.WaveformGraph1;

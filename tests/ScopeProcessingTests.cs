@@ -44,8 +44,8 @@ namespace Tests
             s.AddData(ref d, 1000);
         }
 
-        // The same signals recorded in a file, put on display 2 with Move To.
-        static void DropFile(Scope2 s)
+        // The same signals recorded in a file, put on display 2 (or another) with Move To.
+        static void DropFile(Scope2 s, int display = 1)
         {
             string path = Path.Combine(Path.GetTempPath(), "processing.DSC");
             File.WriteAllLines(path, new[] { "channels 2", "scans 1000", "rate 1000", "pretrigger 0 1000", "channel analog 10 -10 V FSine", "channel analog 10 -10 V FTwo", "data" }
@@ -54,7 +54,7 @@ namespace Tests
             var f = s.PForm;
             f.ScanListTreeView.SelectedNodes.Clear();
             f.ScanListTreeView.SelectedNodes.Add(f.ScanListTreeView.Nodes[0].Nodes[1].Nodes[0].Nodes[0]);
-            f.contextMenu8.MenuItems[0].MenuItems[1].PerformClick();
+            f.contextMenu8.MenuItems[0].MenuItems[display].PerformClick();
         }
 
         static PlotChannelBase Plot(Scope2 s, int j) => s.Graphs.Item[1].Component.WaveformGraph1.Channels[j];
@@ -169,6 +169,16 @@ namespace Tests
                 // Hanning 0.5 - 0.5 cos(2pi n/N), divided by its coherent gain 0.5
                 Assert.Equal(Sine(505) * (1 - Math.Cos(2 * Math.PI * 0.505)), At(s, 0, 0.505), 4);
                 Assert.Equal(0, At(s, 1, 0), 9);
+                // a file alone on a display, in blocks of 256 scans, paged to block 3 (0.512 s on)
+                f.ContextMenuScopeType.MenuItems[0].MenuItems[0].MenuItems[5].PerformClick();
+                s.Graphs.Item[2].Processing.blocksize = 256;
+                s.Graphs.Item[2].Processing.Window = s.Graphs.Item[1].Processing.Window;
+                DropFile(s, 2);
+                var plot = s.Graphs.Item[2].Component.WaveformGraph1;
+                ((HScrollBar)s.Graphs.Item[2].Component.Controls.Find("hScrollBar1", true)[0]).Value = 3;
+                Assert.Equal(0.512, plot.XAxes[0].Min, 9);
+                plot.Channels[0].GetYInterpolated(0.605, out double y);
+                Assert.Equal(Sine(605) * (1 - Math.Cos(2 * Math.PI * 93 / 256)), y, 4);
             }
         }
 

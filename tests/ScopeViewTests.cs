@@ -78,6 +78,13 @@ namespace Tests
                 Assert.Equal(new[] { "Ramp", "Time: .130000", "Value: .150000", "Avg: " + ramp.Avg.ToString(".000000"), "Min: .000000", "Max: .199000", "RMS: " + ramp.RMS.ToString(".000000") }, Status(f, 2, 3, 4, 5, 6, 7, 8));
                 // The delta box: cursor 0 sits at 0.08 s (0.1 V), cursor 1 at 0.13 s (0.15 V).
                 Assert.Equal("0.050000,0.050000", ((PlotAnnotationText)plots[0].Annotations[1]).Text);
+                // With Delta off, and with a single cursor, a moved cursor reads the value at its own time.
+                f.menuItem31.PerformClick();
+                plots[0].DataCursors[1].Pointer1.Position = 0.6;
+                Assert.Equal(new[] { "Time: .100000", "Value: .120000" }, Status(f, 3, 4));
+                f.MenuItem23.PerformClick();
+                plots[0].DataCursors[0].Pointer1.Position = 0.65;
+                Assert.Equal(new[] { "Time: .110000", "Value: .130000" }, Status(f, 3, 4));
             }
         }
 

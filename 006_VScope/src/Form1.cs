@@ -1579,7 +1579,7 @@ namespace VScope
 			Graphs.Item[Convert.ToInt32(ii)].Axes.X.Minimum = 0;
 			Graphs.Item[Convert.ToInt32(ii)].Axes.X.Maximum = 10;
 			Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.XAxes[0].Min = 0;
-			Graphs.Item[ii].Component.WaveformGraph1.XAxes[0].Span = Mode == Scope.ScopeModes.ScrollingUpdate ? Graphs.Item[ii].Processing.StripChart.displayseconds : 10;
+			Graphs.Item[ii].Component.WaveformGraph1.XAxes[0].Span = Mode != Scope.ScopeModes.BlockUpdate ? Graphs.Item[ii].Processing.StripChart.displayseconds : 10;
 			Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Mode = Type;
 			Graphs.Item[Convert.ToInt32(ii)].Processing.Averaging.DataPointsToAverage = 10;
 			Graphs.Item[Convert.ToInt32(ii)].Processing.Decimation.DecimateInterval = 10;

@@ -157,6 +157,10 @@ namespace VScope
                 af.EndUpdate();
             }
 
+            // Filter and windowed-time blocks are drawn at their own time, so the X axis moves to
+            // the block as Auto-Scale X-Axis does.
+            if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogWindowedTime || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFilter)
+                HandleGButtons(this, new ToolBarButtonClickEventArgs(toolBarButton7));
             displayAllFiles(WaveformGraph1.XAxes[0].Min, WaveformGraph1.XAxes[0].Max);
         }
 

@@ -14,8 +14,8 @@ namespace VScope
 	internal partial class GraphInterface : UserControl
 	{
 		/// <summary>
-		/// Refreshes the status bar when cursor 1 moves. The value is read at Point2X of the first
-		/// annotation line. The statistics come from the selected tree node.
+		/// Refreshes the status bar when cursor 1 moves. The value is read at the cursor's own time.
+		/// The statistics come from the selected tree node.
 		/// </summary>
 		private void Pointer11_PropertyChanged(object sender, Iocomp.Classes.PropertyChangedEventArgs e)
 		{
@@ -45,7 +45,7 @@ namespace VScope
 					PForm.StatusBar1.Panels[3].Text = "Freq: " + WaveformGraph1.XAxes[0].PercentToValue(WaveformGraph1.DataCursors[1].Pointer1.Position).ToString(".000000");
 				}
 				double Y;
-				((PlotDataCursorChannelBase)WaveformGraph1.DataCursors[1]).Channel.GetYInterpolated(((PlotAnnotationLine)WaveformGraph1.Annotations[0]).Point2X, out Y);
+				((PlotDataCursorChannelBase)WaveformGraph1.DataCursors[1]).Channel.GetYInterpolated(WaveformGraph1.XAxes[0].PercentToValue(WaveformGraph1.DataCursors[1].Pointer1.Position), out Y);
 				PForm.StatusBar1.Panels[4].Text = "Value: " + Y.ToString(".000000");
 				if (myGraph.Axes.Y.Mode != Scope.YAxisModes.Logic)
 				{
@@ -239,8 +239,8 @@ namespace VScope
 			}
 		}
 		/// <summary>
-		/// Handler for cursor 0, laid out like the cursor 1 handler. It reads the value at Point1X
-		/// of the first annotation line and treats cursor 0 as the active one.
+		/// Handler for cursor 0, laid out like the cursor 1 handler. It reads the value at the
+		/// cursor's own time and treats cursor 0 as the active one.
 		/// </summary>
 		private void Pointer10_PropertyChanged(object sender, Iocomp.Classes.PropertyChangedEventArgs e)
 		{
@@ -266,7 +266,7 @@ namespace VScope
 					PForm.StatusBar1.Panels[3].Text = "Freq: " + WaveformGraph1.XAxes[0].PercentToValue(WaveformGraph1.DataCursors[0].Pointer1.Position).ToString(".000000");
 				}
 				double Y;
-				((PlotDataCursorChannelBase)WaveformGraph1.DataCursors[0]).Channel.GetYInterpolated(((PlotAnnotationLine)WaveformGraph1.Annotations[0]).Point1X, out Y);
+				((PlotDataCursorChannelBase)WaveformGraph1.DataCursors[0]).Channel.GetYInterpolated(WaveformGraph1.XAxes[0].PercentToValue(WaveformGraph1.DataCursors[0].Pointer1.Position), out Y);
 				PForm.StatusBar1.Panels[4].Text = "Value: " + Y.ToString(".000000");
 				if (myGraph.Axes.Y.Mode != Scope.YAxisModes.Logic)
 				{

@@ -614,6 +614,15 @@ namespace VScope
             PForm.StatusBarPanel1.Text = "Running";
             capturefill = 0;
             scancount = 0;
+            // The time starts again at 0, and so does every scrolling display.
+            ForEachGraph(delegate (GraphInterface g)
+            {
+                if (g.Type != ScopeModes.BlockUpdate)
+                {
+                    g.WaveformGraph1.ClearAllData();
+                    g.WaveformGraph1.XAxes[0].Min = 0;
+                }
+            });
             charting = true;
             return 1;
         }
