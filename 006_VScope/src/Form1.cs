@@ -1819,6 +1819,24 @@ namespace VScope
             DisplayPreference.CursorColor = Color.Yellow;
             DisplayPreference.CursorasTrace = true;
 			DisplayPreference.BackgroundColor = Color.Black;
+			DrawTraceKeys();
+			DisplayPreference.GridLineColor = Color.Green;
+			DisplayPreference.UseGridLinesMinor = true;
+			DisplayPreference.MajorGridlineStyle = Scope.GridlineStyles.Solid;
+            DisplayPreference.MinorGridlineStyle = Scope.GridlineStyles.Solid;
+			DisplayPreference.CursorMode = Scope.CursorModes.DualCursor;
+			DisplayPreference.ShowCursors = false;
+			CursorsOn = false;
+			DisplayPreference.ShowDelta = true;
+			DisplayPreference.UseGridLinesMinor = true;
+			DisplayPreference.Discard = false;
+		}
+
+		/// <summary>
+		/// The colour keys beside the channels, icons 32 on, in the trace colours.
+		/// </summary>
+		internal void DrawTraceKeys()
+		{
 			// Each swatch is 16×16, with a 2-pixel border in the background colour and a 12×12
 			// centre (pixels 2 to 13) in the trace colour.
 			Bitmap Colors = new Bitmap(16,16);
@@ -1849,20 +1867,13 @@ namespace VScope
 					}
 
 				}
-				// Swatches are appended to the shared icon list in trace order, so calling this
-				// again appends sixteen more.
-				icons.IconList.Images.Add(NewImage);
+				// Swatches go to the shared icon list in trace order: appended the first time,
+				// drawn again in place after that.
+				if (icons.IconList.Images.Count > 32 + ii)
+					icons.IconList.Images[32 + ii] = NewImage;
+				else
+					icons.IconList.Images.Add(NewImage);
 			}
-			DisplayPreference.GridLineColor = Color.Green;
-			DisplayPreference.UseGridLinesMinor = true;
-			DisplayPreference.MajorGridlineStyle = Scope.GridlineStyles.Solid;
-            DisplayPreference.MinorGridlineStyle = Scope.GridlineStyles.Solid;
-			DisplayPreference.CursorMode = Scope.CursorModes.DualCursor;
-			DisplayPreference.ShowCursors = false;
-			CursorsOn = false;
-			DisplayPreference.ShowDelta = true;
-			DisplayPreference.UseGridLinesMinor = true;
-			DisplayPreference.Discard = false;
 		}
 
 

@@ -559,18 +559,7 @@ namespace VScope
 			p.BackgroundColor = BackgroundColor.BackColor;
 			p.GridLineColor = GridLineColor.BackColor;
 			p.CursorColor = CursorColor.BackColor;
-			// The colour keys beside the channels (icons 32 on) are drawn again in the new colours.
-			for (int k = 0; k < p.TraceColors.Length; k++)
-			{
-				Bitmap key = new Bitmap(16, 16);
-				using (Graphics g = Graphics.FromImage(key))
-				using (Brush b = new SolidBrush(p.TraceColors[k]))
-				{
-					g.Clear(p.BackgroundColor);
-					g.FillRectangle(b, 2, 2, 12, 12);
-				}
-				PForm.icons.IconList.Images[32 + k] = key;
-			}
+			PForm.DrawTraceKeys();
 			p.MajorGridlineStyle = (Scope.GridlineStyles)cmbMajorStyle.SelectedIndex;
 			p.MinorGridlineStyle = (Scope.GridlineStyles)cmbMinorStyle.SelectedIndex;
 			p.UseGridLinesMinor = chkMinor.Checked;
