@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using AxprineRen;
 using Xunit;
@@ -41,6 +42,17 @@ namespace Tests
                 Assert.Throws<AxHost.InvalidActiveXStateException>(() => ax.RegisteredFlags);
                 Assert.Equal(30, days);
             }
+        }
+
+        [Fact]
+        public void RemovingAHandlerThatWasNeverAddedDoesNothing()
+        {
+            var asm = typeof(prineRen.ListFeatures).Assembly;
+            var list = (prineRen.__ListFeatures_Event)Activator.CreateInstance(asm.GetType("prineRen.__ListFeatures_EventProvider"), new object[] { null });
+            list.remove_ItmAdd(() => { });
+            list.remove_ItmRemove(() => { });
+            var auth = (prineRen.__prineRenorization_Event)Activator.CreateInstance(asm.GetType("prineRen.__prineRenorization_EventProvider"), new object[] { null });
+            auth.remove_CodeStatusChange((ref bool ready) => { });
         }
     }
 }

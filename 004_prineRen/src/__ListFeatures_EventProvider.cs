@@ -74,7 +74,7 @@ namespace prineRen
 		{
 			lock (this)
 			{
-				int nIndex = m_aEventSinkHelpers.Count;
+				int nIndex = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int nCur   = 0;	
 				for (; nCur < nIndex; nCur++)
 				{
@@ -139,7 +139,7 @@ namespace prineRen
 		{
 			lock (this)
 			{
-				int nIndex = m_aEventSinkHelpers.Count;
+				int nIndex = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int nCur   = 0;	
 				for (; nCur < nIndex; nCur++)
 				{

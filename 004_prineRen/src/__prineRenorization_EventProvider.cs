@@ -73,7 +73,7 @@ namespace prineRen
 			{
 				// This is the count before removal. The break after RemoveAt keeps the loop from
 				// running past the shrunk list.
-				int nIndex = m_aEventSinkHelpers.Count;
+				int nIndex = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int nCur   = 0;	
 				for (; nCur < nIndex; nCur++)
 				{
