@@ -115,6 +115,25 @@ namespace Tests
                 Assert.Equal("You may only view 1 digital channel on a single graph", f.ErrorBox.textBox1.Text);
                 Assert.Single(block.TreeView1.Nodes[0].Nodes);
             }
+            // a longer file on a logic display, scrolled within the scans it has loaded, is not read again
+            string path = Path.Combine(Path.GetTempPath(), "logic.DSC");
+            File.WriteAllLines(path, new[] { "channels 1", "scans 6000", "rate 1000", "pretrigger 0 1000", "channel digital 255 0 bits Port", "data" }
+                .Concat(Enumerable.Range(0, 6000).Select(n => (n % 256).ToString())));
+            s = ScopeHost.Create();
+            using (var f = s.PForm)
+            {
+                var c = Add(s, 0, 2, 1);
+                s.OpenFile(path);
+                f.ScanListTreeView.SelectedNodes.Add(f.ScanListTreeView.Nodes[0].Nodes[1].Nodes[0].Nodes[0]);
+                f.contextMenu8.MenuItems[0].MenuItems[1].PerformClick();
+                var x = c.WaveformGraph1.XAxes[0];
+                x.Span = 1;
+                x.Min = 2;
+                double end = c.WaveformGraph1.Channels[0].XMax;
+                x.Min = 2.5;
+                Assert.Equal(end, c.WaveformGraph1.Channels[0].XMax);
+                Bits(c, 2.501, 2501 % 256);
+            }
         }
 
         [Fact]

@@ -18,30 +18,30 @@ namespace Tests
 
         // A host granting the four analysis options; the display comes from Add Scope Display >
         // Scope > Analog > item as display 2, set as the options dialog would, with both channels.
-        static Scope2 Host(int item, Action<Scope.DataProcessing> set)
+        static Scope2 Host(int item, Action<Scope.DataProcessing> set, int scans = 1000)
         {
             var s = new Scope2();
-            s.InitScope("Processing", ScopeHost.Rights(15));
+            s.InitScope("Processing", ScopeHost.Rights(15, maxscans: scans));
             var list = new[] { ScopeHost.Channel("Sine", "V", ChannelTypes.Analog, 0, 10), ScopeHost.Channel("Two Sines", "V", ChannelTypes.Analog, 1, 10) };
             s.AddChannels(ref list);
-            s.InitializeAcqSettings(new Scope.AcquisitionSettings { numScans = 1000, Prescans = 0, uSecondsBetweenUpdates = 1000, TimeLabel = "Seconds" });
+            s.InitializeAcqSettings(new Scope.AcquisitionSettings { numScans = scans, Prescans = 0, uSecondsBetweenUpdates = 1000, TimeLabel = "Seconds" });
             s.PForm.ContextMenuScopeType.MenuItems[0].MenuItems[0].MenuItems[item].PerformClick();
             set(s.Graphs.Item[1].Processing);
             ScopeHost.Drop(s, 1, 0, 1);
             s.StartScope();
-            Capture(s);
+            Capture(s, scans);
             return s;
         }
 
-        static void Capture(Scope2 s)
+        static void Capture(Scope2 s, int scans = 1000)
         {
-            var d = new float[2000];
-            for (int i = 0; i < 1000; i++)
+            var d = new float[2 * scans];
+            for (int i = 0; i < scans; i++)
             {
                 d[2 * i] = (float)Sine(i);
                 d[2 * i + 1] = (float)Two(i);
             }
-            s.AddData(ref d, 1000);
+            s.AddData(ref d, scans);
         }
 
         // The same signals recorded in a file, put on display 2 (or another) with Move To.
@@ -226,6 +226,13 @@ namespace Tests
                 Assert.Equal(1 / Math.Sqrt(2), At(s, 1, 200), 5);
                 Assert.Equal(200, Plot(s, 1).XMax, 6);
                 Assert.EndsWith("THD: 33.333333%", Status(s, 1));
+            }
+            // past 2^20 scans a channel, each channel's first 2^20 scans are measured
+            s = Host(7, p => { }, (1 << 20) + 1000);
+            using (var f = s.PForm)
+            {
+                Assert.StartsWith("AC: 1.414214 ", Status(s, 0));
+                Assert.StartsWith("AC: 2.23606", Status(s, 1));
             }
         }
     }

@@ -1327,6 +1327,9 @@ namespace VScope
                     // Controls[0] is the panel each page gets in menuItem29_Click; graphs live
                     // inside it.
                     Graphs.Item[Convert.ToInt32(ii)].Component.myPage.Controls[0].Controls.Remove(Graphs.Item[Convert.ToInt32(ii)].Component);
+                    // The shared icon list goes back to the window before the display is released.
+                    icons.addto(components);
+                    Graphs.Item[ii].Component.Dispose();
 					Graphs.Item[ii].FileChannels = null;
 					Graphs.Item[ii].Channels = null;
 					Graphs.Item[ii].Component = null;
@@ -2030,7 +2033,7 @@ namespace VScope
 				Graphs.Item[Graph].Component.WaveformGraph1.XAxes[0].Min =
 					Graphs.Item[Graph].Component.WaveformGraph1.DataCursors[0].Pointer1.Position-0.5*Graphs.Item[Graph].Component.WaveformGraph1.XAxes[0].Span;
 				Graphs.Item[Graph].Component.WaveformGraph1.YAxes[0].Min =
-					Graphs.Item[Graph].Component.WaveformGraph1.DataCursors[0].Pointer1.Position-0.5*Graphs.Item[Graph].Component.WaveformGraph1.YAxes[0].Span;
+					Graphs.Item[Graph].Component.WaveformGraph1.DataCursors[0].Pointer2.Position-0.5*Graphs.Item[Graph].Component.WaveformGraph1.YAxes[0].Span;
 				Graphs.Item[Graph].Component.WaveformGraph1.DataCursors[0].Pointer1.Position=Graphs.Item[Graph].Component.WaveformGraph1.XAxes[0].Min+0.5*Graphs.Item[Graph].Component.WaveformGraph1.XAxes[0].Span;
 
 				Graphs.Item[Graph].Component.WaveformGraph1.ToolBarAdapter.DoButtonClickZoomIn();
@@ -2404,7 +2407,7 @@ namespace VScope
 				Graphs.Item[0].Component.WaveformGraph1.XAxes[0].Min =
 					Graphs.Item[0].Component.WaveformGraph1.DataCursors[0].Pointer1.Position-0.5*Graphs.Item[0].Component.WaveformGraph1.XAxes[0].Span;
 				Graphs.Item[0].Component.WaveformGraph1.YAxes[0].Min =
-					Graphs.Item[0].Component.WaveformGraph1.DataCursors[0].Pointer1.Position-0.5*Graphs.Item[0].Component.WaveformGraph1.YAxes[0].Span;
+					Graphs.Item[0].Component.WaveformGraph1.DataCursors[0].Pointer2.Position-0.5*Graphs.Item[0].Component.WaveformGraph1.YAxes[0].Span;
 				Graphs.Item[0].Component.WaveformGraph1.DataCursors[0].Pointer1.Position=Graphs.Item[0].Component.WaveformGraph1.XAxes[0].Min+0.5*Graphs.Item[0].Component.WaveformGraph1.XAxes[0].Span;
 				Graphs.Item[0].Component.WaveformGraph1.ToolBarAdapter.DoButtonClickZoomIn();
 			}
@@ -2450,6 +2453,7 @@ namespace VScope
 				    Bitmap b = (Bitmap)(Clipboard.GetDataObject().GetData(DataFormats.Bitmap) ?? Clipboard.GetDataObject().GetData(typeof(Bitmap)));
 				    // The image is stretched to the full page bounds, ignoring margins.
 				    e.Graphics.DrawImage(b,e.PageBounds);
+				    b.Dispose();
                     foundgraph=true;
 				}
 				offset++;

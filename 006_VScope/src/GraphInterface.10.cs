@@ -49,6 +49,7 @@ namespace VScope {
 						((PlotDataCursorChannel)(WaveformGraph1.DataCursors[1])).ChannelName = TreeView1.Nodes[0].Nodes[0].Text;
 						addingdata = false;
 					} catch (Exception e) {
+						addingdata = false;
 						if (!PForm.RawData.Sim)
 							PForm.ErrorBox.Show(e.Message+Environment.NewLine+e.StackTrace);
 					}
@@ -376,6 +377,7 @@ namespace VScope {
                   
 			fc.xmax = y;
 			fc.xmin = x;
+			fc.interval = samplestodisplay;
 
 			WaveformGraph1.ClearAllData();
 			// EndUpdate runs even when BeginUpdate fails, so the two always come in pairs.
@@ -444,6 +446,8 @@ namespace VScope {
 					PForm.ErrorBox.Show(e.Message+e.StackTrace);
 				}
 				displaying = false;
+				// cleared on every way out of displayLogicFile, a failed read included
+				DontMove = false;
 				return;
 			}
 			FileChannel fc = (FileChannel)myGraph.FileChannels.Item[channum];

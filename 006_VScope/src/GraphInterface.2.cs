@@ -478,7 +478,7 @@ namespace VScope
 						// gives 2.499 + 0.99999..., so 3 blocks. The scrollbar only grows, except
 						// for the first file channel. The panel is shown only when there is more
 						// than one block.
-						if (myGraph.FileChannels.Count == 0L || (int)((double)(fileChannel.NumScans - 1) / (double)myGraph.Processing.blocksize + 0.99) > hScrollBar1.Maximum)
+						if (myGraph.FileChannels.Count == 0L || (int)((double)(fileChannel.NumScans - 1) / (double)myGraph.Processing.blocksize + 0.99999999999) > hScrollBar1.Maximum)
 						{
 							if ((int)((double)(fileChannel.NumScans - 1) / (double)myGraph.Processing.blocksize + 0.9999999999999) > 1)
 							{

@@ -383,7 +383,7 @@ namespace VScope
 								}
 								ln +=HI.Value.Length;
 							}
-							if(j!=this.WaveformGraph1.Channels.Count-1)
+							if(j!=this.WaveformGraph1.Channels.Count-this.myGraph.FileChannels.Count-1)
 							{
 								HI.nextstring=new StringNode("\t");
 								HI = HI.nextstring;

@@ -630,7 +630,8 @@ namespace VScope
 							double df;
 							
 							// Same 2^20 cap as the FFT path, taking the first or last 1048576
-							// elements depending on FFT.end. This path does no zero padding.
+							// scans of all channels depending on FFT.end. This path does no zero
+							// padding.
 							if(start > 1048576)
 							{
 								myGraph.Processing.Buffer.RawData = new float[1048576*myGraph.Channels.Count];
@@ -639,7 +640,7 @@ namespace VScope
 								start = 1048576;
 								int cur1 = 0, ind = 0;
 
-								cur1 = start;
+								cur1 = start*myGraph.Channels.Count;
 								ind = (myGraph.Processing.FFT.end) ? a.Length-cur1 : 0;
 							
 								Array.Copy(a,ind,myGraph.Processing.Buffer.RawData,0,cur1);

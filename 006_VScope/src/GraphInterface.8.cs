@@ -373,6 +373,14 @@ namespace VScope
 		{
 			PForm.currentgraph=Graph;
 			DontMove=true;
+			// Rerun on the form's thread; the scroll bar, plot and buffers are touched below.
+			if(this.PForm.InvokeRequired)
+			{
+				ScaleRangedel d1=new ScaleRangedel(ScaleRange_PropertyChanged);
+				this.PForm.Invoke(d1,new object [] {sender,e});
+				DontMove=false;
+				return;
+			}
 
 			if(e.Name.StartsWith("Min"))
 			{
@@ -386,14 +394,6 @@ namespace VScope
 
 			if(addingdata||displaying)
 			{
-				DontMove=false;
-				return;
-			}
-			// Rerun on the form's thread; the plot and buffers are touched below.
-			if(this.PForm.InvokeRequired)
-			{
-				ScaleRangedel d1=new ScaleRangedel(ScaleRange_PropertyChanged);
-				this.PForm.Invoke(d1,new object [] {sender,e});
 				DontMove=false;
 				return;
 			}

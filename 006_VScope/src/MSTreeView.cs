@@ -28,8 +28,7 @@ namespace VScope
 		protected int downy;
 
 		/// <summary>
-		/// Assigning the list returned by the getter leaves it empty, because the old list is
-		/// cleared before the swap.
+		/// The old list is cleared before the swap, unless it is the list assigned.
 		/// </summary>
 		public ArrayList SelectedNodes
 		{
@@ -39,7 +38,7 @@ namespace VScope
 				// removes the selection color from previously
 				// selected nodes before showing the new selected nodes
 				removePaintFromNodes(m_coll);
-				m_coll.Clear();
+				if(m_coll != value) m_coll.Clear();
 				m_coll = value;
 				paintSelectedNodes(m_coll);
 			}

@@ -28,7 +28,7 @@ namespace VScope
         internal static int IOCompFucia = 8388863;
         internal static int IOCompPink = 16744704;
         internal static int IOCompGray = 12632256;
-        internal static int IOCompPeach = 84211631;
+        internal static int IOCompPeach = 8421631;
         internal static int IOCompLime = 8452016;
         internal static int IOCompHotPink = 1611935;
         internal static int IOCompTorquoise = 8421376;

@@ -229,16 +229,17 @@ namespace VScope
 		{
 			// While the timer runs the panel is still sliding, so the caption stays level until
 			// the slide ends.
+			using(Font font = new Font(FontFamily.GenericSansSerif, 8))
 			if(showing || timer1.Enabled)
 			{
-				e.Graphics.DrawString("Scan List", new Font(FontFamily.GenericSansSerif, 8), Brushes.Black, new Rectangle(0, 0, 100, 16));
+				e.Graphics.DrawString("Scan List", font, Brushes.Black, new Rectangle(0, 0, 100, 16));
 			} // End if
 			else
 			{
 				// When shut, the caption is drawn turned 90 degrees, so the y offset of -16 keeps
 				// it inside the 16-wide strip.
 				e.Graphics.RotateTransform(90);
-				e.Graphics.DrawString("Scan List", new Font(FontFamily.GenericSansSerif, 8), Brushes.Black, new Rectangle(0, -16, 100, 16));
+				e.Graphics.DrawString("Scan List", font, Brushes.Black, new Rectangle(0, -16, 100, 16));
 			} // End else
 		} // End panel2_Paint()
 

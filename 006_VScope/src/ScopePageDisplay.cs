@@ -2078,7 +2078,7 @@ namespace VScope
 				}
 				catch
 				{
-					Var2txt.Text=(double.Parse(Var3txt.Text)-0.01)+"";
+					Var2txt.Text=(double.Parse(Var3txt.Text)+0.01)+"";
 				}
 				if(cmbFilterType1.SelectedIndex==0&&double.Parse(Var2txt.Text)>double.Parse(UpStoptxt.Text))
 				{

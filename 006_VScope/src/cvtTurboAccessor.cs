@@ -254,8 +254,12 @@ namespace VScope
             }
 
             // Reopens by the stored File path, because OpenFile(string) closes the handle once the
-            // header is read. No negative-handle check is made on this path.
+            // header is read.
             OpenFile();
+            if (Handle < 0)
+            {
+                throw new Exception(((dfaErrorT)Handle).ToString());
+            }
             // The array is created as FileChannel but typed as Scope.Channel, so each slot can
             // only hold a FileChannel; assigning any other Channel subtype throws
             // ArrayTypeMismatchException.
