@@ -65,9 +65,9 @@ public class Form1 : Form {
         DevicesCombo.Items.Add(pSysDevices[(int)i].Name);
       }
 
-      // Selecting index 0 throws when no devices were found, because the combo box is then empty;
-      // this runs in the constructor before the form is shown.
-      DevicesCombo.SelectedIndex = 0;
+      // With no devices found the combo box stays empty and nothing is selected.
+      if (DevCount > 0)
+        DevicesCombo.SelectedIndex = 0;
     }
 
     //Form overrides dispose to clean up the component list.
@@ -709,7 +709,8 @@ public class Form1 : Form {
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
     private void ExitButton_Click(object sender, EventArgs e)
     {
-      // End the program.
+      // Close the device and the system, then end the program.
+      DaqExit();
       ProjectData.EndApp();
     }
 
