@@ -4,7 +4,6 @@ namespace AxprineRen
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Drawing.Design;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;

@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-using System.Drawing.Design;
 namespace AxprineRen
 {
 	/// <summary>

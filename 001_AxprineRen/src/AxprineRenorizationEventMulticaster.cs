@@ -1,5 +1,4 @@
 namespace AxprineRen {
-    using System.Windows.Forms;
 
     public class AxprineRenorizationEventMulticaster : prineRen.__prineRenorization {
         private AxprineRenorization parent;
