@@ -134,16 +134,16 @@ public class Form1 : Form {
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler obj = SelectDevice_Click;
+            EventHandler handler = SelectDevice_Click;
             if (_SelectDevice != null)
             {
-                _SelectDevice.Click -= obj;
+                _SelectDevice.Click -= handler;
             }
 
             _SelectDevice = value;
             if (_SelectDevice != null)
             {
-                _SelectDevice.Click += obj;
+                _SelectDevice.Click += handler;
             }
         }
     }
@@ -224,16 +224,16 @@ public class Form1 : Form {
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler obj = ExitButton_Click;
+            EventHandler handler = ExitButton_Click;
             if (_ExitButton != null)
             {
-                _ExitButton.Click -= obj;
+                _ExitButton.Click -= handler;
             }
 
             _ExitButton = value;
             if (_ExitButton != null)
             {
-                _ExitButton.Click += obj;
+                _ExitButton.Click += handler;
             }
         }
     }
@@ -250,16 +250,16 @@ public class Form1 : Form {
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler obj = DaqStart_Click;
+            EventHandler handler = DaqStart_Click;
             if (_DaqStart != null)
             {
-                _DaqStart.Click -= obj;
+                _DaqStart.Click -= handler;
             }
 
             _DaqStart = value;
             if (_DaqStart != null)
             {
-                _DaqStart.Click += obj;
+                _DaqStart.Click += handler;
             }
         }
     }
@@ -292,16 +292,16 @@ public class Form1 : Form {
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler obj = Init_Click;
+            EventHandler handler = Init_Click;
             if (_Init != null)
             {
-                _Init.Click -= obj;
+                _Init.Click -= handler;
             }
 
             _Init = value;
             if (_Init != null)
             {
-                _Init.Click += obj;
+                _Init.Click += handler;
             }
         }
     }
@@ -318,16 +318,16 @@ public class Form1 : Form {
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler obj = Timer1_Tick;
+            EventHandler handler = Timer1_Tick;
             if (_Timer1 != null)
             {
-                _Timer1.Tick -= obj;
+                _Timer1.Tick -= handler;
             }
 
             _Timer1 = value;
             if (_Timer1 != null)
             {
-                _Timer1.Tick += obj;
+                _Timer1.Tick += handler;
             }
         }
     }
@@ -344,16 +344,16 @@ public class Form1 : Form {
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler obj = DaqStop_Click;
+            EventHandler handler = DaqStop_Click;
             if (_DaqStop != null)
             {
-                _DaqStop.Click -= obj;
+                _DaqStop.Click -= handler;
             }
 
             _DaqStop = value;
             if (_DaqStop != null)
             {
-                _DaqStop.Click += obj;
+                _DaqStop.Click += handler;
             }
         }
     }
