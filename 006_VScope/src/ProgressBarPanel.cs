@@ -256,9 +256,9 @@ namespace VScope
 				// Step size is 10 pixels per 10 ms elapsed since Show or Hide; for example 50 ms
 				// gives 50 pixels. Elapsed time is measured from the start, not the last tick, so
 				// the step grows each tick.
-				if(this.Width < (ShowWidth - (10 * (((time - lasttime)/10000)/10.0))))
+				if(this.Width < (ShowWidth - (10 * (((time - lasttime)/TimeSpan.TicksPerMillisecond)/10.0))))
 				{
-					this.Width += (int)(10 * (((time - lasttime)/10000)/10.0));
+					this.Width += (int)(10 * (((time - lasttime)/TimeSpan.TicksPerMillisecond)/10.0));
 				} // End if
 				else
 				{
@@ -271,9 +271,9 @@ namespace VScope
 			}
 			else
 			{
-				if(this.Width > (AutoWidth + (10 * (((time - lasttime)/10000)/10.0))))
+				if(this.Width > (AutoWidth + (10 * (((time - lasttime)/TimeSpan.TicksPerMillisecond)/10.0))))
 				{
-					this.Width -= (int)(10 * (((time - lasttime)/10000)/10.0));
+					this.Width -= (int)(10 * (((time - lasttime)/TimeSpan.TicksPerMillisecond)/10.0));
 				} // End if
 				else
 				{

@@ -705,13 +705,13 @@ namespace VScope
                     g.Channels.Item[k].ScanListIndex = int.Parse(root.Nodes[k].Tag.ToString());
                     TreeNode icon = g.Axes.Y.Mode == YAxisModes.Logic ? null : root.Nodes[k];
                     if (icon != null)
-                        icon.ImageIndex = icon.SelectedImageIndex = 32 + k;
+                        icon.ImageIndex = icon.SelectedImageIndex = (int)DCIconList.iidTrace1 + k;
                 }
                 g.Channels.Count = g.Axes.Y.Mode == YAxisModes.Logic ? 1 : live;
                 if (g.Axes.Y.Mode == YAxisModes.Logic)
                 {
                     foreach (TreeNode bit in root.Nodes[0].Nodes)
-                        bit.ImageIndex = bit.SelectedImageIndex = 32 + bit.Index;
+                        bit.ImageIndex = bit.SelectedImageIndex = (int)DCIconList.iidTrace1 + bit.Index;
                 }
             }
             for (int k = 0; k < g.Channels.Count; k++)
