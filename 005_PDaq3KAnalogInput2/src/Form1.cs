@@ -97,8 +97,6 @@ public class Form1 : Form {
             return _GroupBox1;
         }
 
-        // The designer property pattern rewires the event handler whenever the control is
-        // replaced: it unhooks from the old instance and hooks the new one.
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
@@ -131,6 +129,8 @@ public class Form1 : Form {
             return _SelectDevice;
         }
 
+        // The designer property pattern rewires the event handler whenever the control is
+        // replaced: it unhooks from the old instance and hooks the new one.
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
