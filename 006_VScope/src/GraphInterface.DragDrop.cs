@@ -9,7 +9,7 @@ namespace VScope
 	{
 		private void TreeView1_DragDrop(object sender, DragEventArgs e)
 		{
-			System.Windows.Forms.TreeNode treeNode = new System.Windows.Forms.TreeNode();
+			System.Windows.Forms.TreeNode treeNode;
 			// Only an ArrayList is accepted, and only the type of its first element is checked.
 			if (!e.Data.GetDataPresent("System.Collections.ArrayList", autoConvert: true))
 			{
@@ -30,38 +30,38 @@ namespace VScope
 				}
 				// Nodes directly under the first leaf group are live channels, and anything else
 				// is taken as a file channel. An empty cache forces file mode.
-				bool flag = !PForm.ScanListTreeView.Nodes[0].Nodes[0].Nodes[0].Nodes.Contains(item);
+				bool isFile = !PForm.ScanListTreeView.Nodes[0].Nodes[0].Nodes[0].Nodes.Contains(item);
 				if (PForm.pScope.Cache.Count == 0L)
 				{
-					flag = true;
+					isFile = true;
 				}
 				treeNode = (System.Windows.Forms.TreeNode)item.Clone();
 				treeNode.ForeColor = TreeView1.ForeColor;
 				treeNode.BackColor = TreeView1.BackColor;
-				long num;
-				if (flag)
+				long channelIndex;
+				if (isFile)
 				{
-					num = item.Index;
+					channelIndex = item.Index;
 				}
 				else
 				{
 					// For live channels the cloned Tag holds a cache index, and it is replaced
 					// here by that entry's scan-list index.
-					num = PForm.pScope.Cache.Item[Convert.ToInt32(treeNode.Tag)].ScanListIndex;
+					channelIndex = PForm.pScope.Cache.Item[Convert.ToInt32(treeNode.Tag)].ScanListIndex;
 				}
 				// The Tag is stored as a string because HandleDroppedNode parses it back with
 				// int.Parse.
-				treeNode.Tag = num + "";
-				bool flag2 = false;
-				foreach (System.Windows.Forms.TreeNode item2 in TreeView1.Nodes[0].Nodes)
+				treeNode.Tag = channelIndex + "";
+				bool duplicate = false;
+				foreach (System.Windows.Forms.TreeNode node in TreeView1.Nodes[0].Nodes)
 				{
-					if (item2.Text.Equals(treeNode.Text))
+					if (node.Text.Equals(treeNode.Text))
 					{
 						PForm.ErrorBox.Show("A channel with that name is already in this chart", false);
-						flag2 = true;
+						duplicate = true;
 					}
 				}
-				if (!flag2)
+				if (!duplicate)
 				{
 					// The node is added before HandleDroppedNode runs, because that method reads
 					// the last node's text and counts it in the trace limits. It is removed again
@@ -69,33 +69,33 @@ namespace VScope
 					TreeView1.Nodes[0].Nodes.Add(treeNode);
 					item.EnsureVisible();
 					TreeView1.SelectedNode = item;
-					int num2 = (int)num;
-					bool flag3 = false;
-					if (flag)
+					int scanListChannel = (int)channelIndex;
+					bool found = false;
+					if (isFile)
 					{
 						// File channels get a flat index across every leaf group after the live
 						// one. Start from the position inside the group, remove the live count,
 						// then add the size of each group passed. Example: 8 live, a file group of
 						// 4, and the node at position 2 of the next group give 2 - 8 + 8 + 4 = 6.
-						num2 -= (int)PForm.pScope.Channels.Count;
+						scanListChannel -= PForm.pScope.Channels.Count;
 						for (int i = 0; i < PForm.ScanListTreeView.Nodes[0].Nodes.Count; i++)
 						{
 							for (int j = 0; j < PForm.ScanListTreeView.Nodes[0].Nodes[i].Nodes.Count; j++)
 							{
 								if (PForm.ScanListTreeView.Nodes[0].Nodes[i].Nodes[j].Nodes.Contains(item))
 								{
-									flag3 = true;
+									found = true;
 									break;
 								}
-								num2 += PForm.ScanListTreeView.Nodes[0].Nodes[i].Nodes[j].Nodes.Count;
+								scanListChannel += PForm.ScanListTreeView.Nodes[0].Nodes[i].Nodes[j].Nodes.Count;
 							}
-							if (flag3)
+							if (found)
 							{
 								break;
 							}
 						}
 					}
-					if (!HandleDroppedNode(num2, flag))
+					if (!HandleDroppedNode(scanListChannel, isFile))
 					{
 						treeNode.Remove();
 					}
@@ -104,7 +104,7 @@ namespace VScope
 					{
 						TreeView1.SelectedNode = TreeView1.Nodes[0].Nodes[0];
 					}
-					if (flag)
+					if (isFile)
 					{
 						// Two calls, so the cursor setting ends where it began.
 						PForm.CursorToggle();
@@ -129,7 +129,7 @@ namespace VScope
 				PForm.ErrorBox.Show("You cannot add File Channels to real time data graphs", false);
 				return false;
 			}
-			Scope.Channel channel2;
+			Scope.Channel channel;
 			if (File)
 			{
 				if (PForm.pScope.FileChannels.Item[(int)ScanListChannel] == null)
@@ -137,7 +137,7 @@ namespace VScope
 					PForm.ErrorBox.Show(ScanListChannel.ToString());
 					return false;
 				}
-				channel2 = PForm.pScope.FileChannels.Item[(int)ScanListChannel];
+				channel = PForm.pScope.FileChannels.Item[(int)ScanListChannel];
 			}
 			else
 			{
@@ -146,13 +146,13 @@ namespace VScope
 					PForm.ErrorBox.Show(ScanListChannel.ToString());
 					return false;
 				}
-				channel2 = PForm.Channels.Item[(int)ScanListChannel];
+				channel = PForm.Channels.Item[(int)ScanListChannel];
 			}
 			switch (mode)
 			{
 			case Scope.YAxisModes.Logic:
 			{
-				if (channel2.Type != ChannelTypes.Digital)
+				if (channel.Type != ChannelTypes.Digital)
 				{
 					PForm.ErrorBox.Show("Only Digital Channels can be Added to a Logic Display", false);
 					return false;
@@ -165,9 +165,9 @@ namespace VScope
 				}
 				// The bit count comes from the raw range. Example: Low 0 and High 255 give
 				// log2(256) = 8 bit traces.
-				int num = (int)(channel2.Range.High - channel2.Range.Low);
-				num = (int)System.Math.Log(num + 1, 2.0);
-				for (int i = 0; i < num; i++)
+				int bits = (int)(channel.Range.High - channel.Range.Low);
+				bits = (int)System.Math.Log(bits + 1, 2.0);
+				for (int i = 0; i < bits; i++)
 				{
 					System.Windows.Forms.TreeNode bitNode = new System.Windows.Forms.TreeNode
 					{
@@ -187,12 +187,12 @@ namespace VScope
 					WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1].Layer = 101;
 					if (Type == Scope.ScopeModes.ScrollingUpdate)
 					{
-						int num2 = (int)((double)myGraph.Processing.StripChart.historysize / PForm.RawData.TimeBetweenUpdates);
-						if (num2 < 0)
+						int ringSize = (int)(myGraph.Processing.StripChart.historysize / PForm.RawData.TimeBetweenUpdates);
+						if (ringSize < 0)
 						{
-							num2 = 0;
+							ringSize = 0;
 						}
-						WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1].RingBufferCount = num2;
+						WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1].RingBufferCount = ringSize;
 						bitNode.SelectedImageIndex = 32 + i;
 						bitNode.ImageIndex = bitNode.SelectedImageIndex;
 						WaveformGraph1.Channels[i].Color = PForm.DisplayPreference.TraceColors[i];
@@ -207,8 +207,8 @@ namespace VScope
 					}
 					bitNode.ImageIndex = bitNode.SelectedImageIndex;
 					((PlotChannelDigital)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).Fill.Visible = false;
-					((PlotChannelDigital)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).ReferenceHigh = (i + 0.8) / num;
-					((PlotChannelDigital)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).ReferenceLow = (double)i / (double)num;
+					((PlotChannelDigital)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).ReferenceHigh = (i + 0.8) / bits;
+					((PlotChannelDigital)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).ReferenceLow = (double)i / (double)bits;
 				}
 				myGraph.Axes.Y.Minimum = 0.0;
 				myGraph.Axes.Y.Maximum = 1.0;
@@ -229,74 +229,74 @@ namespace VScope
 					PForm.ErrorBox.Show("You may only view " + PForm.AuthRestrictions.NumTraces + " channels on a single graph", false);
 					return false;
 				}
-				if (channel2.Type != ChannelTypes.Analog)
+				if (channel.Type != ChannelTypes.Analog)
 				{
 					PForm.ErrorBox.Show("Only Analog Channels can be Added to an Analog Display", false);
 					return false;
 				}
 				// The first trace sets the axis units, and later traces must match them. FFT and
 				// spectrum displays skip this check.
-				if (channel2.Units != WaveformGraph1.YAxes[0].TitleText && myGraph.Axes.Y.Mode != Scope.YAxisModes.AnalogFFT && myGraph.Axes.Y.Mode != Scope.YAxisModes.AnalogSpectrum)
+				if (channel.Units != WaveformGraph1.YAxes[0].TitleText && myGraph.Axes.Y.Mode != Scope.YAxisModes.AnalogFFT && myGraph.Axes.Y.Mode != Scope.YAxisModes.AnalogSpectrum)
 				{
 					if (WaveformGraph1.Channels.Count == 0)
 					{
-						WaveformGraph1.YAxes[0].TitleText = channel2.Units;
-						myGraph.Axes.Y.Label = channel2.Units;
+						WaveformGraph1.YAxes[0].TitleText = channel.Units;
+						myGraph.Axes.Y.Label = channel.Units;
 					}
 					else
 					{
-						PForm.ErrorBox.Show("This Scope Displays " + WaveformGraph1.YAxes[0].TitleText + " not " + channel2.Units + "\r\nYou must add this to a Scope with the Correct Units", false);
+						PForm.ErrorBox.Show("This Scope Displays " + WaveformGraph1.YAxes[0].TitleText + " not " + channel.Units + "\r\nYou must add this to a Scope with the Correct Units", false);
 						return false;
 					}
 				}
 				// The Y range is only ever widened to fit the channel, never narrowed.
-				if (channel2.Range.High > myGraph.Axes.Y.Maximum)
+				if (channel.Range.High > myGraph.Axes.Y.Maximum)
 				{
-					myGraph.Axes.Y.Maximum = channel2.Range.High;
+					myGraph.Axes.Y.Maximum = channel.Range.High;
 				}
-				if (channel2.Range.Low < myGraph.Axes.Y.Minimum)
+				if (channel.Range.Low < myGraph.Axes.Y.Minimum)
 				{
-					myGraph.Axes.Y.Minimum = channel2.Range.Low;
+					myGraph.Axes.Y.Minimum = channel.Range.Low;
 				}
 				if (Type == Scope.ScopeModes.ScrollingBlockOverlay || Type == Scope.ScopeModes.ScrollingBlockUpdate)
 				{
-					double num4;
+					double sweepInterval;
 					WaveformGraph1.Channels.Add(new PlotChannelSweepInterval());
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepXStart = 0.0;
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepYDefaultNull = true;
 					try
 					{
-						num4 = 1.0 / PForm.pScope.RawData.TimeBetweenUpdates;
+						sweepInterval = 1.0 / PForm.pScope.RawData.TimeBetweenUpdates;
 					}
 					catch
 					{
-						num4 = 1.0;
+						sweepInterval = 1.0;
 					}
 					// The update rate is scaled so that the cap reads as 500 / traces, and then
 					// scaled back to a sweep interval. That caps the rate at 5000 / traces per
 					// second. 500 / Count is integer division. Example: TimeBetweenUpdates 0.0001
 					// gives 10000/s, scaled to 1000; with 2 traces it is capped to 250, giving
 					// 2500/s and an interval of 0.0004.
-					num4 /= 1000.0;
-					num4 *= 100.0;
-					if (num4 > (double)(500 / WaveformGraph1.Channels.Count))
+					sweepInterval /= 1000.0;
+					sweepInterval *= 100.0;
+					if (sweepInterval > (double)(500 / WaveformGraph1.Channels.Count))
 					{
-						num4 = 500 / WaveformGraph1.Channels.Count;
+						sweepInterval = 500 / WaveformGraph1.Channels.Count;
 					}
-					num4 /= 100.0;
-					num4 *= 1000.0;
-					num4 = 1.0 / num4;
-					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepCount = (int)((double)myGraph.Processing.StripChart.historysize / num4);
-					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepXInterval = num4;
+					sweepInterval /= 100.0;
+					sweepInterval *= 1000.0;
+					sweepInterval = 1.0 / sweepInterval;
+					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepCount = (int)(myGraph.Processing.StripChart.historysize / sweepInterval);
+					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepXInterval = sweepInterval;
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).RetraceLine.Visible = false;
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).ClearOnRetrace = (Type == Scope.ScopeModes.ScrollingBlockUpdate);
 					// The leading break is 1% of the sweep, and never less than 1.
-					int num5 = (int)(((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepCount * 0.01);
-					if (num5 < 1)
+					int leadingBreak = (int)(((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepCount * 0.01);
+					if (leadingBreak < 1)
 					{
-						num5 = 1;
+						leadingBreak = 1;
 					}
-					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepLeadingBreakCount = num5;
+					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepLeadingBreakCount = leadingBreak;
 				}
 				else
 				{
@@ -312,12 +312,12 @@ namespace VScope
 				{
 					// Example: historysize 10 with TimeBetweenUpdates 0.01 gives a 1000-point ring
 					// buffer. Negative results are clamped to 0.
-					int num6 = (int)((double)myGraph.Processing.StripChart.historysize / PForm.RawData.TimeBetweenUpdates);
-					if (num6 < 0)
+					int ringSize = (int)(myGraph.Processing.StripChart.historysize / PForm.RawData.TimeBetweenUpdates);
+					if (ringSize < 0)
 					{
-						num6 = 0;
+						ringSize = 0;
 					}
-					WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1].RingBufferCount = num6;
+					WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1].RingBufferCount = ringSize;
 				}
 				break;
 			}
@@ -329,65 +329,65 @@ namespace VScope
 					PForm.ErrorBox.Show("You may only view " + PForm.AuthRestrictions.NumTraces + " channels on a single graph", false);
 					return false;
 				}
-				if (channel2.Type == ChannelTypes.Analog)
+				if (channel.Type == ChannelTypes.Analog)
 				{
 					PForm.ErrorBox.Show("Only Counter and Digital Channels can be Added to a Counts Display", false);
 					return false;
 				}
-				if (channel2.Units != WaveformGraph1.YAxes[0].TitleText)
+				if (channel.Units != WaveformGraph1.YAxes[0].TitleText)
 				{
 					if (WaveformGraph1.Channels.Count == 0)
 					{
-						WaveformGraph1.YAxes[0].TitleText = channel2.Units;
-						myGraph.Axes.Y.Label = (myGraph.Axes.Y.Label = channel2.Units);
+						WaveformGraph1.YAxes[0].TitleText = channel.Units;
+						myGraph.Axes.Y.Label = channel.Units;
 					}
 					else
 					{
-						PForm.ErrorBox.Show("This Displays " + WaveformGraph1.YAxes[0].TitleText + " not " + channel2.Units + "\r\nYou must add this to a Display with the Correct Units or an empty Display", false);
+						PForm.ErrorBox.Show("This Displays " + WaveformGraph1.YAxes[0].TitleText + " not " + channel.Units + "\r\nYou must add this to a Display with the Correct Units or an empty Display", false);
 						return false;
 					}
 				}
-				if (channel2.Range.High > myGraph.Axes.Y.Maximum)
+				if (channel.Range.High > myGraph.Axes.Y.Maximum)
 				{
-					myGraph.Axes.Y.Maximum = channel2.Range.High;
+					myGraph.Axes.Y.Maximum = channel.Range.High;
 				}
-				if (channel2.Range.Low < myGraph.Axes.Y.Minimum)
+				if (channel.Range.Low < myGraph.Axes.Y.Minimum)
 				{
-					myGraph.Axes.Y.Minimum = channel2.Range.Low;
+					myGraph.Axes.Y.Minimum = channel.Range.Low;
 				}
 				if (Type == Scope.ScopeModes.ScrollingBlockOverlay || Type == Scope.ScopeModes.ScrollingBlockUpdate)
 				{
-					double num7;
+					double sweepInterval;
 					WaveformGraph1.Channels.Add(new PlotChannelSweepInterval());
-					int num8 = (int)((double)myGraph.Processing.StripChart.historysize / PForm.RawData.TimeBetweenUpdates);
-					if (num8 < 0)
+					int sweepCount = (int)(myGraph.Processing.StripChart.historysize / PForm.RawData.TimeBetweenUpdates);
+					if (sweepCount < 0)
 					{
-						num8 = 0;
+						sweepCount = 0;
 					}
-					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepCount = num8;
+					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepCount = sweepCount;
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepLeadingBreakCount = 1;
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepXStart = 0.0;
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepYDefaultNull = true;
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).RetraceLine.Visible = false;
 					try
 					{
-						num7 = 1.0 / PForm.pScope.RawData.TimeBetweenUpdates;
+						sweepInterval = 1.0 / PForm.pScope.RawData.TimeBetweenUpdates;
 					}
 					catch
 					{
-						num7 = 1.0;
+						sweepInterval = 1.0;
 					}
-					num7 /= 1000.0;
-					num7 *= 100.0;
-					if (num7 > (double)(500 / WaveformGraph1.Channels.Count))
+					sweepInterval /= 1000.0;
+					sweepInterval *= 100.0;
+					if (sweepInterval > (double)(500 / WaveformGraph1.Channels.Count))
 					{
-						num7 = 500 / WaveformGraph1.Channels.Count;
+						sweepInterval = 500 / WaveformGraph1.Channels.Count;
 					}
-					num7 /= 100.0;
-					num7 *= 1000.0;
-					num7 = 1.0 / num7;
-					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepCount = (int)((double)myGraph.Processing.StripChart.historysize / num7);
-					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepXInterval = num7;
+					sweepInterval /= 100.0;
+					sweepInterval *= 1000.0;
+					sweepInterval = 1.0 / sweepInterval;
+					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepCount = (int)(myGraph.Processing.StripChart.historysize / sweepInterval);
+					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).SweepXInterval = sweepInterval;
 					((PlotChannelSweepInterval)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).ClearOnRetrace = (Type == Scope.ScopeModes.ScrollingBlockUpdate);
 				}
 				else
@@ -408,7 +408,7 @@ namespace VScope
 				}
 				if (myGraph.Display.Mode == Scope.DisplayModes.ContinuousDisplay)
 				{
-					WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1].RingBufferCount = (int)((double)myGraph.Processing.StripChart.historysize / PForm.RawData.TimeBetweenUpdates);
+					WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1].RingBufferCount = (int)(myGraph.Processing.StripChart.historysize / PForm.RawData.TimeBetweenUpdates);
 				}
 				break;
 			}
@@ -417,18 +417,18 @@ namespace VScope
 			// of file nodes. Colours and images are offset past the file traces.
 			if (Type == Scope.ScopeModes.ScrollingUpdate)
 			{
-				int num9 = (int)myGraph.Channels.Count;
-				myGraph.Channels.Item[num9].ScanListIndex = int.Parse(TreeView1.Nodes[0].Nodes[num9].Tag.ToString());
+				int liveCount = myGraph.Channels.Count;
+				myGraph.Channels.Item[liveCount].ScanListIndex = int.Parse(TreeView1.Nodes[0].Nodes[liveCount].Tag.ToString());
 				if (myGraph.Axes.Y.Mode != Scope.YAxisModes.Logic)
 				{
-					TreeView1.Nodes[0].Nodes[num9].ImageIndex = 32 + num9 + (int)myGraph.FileChannels.Count;
-					TreeView1.Nodes[0].Nodes[num9].SelectedImageIndex = TreeView1.Nodes[0].Nodes[num9].ImageIndex;
-					WaveformGraph1.Channels[num9].Color = PForm.DisplayPreference.TraceColors[num9 + (int)myGraph.FileChannels.Count];
-					if (num9 > 0 && PForm.ToolBarButton5.Enabled)
+					TreeView1.Nodes[0].Nodes[liveCount].ImageIndex = 32 + liveCount + myGraph.FileChannels.Count;
+					TreeView1.Nodes[0].Nodes[liveCount].SelectedImageIndex = TreeView1.Nodes[0].Nodes[liveCount].ImageIndex;
+					WaveformGraph1.Channels[liveCount].Color = PForm.DisplayPreference.TraceColors[liveCount + myGraph.FileChannels.Count];
+					if (liveCount > 0 && PForm.ToolBarButton5.Enabled)
 					{
 						// This pads the new trace up to the first trace's X, so the traces stay
 						// aligned.
-						WaveformGraph1.Channels[num9].AddEmpty(WaveformGraph1.Channels[0].XMax);
+						WaveformGraph1.Channels[liveCount].AddEmpty(WaveformGraph1.Channels[0].XMax);
 					}
 				}
 				myGraph.Channels.Count++;
@@ -437,16 +437,16 @@ namespace VScope
 			{
 				try
 				{
-					int num10 = (int)myGraph.FileChannels.Count;
-					myGraph.FileChannels.Item[num10] = (FileChannel)((FileChannel)PForm.pScope.FileChannels.Item[ScanListChannel]).Clone();
+					int slot = myGraph.FileChannels.Count;
+					myGraph.FileChannels.Item[slot] = ((FileChannel)PForm.pScope.FileChannels.Item[ScanListChannel]).Clone();
 					// This reduces to the last tree node, the one just dropped. Example: with 3
 					// nodes the index is 2.
-					num10 += TreeView1.Nodes[0].Nodes.Count - ((int)myGraph.FileChannels.Count + 1);
+					slot += TreeView1.Nodes[0].Nodes.Count - (myGraph.FileChannels.Count + 1);
 					if (myGraph.Axes.Y.Mode != Scope.YAxisModes.Logic)
 					{
-						TreeView1.Nodes[0].Nodes[num10].ImageIndex = 32 + num10;
-						TreeView1.Nodes[0].Nodes[num10].SelectedImageIndex = TreeView1.Nodes[0].Nodes[num10].ImageIndex;
-						WaveformGraph1.Channels[num10].Color = PForm.DisplayPreference.TraceColors[num10];
+						TreeView1.Nodes[0].Nodes[slot].ImageIndex = 32 + slot;
+						TreeView1.Nodes[0].Nodes[slot].SelectedImageIndex = TreeView1.Nodes[0].Nodes[slot].ImageIndex;
+						WaveformGraph1.Channels[slot].Color = PForm.DisplayPreference.TraceColors[slot];
 					}
 					if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogWindowedTime || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFilter)
 					{
@@ -464,15 +464,14 @@ namespace VScope
 						fileChannel.BeginUpdate();
 						fileChannel.transformdata = fileChannel.GetData(index, index + myGraph.Processing.blocksize);
 						fileChannel.EndUpdate();
-						double[] array = new double[fileChannel.transformdata.Length];
-						Array.Copy(fileChannel.transformdata, array, array.Length);
-						ApplyFunction(ref array, (int)fileChannel.ScanListIndex);
+						double[] block = new double[fileChannel.transformdata.Length];
+						Array.Copy(fileChannel.transformdata, block, block.Length);
+						ApplyFunction(ref block, fileChannel.ScanListIndex);
 						//The transformdata may have changed, copy back.
-						fileChannel.transformdata = new float[array.Length];
-						int num11 = array.Length;
-						for (int k = 0; k < num11; k++)
+						fileChannel.transformdata = new float[block.Length];
+						for (int k = 0; k < block.Length; k++)
 						{
-							fileChannel.transformdata[k] = (float)array[k];
+							fileChannel.transformdata[k] = (float)block[k];
 						}
 						// The block count is rounded up. Example: 2500 scans with blocksize 1000
 						// gives 2.499 + 0.99999..., so 3 blocks. The scrollbar only grows, except
@@ -495,49 +494,49 @@ namespace VScope
 						}
 					}
 					FileChannel fileChannel2 = (FileChannel)myGraph.FileChannels.Item[myGraph.FileChannels.Count];
-					double num12 = 0.0;
-					double num13 = 0.0;
+					double xMin = 0.0;
+					double xMax = 0.0;
 					if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum)
 					{
 						// FFT and spectrum run from 0 up to half the scan rate.
-						num13 = 0.5 * fileChannel2.ScanRate;
+						xMax = 0.5 * fileChannel2.ScanRate;
 					}
 					else if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogWindowedTime || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFilter)
 					{
-						int num14 = blockstart;
-						if (num14 >= fileChannel2.NumScans)
+						int firstScan = blockstart;
+						if (firstScan >= fileChannel2.NumScans)
 						{
-							num14 = (fileChannel2.NumScans - 1) / myGraph.Processing.blocksize * myGraph.Processing.blocksize;
+							firstScan = (fileChannel2.NumScans - 1) / myGraph.Processing.blocksize * myGraph.Processing.blocksize;
 						}
 						// This is the block start time relative to the trigger. Negative times are
 						// rescaled to the pretrigger rate. Example: Pretrigger 500, index 0 and
 						// ScanRate 1000 give -0.5; with PretriggerScanRate 500 this becomes -1.0.
-						num12 = (num14 - fileChannel2.Pretrigger) / fileChannel2.ScanRate;
-						if (num12 < 0.0)
+						xMin = (firstScan - fileChannel2.Pretrigger) / fileChannel2.ScanRate;
+						if (xMin < 0.0)
 						{
-							num12 = num12 * fileChannel2.ScanRate / fileChannel2.PretriggerScanRate;
+							xMin = xMin * fileChannel2.ScanRate / fileChannel2.PretriggerScanRate;
 						}
-						num13 = (num14 + fileChannel2.transformdata.Length - fileChannel2.Pretrigger) / fileChannel2.ScanRate;
+						xMax = (firstScan + fileChannel2.transformdata.Length - fileChannel2.Pretrigger) / fileChannel2.ScanRate;
 					}
 					else
 					{
-						if (num12 > (double)(-fileChannel2.Pretrigger) / fileChannel2.PretriggerScanRate)
+						if (xMin > (double)(-fileChannel2.Pretrigger) / fileChannel2.PretriggerScanRate)
 						{
-							num12 = (double)(-fileChannel2.Pretrigger) / fileChannel2.PretriggerScanRate;
+							xMin = (double)(-fileChannel2.Pretrigger) / fileChannel2.PretriggerScanRate;
 						}
-						if (num13 < (double)(fileChannel2.NumScans - fileChannel2.Pretrigger) / fileChannel2.ScanRate)
+						if (xMax < (double)(fileChannel2.NumScans - fileChannel2.Pretrigger) / fileChannel2.ScanRate)
 						{
-							num13 = (double)(fileChannel2.NumScans - fileChannel2.Pretrigger) / fileChannel2.ScanRate;
+							xMax = (double)(fileChannel2.NumScans - fileChannel2.Pretrigger) / fileChannel2.ScanRate;
 						}
 					}
 					// MinVal and MaxVal only widen as file channels are added.
-					if (num12 < MinVal)
+					if (xMin < MinVal)
 					{
-						MinVal = num12;
+						MinVal = xMin;
 					}
-					if (num13 > MaxVal)
+					if (xMax > MaxVal)
 					{
-						MaxVal = num13;
+						MaxVal = xMax;
 					}
 					// X axis limits are set only by the first trace in the chart.
 					if (TreeView1.Nodes[0].Nodes.Count == 1)
@@ -564,14 +563,13 @@ namespace VScope
 						}
 						default:
 						{
-							int num18 = fileChannel3.NumScans;
 							WaveformGraph1.XAxes[0].Min = 0.0 - fileChannel3.Pretrigger / fileChannel3.ScanRate;
-							WaveformGraph1.XAxes[0].Span = num18 / fileChannel3.ScanRate;
+							WaveformGraph1.XAxes[0].Span = fileChannel3.NumScans / fileChannel3.ScanRate;
 							break;
 						}
 						}
 					}
-					displayFile((int)myGraph.FileChannels.Count, WaveformGraph1.XAxes[0].Min, WaveformGraph1.XAxes[0].Max);
+					displayFile(myGraph.FileChannels.Count, WaveformGraph1.XAxes[0].Min, WaveformGraph1.XAxes[0].Max);
 					// The increment comes after displayFile so that displayFile receives the index
 					// of the new entry.
 					myGraph.FileChannels.Count++;
@@ -597,9 +595,9 @@ namespace VScope
 				PlotChannelBase item = WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1];
 				treeNode.Remove();
 				WaveformGraph1.Channels.Remove(item);
-				int num15 = TreeView1.Nodes[0].Nodes.Count - (int)myGraph.FileChannels.Count;
-				TreeView1.Nodes[0].Nodes.Insert(num15, treeNode);
-				WaveformGraph1.Channels.Insert(num15, item);
+				int insertAt = TreeView1.Nodes[0].Nodes.Count - myGraph.FileChannels.Count;
+				TreeView1.Nodes[0].Nodes.Insert(insertAt, treeNode);
+				WaveformGraph1.Channels.Insert(insertAt, item);
 			}
 			return true;
 		}
@@ -610,16 +608,13 @@ namespace VScope
 			{
 				return;
 			}
-			ArrayList arrayList = default(ArrayList);
-			arrayList = (ArrayList)e.Data.GetData("System.Collections.ArrayList");
+			ArrayList arrayList = (ArrayList)e.Data.GetData("System.Collections.ArrayList");
 			if (!arrayList[0].GetType().FullName.Equals("System.Windows.Forms.TreeNode"))
 			{
 				return;
 			}
-			System.Windows.Forms.TreeView treeView = default(System.Windows.Forms.TreeView);
-			treeView = (System.Windows.Forms.TreeView)sender;
-			System.Drawing.Point point = default(System.Drawing.Point);
-			point = ((Control)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
+			System.Windows.Forms.TreeView treeView = (System.Windows.Forms.TreeView)sender;
+			System.Drawing.Point point = ((Control)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
 			System.Windows.Forms.TreeNode nodeAt = treeView.GetNodeAt(point);
 			if (treeView.SelectedNode != nodeAt)
 			{
