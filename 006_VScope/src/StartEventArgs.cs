@@ -13,19 +13,19 @@ namespace VScope
         /// <summary>
         /// Record reads and writes this field; there is no separate record flag.
         /// </summary>
-        private bool m_AutoRearm;
+        private bool m_Record;
 
-		public StartEventArgs(bool a)
+		public StartEventArgs(bool record)
 		{
-            Record = a;
+            Record = record;
         }
 
         public bool Record
         {
             get
-            {return m_AutoRearm;}
+            {return m_Record;}
             set
-            {m_AutoRearm = value;}
+            {m_Record = value;}
         }
     }
 }
