@@ -167,8 +167,7 @@ namespace VScope
             dfaGetAcqInfo(Handle, dfaAcqInfoT.dfaAcqInfo_File_Path_Length, 0, ref iHolder);
             byte[] abName = new byte[iHolder];
             dfaGetAcqInfo(Handle, dfaAcqInfoT.dfaAcqInfo_File_Path, abName.Length, abName);
-            String tmp = UTF8Encoding.ASCII.GetString(abName);
-            if (Name != tmp)
+            if (Name != UTF8Encoding.ASCII.GetString(abName))
             {
                 Changed = true;
             }
@@ -226,8 +225,7 @@ namespace VScope
             dfaGetAcqInfo(Handle, dfaAcqInfoT.dfaAcqInfo_File_Path_Length, 0, ref iHolder);
             byte[] abName = new byte[iHolder];
             dfaGetAcqInfo(Handle, dfaAcqInfoT.dfaAcqInfo_File_Path, abName.Length, abName);
-            String tmp = UTF8Encoding.ASCII.GetString(abName);
-            Name = tmp;
+            Name = UTF8Encoding.ASCII.GetString(abName);
             abName = null;
 
             dfaGetAcqInfo(Handle, dfaAcqInfoT.dfaAcqInfo_Number_Chans, 0, ref iHolder);
@@ -272,14 +270,14 @@ namespace VScope
                 // Each string is read in two calls: first its length, then that many bytes into a
                 // buffer of exactly that size.
                 dfaGetChanInfo(Handle, i, dfaChanInfoT.dfaChan_Name_Length, 0, ref iHolder);
-                byte[] abc = new byte[iHolder];
-                dfaGetChanInfo(Handle, i, dfaChanInfoT.dfaChan_Name, iHolder, abc);
-                Channels[i].Name = UTF8Encoding.ASCII.GetString(abc);
+                byte[] abText = new byte[iHolder];
+                dfaGetChanInfo(Handle, i, dfaChanInfoT.dfaChan_Name, iHolder, abText);
+                Channels[i].Name = UTF8Encoding.ASCII.GetString(abText);
 
                 dfaGetChanInfo(Handle, i, dfaChanInfoT.dfaChan_Unit_String_Length, 0, ref iHolder);
-                abc = new byte[iHolder];
-                dfaGetChanInfo(Handle, i, dfaChanInfoT.dfaChan_Unit_String, iHolder, abc);
-                Channels[i].Units = UTF8Encoding.ASCII.GetString(abc);
+                abText = new byte[iHolder];
+                dfaGetChanInfo(Handle, i, dfaChanInfoT.dfaChan_Unit_String, iHolder, abText);
+                Channels[i].Units = UTF8Encoding.ASCII.GetString(abText);
                 // The unit string comes back with trailing nulls that would otherwise show in the
                 // viewer; channel names keep theirs.
                 Channels[i].Units = Channels[i].Units.Replace("\0", "");
@@ -317,17 +315,17 @@ namespace VScope
             // end is exclusive and must not be below start, or the array size is negative and this
             // throws.
             float[] adBuffer = new float[end - start];
-            int NumScans = 0;
-            // dfaGetData reads into the buffer from scan offset start and reports in NumScans how
-            // many scans it filled. This local hides the NumScans field.
-            dfaGetData(Handle, adBuffer, start, end - start, ref NumScans, channel);
+            int scansRead = 0;
+            // dfaGetData reads into the buffer from scan offset start and reports in scansRead how
+            // many scans it filled.
+            dfaGetData(Handle, adBuffer, start, end - start, ref scansRead, channel);
             // Fewer scans than asked for means the file ended early; the result is trimmed so
             // callers never see trailing zeros. For example, start 100 and end 200 with 60 scans
             // returned gives 60 values.
-            if (NumScans < (end - start))
+            if (scansRead < (end - start))
             {
-                float[] adTmpBuffer = new float[NumScans];
-                Array.Copy(adBuffer, 0, adTmpBuffer, 0, NumScans);
+                float[] adTmpBuffer = new float[scansRead];
+                Array.Copy(adBuffer, 0, adTmpBuffer, 0, scansRead);
                 adBuffer = adTmpBuffer;
                 adTmpBuffer = null;
             }
