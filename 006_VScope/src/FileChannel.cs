@@ -1,5 +1,3 @@
-using Scope;
-
 namespace VScope
 {
     class FileChannel : Scope.Channel

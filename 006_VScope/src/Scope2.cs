@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using IOLogik;
 using VScope;
 using Iocomp.Instrumentation;
 using Iocomp.Instrumentation.Controls;
