@@ -1590,7 +1590,7 @@ namespace VScope
 		{
 			switch(cmbFilterMethod1.SelectedIndex)
 			{
-				case 0:
+				case (int)Scope.FilterTypes.Bessel:
 				{
 					this.Var1lbl.Text="Order";
 					this.UpStoplbl.Text="Upper Cutoff Frequency(hz)";
@@ -1602,7 +1602,7 @@ namespace VScope
 					this.WindowType.Visible=false;
 					break;
 				}
-				case 1:
+				case (int)Scope.FilterTypes.Butterworth:
 				{
 					this.Var1lbl.Text="Order";
 					this.UpStoplbl.Text="Upper Cutoff Frequency(hz)";
@@ -1614,7 +1614,7 @@ namespace VScope
 					this.WindowType.Visible=false;
 					break;
 				}
-				case 2:
+				case (int)Scope.FilterTypes.ChebyShev:
 				{
 					this.Var1lbl.Text="Order";
 					this.UpStoplbl.Text="Upper Cutoff Frequency(hz)";
@@ -1627,7 +1627,7 @@ namespace VScope
 					this.WindowType.Visible=false;
 					break;
 				}
-				case 3:
+				case (int)Scope.FilterTypes.Elliptic:
 				{
 					this.Var1lbl.Text="Order";
 					this.UpStoplbl.Text="Upper Cutoff Frequency(hz)";
@@ -1642,7 +1642,7 @@ namespace VScope
 					this.WindowType.Visible=false;
 					break;
 				}
-				case 4:
+				case (int)Scope.FilterTypes.EquiRipple:
 				{
 					this.Var1lbl.Text="Number of Coefficients";
 					this.UpStoplbl.Text="Upper Stop Frequency(hz)";
@@ -1657,7 +1657,7 @@ namespace VScope
 					this.WindowType.Visible=false;
 					break;
 				}
-				case 5:
+				case (int)Scope.FilterTypes.InverseChebyShev:
 				{
 					this.Var1lbl.Text="Order";
 					this.UpStoplbl.Text="Upper Cutoff Frequency(hz)";
@@ -1670,7 +1670,7 @@ namespace VScope
 					this.WindowType.Visible=false;
 					break;
 				}
-				case 6:
+				case (int)Scope.FilterTypes.KaiserWindowed:
 				{
 					this.Var1lbl.Text="Number of Coefficients";
 					this.UpStoplbl.Text="Upper Cutoff Frequency(hz)";
@@ -1683,7 +1683,7 @@ namespace VScope
 					this.WindowType.Visible=false;
 					break;
 				}
-				case 7:
+				case (int)Scope.FilterTypes.Windowed:
 				{
 					this.Var1lbl.Text="Number of Coefficients";
 					this.UpStoplbl.Text="Upper Cutoff Frequency(hz)";
@@ -1701,8 +1701,8 @@ namespace VScope
 			// pass only the upper one.
 			switch(cmbFilterType1.SelectedIndex)
 			{
-				case 0:
-				case 1:
+				case (int)Scope.PassTypes.Bandpass:
+				case (int)Scope.PassTypes.BandStop:
 				{
 					this.UpStoplbl.Visible=true;
 					this.UpStoptxt.Visible=true;
@@ -1710,14 +1710,14 @@ namespace VScope
 					this.LowStoptxt.Visible=true;
 					break;
 				}
-				case 2:
+				case (int)Scope.PassTypes.HighPass:
 				{
 					this.LowStoplbl.Text="Stop Frequency(hz)";
 					this.UpStoplbl.Visible=false;
 					this.UpStoptxt.Visible=false;
 					this.LowStoplbl.Visible=true;
 					this.LowStoptxt.Visible=true;
-					if(cmbFilterMethod1.SelectedIndex==4)
+					if(cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.EquiRipple)
 					{
 						this.Var2txt.Visible=false;
 						this.Var3lbl.Text="Pass Frequency(hz)";
@@ -1725,14 +1725,14 @@ namespace VScope
 					}
 					break;
 				}
-				case 3:
+				case (int)Scope.PassTypes.LowPass:
 				{
 					this.UpStoplbl.Text="Stop Frequency(hz)";
 					this.UpStoplbl.Visible=true;
 					this.UpStoptxt.Visible=true;
 					this.LowStoplbl.Visible=false;
 					this.LowStoptxt.Visible=false;
-					if(cmbFilterMethod1.SelectedIndex==4)
+					if(cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.EquiRipple)
 					{
 						this.Var3txt.Visible=false;
 						this.Var3lbl.Visible=false;
@@ -1816,7 +1816,7 @@ namespace VScope
 		{
 			// Fast Hartley (index 1) forces a power-of-2 block size. Real/imaginary choice applies
 			// only to the FFT (index 0).
-			if(this.ComboBox2.SelectedIndex==1)
+			if(this.ComboBox2.SelectedIndex==(int)Scope.TransType.FHartley)
 			{
 				this.Power2chk.Checked=true;
 				this.Power2chk.Enabled=false;
@@ -1825,7 +1825,7 @@ namespace VScope
 			{
 				this.Power2chk.Enabled=true;
 			}
-			if(ComboBox2.SelectedIndex==0)
+			if(ComboBox2.SelectedIndex==(int)Scope.TransType.FFT)
 			{
 				panel1.Visible=true;
 			}
@@ -1926,25 +1926,25 @@ namespace VScope
 		/// </summary>
 		private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if(SpecCombo.SelectedIndex==(0))
+			if(SpecCombo.SelectedIndex==(int)Scope.SpecType.AutoSpec)
 			{
 				this.Harmnum.Visible=false;
 				this.Paramlbl.Visible=false;
 				this.WrapChk.Visible=false;
 			}
-			if(SpecCombo.SelectedIndex==(1)||SpecCombo.SelectedIndex==(2))
+			if(SpecCombo.SelectedIndex==(int)Scope.SpecType.Amplitude||SpecCombo.SelectedIndex==(int)Scope.SpecType.Phase)
 			{
 				this.Harmnum.Visible=false;
 				this.Paramlbl.Visible=false;
 				this.WrapChk.Visible=true;
 			}
-			if(SpecCombo.SelectedIndex==(3))
+			if(SpecCombo.SelectedIndex==(int)Scope.SpecType.Harmonic)
 			{
 				this.Harmnum.Visible=true;
 				this.Paramlbl.Visible=true;
 				this.WrapChk.Visible=false;
 			}
-			if(SpecCombo.SelectedIndex==(2))
+			if(SpecCombo.SelectedIndex==(int)Scope.SpecType.Phase)
 			{
 				this.label7.Visible=false;
 				this.label8.Visible=false;
@@ -1980,13 +1980,13 @@ namespace VScope
 			{
 				UpStoptxt.Text=(double.Parse(LowStoptxt.Text)+0.01)+"";
 			}
-			if(cmbFilterMethod1.SelectedIndex==4)
+			if(cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.EquiRipple)
 			{
-				if((cmbFilterType1.SelectedIndex==0)&&D<double.Parse(Var2txt.Text))
+				if((cmbFilterType1.SelectedIndex==(int)Scope.PassTypes.Bandpass)&&D<double.Parse(Var2txt.Text))
 				{
 					UpStoptxt.Text=(double.Parse(Var2txt.Text)+0.01)+"";
 				}
-				if((cmbFilterType1.SelectedIndex==1)&&D>double.Parse(Var2txt.Text))
+				if((cmbFilterType1.SelectedIndex==(int)Scope.PassTypes.BandStop)&&D>double.Parse(Var2txt.Text))
 				{
 					UpStoptxt.Text=(double.Parse(Var2txt.Text)-0.01)+"";
 				}
@@ -2013,13 +2013,13 @@ namespace VScope
 			{
 				LowStoptxt.Text=(double.Parse(UpStoptxt.Text)-0.01)+"";
 			}
-			if(cmbFilterMethod1.SelectedIndex==4)
+			if(cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.EquiRipple)
 			{
-				if((cmbFilterType1.SelectedIndex==0)&&D>double.Parse(Var3txt.Text))
+				if((cmbFilterType1.SelectedIndex==(int)Scope.PassTypes.Bandpass)&&D>double.Parse(Var3txt.Text))
 				{
 					LowStoptxt.Text=(double.Parse(Var3txt.Text)-0.01)+"";
 				}
-				if((cmbFilterType1.SelectedIndex==1)&&D<double.Parse(Var3txt.Text))
+				if((cmbFilterType1.SelectedIndex==(int)Scope.PassTypes.BandStop)&&D<double.Parse(Var3txt.Text))
 				{
 					LowStoptxt.Text=(double.Parse(Var3txt.Text)+0.01)+"";
 				}
@@ -2034,7 +2034,7 @@ namespace VScope
 		/// </summary>
 		private void Var2txt_LostFocus(object sender, System.EventArgs e)
 		{
-			if(cmbFilterMethod1.SelectedIndex==2||cmbFilterMethod1.SelectedIndex==5)
+			if(cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.ChebyShev||cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.InverseChebyShev)
 			{
 				try
 				{
@@ -2048,7 +2048,7 @@ namespace VScope
 					Var2txt.Text="1";
 				}
 			}
-			if(cmbFilterMethod1.SelectedIndex==3)
+			if(cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.Elliptic)
 			{
 				try
 				{
@@ -2067,7 +2067,7 @@ namespace VScope
 				}
 
 			}
-			if(cmbFilterMethod1.SelectedIndex==4)
+			if(cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.EquiRipple)
 			{
 				try
 				{
@@ -2080,11 +2080,11 @@ namespace VScope
 				{
 					Var2txt.Text=(double.Parse(Var3txt.Text)+0.01)+"";
 				}
-				if(cmbFilterType1.SelectedIndex==0&&double.Parse(Var2txt.Text)>double.Parse(UpStoptxt.Text))
+				if(cmbFilterType1.SelectedIndex==(int)Scope.PassTypes.Bandpass&&double.Parse(Var2txt.Text)>double.Parse(UpStoptxt.Text))
 				{
 					Var2txt.Text=(double.Parse(UpStoptxt.Text)-0.01)+"";
 				}
-				if(cmbFilterType1.SelectedIndex==1&&double.Parse(Var2txt.Text)<double.Parse(UpStoptxt.Text))
+				if(cmbFilterType1.SelectedIndex==(int)Scope.PassTypes.BandStop&&double.Parse(Var2txt.Text)<double.Parse(UpStoptxt.Text))
 				{
 					Var2txt.Text=(double.Parse(UpStoptxt.Text)+0.01)+"";
 				}
@@ -2097,7 +2097,7 @@ namespace VScope
 		/// </summary>
 		private void Var3txt_LostFocus(object sender, System.EventArgs e)
 		{
-			if(cmbFilterMethod1.SelectedIndex==3)
+			if(cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.Elliptic)
 			{
 				try
 				{
@@ -2116,7 +2116,7 @@ namespace VScope
 				}
 				
 			}
-			if(cmbFilterMethod1.SelectedIndex==4)
+			if(cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.EquiRipple)
 			{
 				try	
 				{
@@ -2129,11 +2129,11 @@ namespace VScope
 				{
 					Var3txt.Text=(double.Parse(Var2txt.Text)-0.01)+"";
 				}
-				if(cmbFilterType1.SelectedIndex==0&&double.Parse(Var3txt.Text)<double.Parse(LowStoptxt.Text))
+				if(cmbFilterType1.SelectedIndex==(int)Scope.PassTypes.Bandpass&&double.Parse(Var3txt.Text)<double.Parse(LowStoptxt.Text))
 				{
 					Var3txt.Text=(double.Parse(LowStoptxt.Text)+0.01)+"";
 				}
-				if(cmbFilterType1.SelectedIndex==1&&double.Parse(Var3txt.Text)>double.Parse(LowStoptxt.Text))
+				if(cmbFilterType1.SelectedIndex==(int)Scope.PassTypes.BandStop&&double.Parse(Var3txt.Text)>double.Parse(LowStoptxt.Text))
 				{
 					Var3txt.Text=(double.Parse(LowStoptxt.Text)-0.01)+"";
 				}
@@ -2157,7 +2157,7 @@ namespace VScope
 			{
 				Var1txt.Text="1";
 			}
-			if(cmbFilterMethod1.SelectedIndex==4)
+			if(cmbFilterMethod1.SelectedIndex==(int)Scope.FilterTypes.EquiRipple)
 			{
 				if(int.Parse(Var1txt.Text)<8)
 				{
