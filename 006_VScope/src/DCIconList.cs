@@ -40,13 +40,13 @@ namespace VScope
 			iidDataConversion = 25,
 			iidDataSignal = 26,
 			iidConfig = 27,
-			/// <summary>
-			/// Trace icons 1 to 16 take consecutive values from 32 to 47, one per trace.
-			/// </summary>
 			iidDataStore = 28,
 			iidAcq = 29,
 			iidSine = 30,
 			iidFile = 31,
+			/// <summary>
+			/// Trace icons 1 to 16 take consecutive values from 32 to 47, one per trace.
+			/// </summary>
 			iidTrace1 = 32,
 			iidTrace2 = 33,
 			iidTrace3 = 34,
