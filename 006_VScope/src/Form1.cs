@@ -1326,7 +1326,7 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii] = null;
                     // Controls[0] is the panel each page gets in menuItem29_Click; graphs live
                     // inside it.
-                    Graphs.Item[Convert.ToInt32(ii)].Component.myPage.Controls[0].Controls.Remove(Graphs.Item[Convert.ToInt32(ii)].Component);
+                    Graphs.Item[ii].Component.myPage.Controls[0].Controls.Remove(Graphs.Item[ii].Component);
                     // The shared icon list goes back to the window before the display is released.
                     icons.addto(components);
                     Graphs.Item[ii].Component.Dispose();
@@ -1347,12 +1347,12 @@ namespace VScope
 
                     // Heights are recomputed after removal so the remaining graphs on each page
                     // share the freed space, using the same rule as ResizeGraphs.
-                    jj = Convert.ToInt32((splitter1.Height - 25) / Graphs.Item[ii].Component.myPage.Controls[0].Controls.Count);
+                    jj = (splitter1.Height - 25) / Graphs.Item[ii].Component.myPage.Controls[0].Controls.Count;
 					if (jj < 232)
 					{
 						jj = 232;
 					}
-					Graphs.Item[Convert.ToInt32(ii)].Component.Height = (int)jj;
+					Graphs.Item[ii].Component.Height = (int)jj;
 				}
 			}
 			// Count drops only after the slot is emptied. AddGraphDisplay relies on Count both for
@@ -1370,12 +1370,12 @@ namespace VScope
 			{
 				if (Graphs.Item[ii]!=null)
 				{
-                    jj = Convert.ToInt32((splitter1.Height - 25) / Graphs.Item[ii].Component.myPage.Controls[0].Controls.Count);
+                    jj = (splitter1.Height - 25) / Graphs.Item[ii].Component.myPage.Controls[0].Controls.Count;
 					if (jj < 232)
 					{
 						jj = 232;
 					}
-					Graphs.Item[Convert.ToInt32(ii)].Component.Height = (int)jj;
+					Graphs.Item[ii].Component.Height = (int)jj;
 				}
 			}
 		}
@@ -1418,7 +1418,7 @@ namespace VScope
 			// stacked below the new one in slot order.
 			for (; jj < Graphs.Item.Length; jj++)
 			{
-				if (Graphs.Item[Convert.ToInt32(jj)] == null && !Inited)
+				if (Graphs.Item[jj] == null && !Inited)
 				{
 					ii = jj;
 					FormOptions.ScopeDisplays[ii] = new ScopePageDisplay("Display " + (ii + 1), FormOptions.TabControl1, Mode);
@@ -1447,8 +1447,8 @@ namespace VScope
 
                     }
 					Graphs.Item[ii] = new Scope.Graph(this, ii);
-                    Graphs.Item[Convert.ToInt32(ii)].Component.BringToFront();
-                    Graphs.Item[Convert.ToInt32(ii)].Component.Dock = DockStyle.Top;
+                    Graphs.Item[ii].Component.BringToFront();
+                    Graphs.Item[ii].Component.Dock = DockStyle.Top;
 
 					// Entries are inserted at the slot index in both ContextMenu4 and the Move To
 					// submenu. Removal elsewhere finds them by counting live graphs in lower
@@ -1462,7 +1462,7 @@ namespace VScope
 					contextMenu8.MenuItems[0].MenuItems[ii].Click += new EventHandler(MoveTo_Click);
 
 				}
-				else if (Graphs.Item[Convert.ToInt32(jj)] != null)
+				else if (Graphs.Item[jj] != null)
 				{
 					if (Inited)
 					{
@@ -1492,7 +1492,7 @@ namespace VScope
 					{
 						kk = 232;
 					}
-					Graphs.Item[Convert.ToInt32(jj)].Component.Height = (int)kk;
+					Graphs.Item[jj].Component.Height = (int)kk;
 				}
 
 			}
@@ -1572,21 +1572,21 @@ namespace VScope
 			Graphs.Item[ii].ChannelTree.Nodes[0].ImageIndex = 30;
 			
 
-            Graphs.Item[Convert.ToInt32(ii)].Channels.Count = 0;
-			Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = RawData.TimeLabel;
-			Graphs.Item[Convert.ToInt32(ii)].Axes.X.Mode = Scope.XAxisModes.Seconds;
-			Graphs.Item[Convert.ToInt32(ii)].Axes.X.XAxisUpdate = Scope.ScopeModes.BlockUpdate;
-			Graphs.Item[Convert.ToInt32(ii)].Axes.X.ResetInitialValueEveryBlock = false;
-			Graphs.Item[Convert.ToInt32(ii)].Axes.X.InitialValue = 0;
+            Graphs.Item[ii].Channels.Count = 0;
+			Graphs.Item[ii].Axes.X.Label = RawData.TimeLabel;
+			Graphs.Item[ii].Axes.X.Mode = Scope.XAxisModes.Seconds;
+			Graphs.Item[ii].Axes.X.XAxisUpdate = Scope.ScopeModes.BlockUpdate;
+			Graphs.Item[ii].Axes.X.ResetInitialValueEveryBlock = false;
+			Graphs.Item[ii].Axes.X.InitialValue = 0;
 	
-			Graphs.Item[Convert.ToInt32(ii)].Axes.X.Minimum = 0;
-			Graphs.Item[Convert.ToInt32(ii)].Axes.X.Maximum = 10;
-			Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.XAxes[0].Min = 0;
+			Graphs.Item[ii].Axes.X.Minimum = 0;
+			Graphs.Item[ii].Axes.X.Maximum = 10;
+			Graphs.Item[ii].Component.WaveformGraph1.XAxes[0].Min = 0;
 			Graphs.Item[ii].Component.WaveformGraph1.XAxes[0].Span = Mode != Scope.ScopeModes.BlockUpdate ? Graphs.Item[ii].Processing.StripChart.displayseconds : 10;
-			Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Mode = Type;
-			Graphs.Item[Convert.ToInt32(ii)].Processing.Averaging.DataPointsToAverage = 10;
-			Graphs.Item[Convert.ToInt32(ii)].Processing.Decimation.DecimateInterval = 10;
-			Graphs.Item[Convert.ToInt32(ii)].Processing.RMS.DataPointsToRMS = 10;
+			Graphs.Item[ii].Axes.Y.Mode = Type;
+			Graphs.Item[ii].Processing.Averaging.DataPointsToAverage = 10;
+			Graphs.Item[ii].Processing.Decimation.DecimateInterval = 10;
+			Graphs.Item[ii].Processing.RMS.DataPointsToRMS = 10;
 
             // The type prefix is glued onto text that already starts with a space, so " Scope 3"
             // becomes "Analog Scope 3". The graph name, tree root, options tab and both menu
@@ -1601,14 +1601,14 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii].Text = "Analog" + FormOptions.ScopeDisplays[ii].Text;
                     contextMenu8.MenuItems[0].MenuItems[ii].Text = "Analog" + contextMenu8.MenuItems[0].MenuItems[ii].Text;
                     ContextMenu4.MenuItems[ii].Text = "Analog" + ContextMenu4.MenuItems[ii].Text;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = "Seconds";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Label = "V";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.AutoScale = true;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
+                    Graphs.Item[ii].Axes.X.Label = "Seconds";
+                    Graphs.Item[ii].Axes.Y.Label = "V";
+                    Graphs.Item[ii].Axes.Y.AutoScale = true;
+                    Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Span = 20;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Minimum = -10;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Maximum = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.None;
+                    Graphs.Item[ii].Axes.Y.Minimum = -10;
+                    Graphs.Item[ii].Axes.Y.Maximum = 10;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.None;
                     break;
                 case Scope.YAxisModes.AnalogAveraged:
                     Graphs.Item[ii].ChannelTree.Nodes[0].Text = "Average Time" + FormOptions.ScopeDisplays[ii].Text;
@@ -1616,15 +1616,15 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii].Text = "Average Time" + FormOptions.ScopeDisplays[ii].Text;
                     contextMenu8.MenuItems[0].MenuItems[ii].Text = "Average Time" + contextMenu8.MenuItems[0].MenuItems[ii].Text;
                     ContextMenu4.MenuItems[ii].Text = "Average Time" + ContextMenu4.MenuItems[ii].Text;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = "Seconds";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Label = "V";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.AutoScale = true;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
+                    Graphs.Item[ii].Axes.X.Label = "Seconds";
+                    Graphs.Item[ii].Axes.Y.Label = "V";
+                    Graphs.Item[ii].Axes.Y.AutoScale = true;
+                    Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Span = 20;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Minimum = -10;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Maximum = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Averaging.DataPointsToAverage = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.Averaging;
+                    Graphs.Item[ii].Axes.Y.Minimum = -10;
+                    Graphs.Item[ii].Axes.Y.Maximum = 10;
+                    Graphs.Item[ii].Processing.Averaging.DataPointsToAverage = 10;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.Averaging;
                     break;
                 case Scope.YAxisModes.AnalogDecimate:
                     Graphs.Item[ii].ChannelTree.Nodes[0].Text = "Decimated Time" + FormOptions.ScopeDisplays[ii].Text;
@@ -1632,15 +1632,15 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii].Text = "Decimated Time" + FormOptions.ScopeDisplays[ii].Text;
                     contextMenu8.MenuItems[0].MenuItems[ii].Text = "Decimated Time" + contextMenu8.MenuItems[0].MenuItems[ii].Text;
                     ContextMenu4.MenuItems[ii].Text = "Decimated Time" + ContextMenu4.MenuItems[ii].Text;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = "Seconds";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Label = "V";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.AutoScale = true;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
+                    Graphs.Item[ii].Axes.X.Label = "Seconds";
+                    Graphs.Item[ii].Axes.Y.Label = "V";
+                    Graphs.Item[ii].Axes.Y.AutoScale = true;
+                    Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Span = 20;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Minimum = -10;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Maximum = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Averaging.DataPointsToAverage = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.Decimation;
+                    Graphs.Item[ii].Axes.Y.Minimum = -10;
+                    Graphs.Item[ii].Axes.Y.Maximum = 10;
+                    Graphs.Item[ii].Processing.Averaging.DataPointsToAverage = 10;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.Decimation;
                     break;
                 case Scope.YAxisModes.AnalogRMS:
                     Graphs.Item[ii].ChannelTree.Nodes[0].Text = "RMS Time" + FormOptions.ScopeDisplays[ii].Text;
@@ -1648,15 +1648,15 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii].Text = "RMS Time" + FormOptions.ScopeDisplays[ii].Text;
                     contextMenu8.MenuItems[0].MenuItems[ii].Text = "RMS Time" + contextMenu8.MenuItems[0].MenuItems[ii].Text;
                     ContextMenu4.MenuItems[ii].Text = "RMS Time" + ContextMenu4.MenuItems[ii].Text;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = "Seconds";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Label = "V";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.AutoScale = true;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
+                    Graphs.Item[ii].Axes.X.Label = "Seconds";
+                    Graphs.Item[ii].Axes.Y.Label = "V";
+                    Graphs.Item[ii].Axes.Y.AutoScale = true;
+                    Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Span = 20;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Minimum = -10;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Maximum = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.RMS.DataPointsToRMS = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.RMS;
+                    Graphs.Item[ii].Axes.Y.Minimum = -10;
+                    Graphs.Item[ii].Axes.Y.Maximum = 10;
+                    Graphs.Item[ii].Processing.RMS.DataPointsToRMS = 10;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.RMS;
                     break;
                 case Scope.YAxisModes.AnalogWindowedTime:
                     Graphs.Item[ii].ChannelTree.Nodes[0].Text = "Windowed Time" + FormOptions.ScopeDisplays[ii].Text;
@@ -1664,15 +1664,15 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii].Text = "Windowed Time" + FormOptions.ScopeDisplays[ii].Text;
                     contextMenu8.MenuItems[0].MenuItems[ii].Text = "Windowed Time" + contextMenu8.MenuItems[0].MenuItems[ii].Text;
                     ContextMenu4.MenuItems[ii].Text = "Windowed Time" + ContextMenu4.MenuItems[ii].Text;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = "Seconds";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Label = "V";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.AutoScale = true;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
+                    Graphs.Item[ii].Axes.X.Label = "Seconds";
+                    Graphs.Item[ii].Axes.Y.Label = "V";
+                    Graphs.Item[ii].Axes.Y.AutoScale = true;
+                    Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Span = 20;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Minimum = -10;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Maximum = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.Windowing;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.hScrollBar2.Visible = false;
+                    Graphs.Item[ii].Axes.Y.Minimum = -10;
+                    Graphs.Item[ii].Axes.Y.Maximum = 10;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.Windowing;
+                    Graphs.Item[ii].Component.hScrollBar2.Visible = false;
                     break;
                 case Scope.YAxisModes.AnalogSpectrum:
                     Graphs.Item[ii].ChannelTree.Nodes[0].Text = "Spectrum" + FormOptions.ScopeDisplays[ii].Text;
@@ -1680,17 +1680,17 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii].Text = "Spectrum" + FormOptions.ScopeDisplays[ii].Text;
                     contextMenu8.MenuItems[0].MenuItems[ii].Text = "Spectrum" + contextMenu8.MenuItems[0].MenuItems[ii].Text;
                     ContextMenu4.MenuItems[ii].Text = "Spectrum" + ContextMenu4.MenuItems[ii].Text;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = "Hz";
+                    Graphs.Item[ii].Axes.X.Label = "Hz";
                     Graphs.Item[ii].Component.WaveformGraph1.XAxes[0].TitleText = "Hz";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Label = "Amplitude";
+                    Graphs.Item[ii].Axes.Y.Label = "Amplitude";
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].TitleText = "Amplitude";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.AutoScale = true;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
+                    Graphs.Item[ii].Axes.Y.AutoScale = true;
+                    Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Span = 20;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Minimum = -10;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Maximum = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.FFT;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.hScrollBar2.Visible = false;
+                    Graphs.Item[ii].Axes.Y.Minimum = -10;
+                    Graphs.Item[ii].Axes.Y.Maximum = 10;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.FFT;
+                    Graphs.Item[ii].Component.hScrollBar2.Visible = false;
                     break;
                 case Scope.YAxisModes.AnalogFFT:
                     Graphs.Item[ii].ChannelTree.Nodes[0].Text = "Transform" + FormOptions.ScopeDisplays[ii].Text;
@@ -1698,17 +1698,17 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii].Text = "Transform" + FormOptions.ScopeDisplays[ii].Text;
                     contextMenu8.MenuItems[0].MenuItems[ii].Text = "Transform" + contextMenu8.MenuItems[0].MenuItems[ii].Text;
                     ContextMenu4.MenuItems[ii].Text = "Transform" + ContextMenu4.MenuItems[ii].Text;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = "Hz";
+                    Graphs.Item[ii].Axes.X.Label = "Hz";
                     Graphs.Item[ii].Component.WaveformGraph1.XAxes[0].TitleText = "Hz";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Label = "Amplitude";
+                    Graphs.Item[ii].Axes.Y.Label = "Amplitude";
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].TitleText = "Amplitude";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.AutoScale = true;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
+                    Graphs.Item[ii].Axes.Y.AutoScale = true;
+                    Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Span = 20;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Minimum = -10;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Maximum = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.FFT;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.hScrollBar2.Visible = false;
+                    Graphs.Item[ii].Axes.Y.Minimum = -10;
+                    Graphs.Item[ii].Axes.Y.Maximum = 10;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.FFT;
+                    Graphs.Item[ii].Component.hScrollBar2.Visible = false;
                     break;
                 case Scope.YAxisModes.AnalogFilter:
                     Graphs.Item[ii].ChannelTree.Nodes[0].Text = "Filter" + FormOptions.ScopeDisplays[ii].Text;
@@ -1716,15 +1716,15 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii].Text = "Filter" + FormOptions.ScopeDisplays[ii].Text;
                     contextMenu8.MenuItems[0].MenuItems[ii].Text = "Filter" + contextMenu8.MenuItems[0].MenuItems[ii].Text;
                     ContextMenu4.MenuItems[ii].Text = "Filter" + ContextMenu4.MenuItems[ii].Text;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = "Seconds";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Label = "V";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.AutoScale = true;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
+                    Graphs.Item[ii].Axes.X.Label = "Seconds";
+                    Graphs.Item[ii].Axes.Y.Label = "V";
+                    Graphs.Item[ii].Axes.Y.AutoScale = true;
+                    Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Min = -10.0001;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Span = 20;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Minimum = -10;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Maximum = 10;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.Filtering;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.hScrollBar2.Visible = false;
+                    Graphs.Item[ii].Axes.Y.Minimum = -10;
+                    Graphs.Item[ii].Axes.Y.Maximum = 10;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.Filtering;
+                    Graphs.Item[ii].Component.hScrollBar2.Visible = false;
                     break;
                 case Scope.YAxisModes.Counts:
                 case Scope.YAxisModes.CountsFrequency:
@@ -1733,14 +1733,14 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii].Text = "Counter" + FormOptions.ScopeDisplays[ii].Text;
                     contextMenu8.MenuItems[0].MenuItems[ii].Text = "Counter" + contextMenu8.MenuItems[0].MenuItems[ii].Text;
                     ContextMenu4.MenuItems[ii].Text = "Counter" + ContextMenu4.MenuItems[ii].Text;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = "Seconds";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Label = "Counts";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.AutoScale = true;
-                    Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].Min = -0.0001;
+                    Graphs.Item[ii].Axes.X.Label = "Seconds";
+                    Graphs.Item[ii].Axes.Y.Label = "Counts";
+                    Graphs.Item[ii].Axes.Y.AutoScale = true;
+                    Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Min = -0.0001;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Span = 65535;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Minimum = 0;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Maximum = 65535;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.None;
+                    Graphs.Item[ii].Axes.Y.Minimum = 0;
+                    Graphs.Item[ii].Axes.Y.Maximum = 65535;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.None;
                     break;
                 case Scope.YAxisModes.Logic:
                     Graphs.Item[ii].ChannelTree.Nodes[0].Text = "Digital" + FormOptions.ScopeDisplays[ii].Text;
@@ -1748,28 +1748,28 @@ namespace VScope
                     FormOptions.ScopeDisplays[ii].Text = "Digital" + FormOptions.ScopeDisplays[ii].Text;
                     contextMenu8.MenuItems[0].MenuItems[ii].Text = "Digital" + contextMenu8.MenuItems[0].MenuItems[ii].Text;
                     ContextMenu4.MenuItems[ii].Text = "Digital" + ContextMenu4.MenuItems[ii].Text;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.X.Label = "Seconds";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Label = "Logic";
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.AutoScale = false;
+                    Graphs.Item[ii].Axes.X.Label = "Seconds";
+                    Graphs.Item[ii].Axes.Y.Label = "Logic";
+                    Graphs.Item[ii].Axes.Y.AutoScale = false;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].ScaleDisplay.Visible = false;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Minimum = -0.0001;
-                    Graphs.Item[Convert.ToInt32(ii)].Axes.Y.Maximum = 1;
+                    Graphs.Item[ii].Axes.Y.Minimum = -0.0001;
+                    Graphs.Item[ii].Axes.Y.Maximum = 1;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Min = 0.001;
                     Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].Span = 1.001;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.RMS;
-                    Graphs.Item[Convert.ToInt32(ii)].Processing.Mode = Scope.DataProcessingMode.DigitalBits;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.RMS;
+                    Graphs.Item[ii].Processing.Mode = Scope.DataProcessingMode.DigitalBits;
                     break;
             }
 
-			Graphs.Item[Convert.ToInt32(ii)].CurrentChannelIndex = 0;
-			Graphs.Item[Convert.ToInt32(ii)].CurrentCursorIndex = 0;
-			Graphs.Current = Graphs.Item[Convert.ToInt32(ii)];
+			Graphs.Item[ii].CurrentChannelIndex = 0;
+			Graphs.Item[ii].CurrentCursorIndex = 0;
+			Graphs.Current = Graphs.Item[ii];
 			Graphs.CurrentIndex = ii;
 			Graphs.Item[ii].Component.WaveformGraph1.Labels[0].Visible=false;
 			Graphs.Item[ii].Component.WaveformGraph1.Labels[0].Text=Graphs.Item[ii].Name;
 			CurrentCursor = Graphs.Item[0].Component.WaveformGraph1.DataCursors[0];
 			CurrentChannelIndex = 0;
-			Graphs.Item[Convert.ToInt32(ii)].ShowChannelTree = true;
+			Graphs.Item[ii].ShowChannelTree = true;
 			Graphs.Count = Graphs.Count+1;
 
 			Graphs.Item[ii].Component.OptionsChanged();
@@ -1777,27 +1777,27 @@ namespace VScope
 			/* Intializes the context menu given authorization restrictions */
 
 				if((AuthRestrictions.OptMsk&4) == 0)
-					((MenuItem)((MenuItem)Graphs.Item[Convert.ToInt32(ii)].Component.TreeContextMenu.MenuItems[0]).MenuItems[0]).MenuItems.RemoveAt(3);
+					((MenuItem)((MenuItem)Graphs.Item[ii].Component.TreeContextMenu.MenuItems[0]).MenuItems[0]).MenuItems.RemoveAt(3);
 				// Like the bit-4 check above, items are removed from the highest index down.
 				// Removing index 1 first would shift items 2 and 3 and the later RemoveAt calls
 				// would hit the wrong entries.
 				if((AuthRestrictions.OptMsk&2) == 0)
-					((MenuItem)((MenuItem)Graphs.Item[Convert.ToInt32(ii)].Component.TreeContextMenu.MenuItems[0]).MenuItems[0]).MenuItems.RemoveAt(2);
+					((MenuItem)((MenuItem)Graphs.Item[ii].Component.TreeContextMenu.MenuItems[0]).MenuItems[0]).MenuItems.RemoveAt(2);
 				if((AuthRestrictions.OptMsk&1) == 0)
-					((MenuItem)((MenuItem)Graphs.Item[Convert.ToInt32(ii)].Component.TreeContextMenu.MenuItems[0]).MenuItems[0]).MenuItems.RemoveAt(1);	
+					((MenuItem)((MenuItem)Graphs.Item[ii].Component.TreeContextMenu.MenuItems[0]).MenuItems[0]).MenuItems.RemoveAt(1);	
 
 
 
 					// Without clipboard rights, both copy buttons on the graph are hidden.
 					if(!AuthRestrictions.ClipboardCopy)
 					{
-						Graphs.Item[Convert.ToInt32(ii)].Component.toolBarButton9.Visible=false;
+						Graphs.Item[ii].Component.toolBarButton9.Visible=false;
 						Graphs.Item[ii].Component.plotToolBarButton17.Visible=false;
 					}
 			
 			// This must stay after the switch: it overrides the per-type AutoScale for every
 			// non-block display.
-			if((int)Mode != (int)Scope.ScopeModes.BlockUpdate)
+			if(Mode != Scope.ScopeModes.BlockUpdate)
 				Graphs.Item[ii].Axes.Y.AutoScale = false;
 
 		}
@@ -1933,11 +1933,11 @@ namespace VScope
 				ii = 0;
 				for(;ii<Graphs.Item.Length;ii++)
 				{
-					if (Graphs.Item[Convert.ToInt32(ii)]!=null)
+					if (Graphs.Item[ii]!=null)
 					{
-						Graphs.Item[Convert.ToInt32(ii)].ShowChannelTree=false;
-						Graphs.Item[Convert.ToInt32(ii)].ChannelTree.Visible=false;
-						Graphs.Item[Convert.ToInt32(ii)].Component.PanelTree.Visible=false;
+						Graphs.Item[ii].ShowChannelTree=false;
+						Graphs.Item[ii].ChannelTree.Visible=false;
+						Graphs.Item[ii].Component.PanelTree.Visible=false;
 					}
 				}
 			}
@@ -1947,11 +1947,11 @@ namespace VScope
 				ii=0;
 				for(;ii<Graphs.Item.Length;ii++)
 				{
-						if (Graphs.Item[Convert.ToInt32(ii)]!=null)
+						if (Graphs.Item[ii]!=null)
 					{
-						Graphs.Item[Convert.ToInt32(ii)].ShowChannelTree=true;
-						Graphs.Item[Convert.ToInt32(ii)].ChannelTree.Visible=true;
-						Graphs.Item[Convert.ToInt32(ii)].Component.PanelTree.Visible=true;
+						Graphs.Item[ii].ShowChannelTree=true;
+						Graphs.Item[ii].ChannelTree.Visible=true;
+						Graphs.Item[ii].Component.PanelTree.Visible=true;
 					}		
 				}
 			}
@@ -1973,7 +1973,7 @@ namespace VScope
             }
             for (long ii = 0; ii < Graphs.Item.Length; ii++)
             {
-                if (Graphs.Item[Convert.ToInt32(ii)] != null)
+                if (Graphs.Item[ii] != null)
                 {
                     // A block-update graph with no raw data and no file channels keeps its cursors
                     // as they are.
@@ -2010,12 +2010,12 @@ namespace VScope
 			{
 				if (Graphs.Item[ii] != null)
 				{
-					Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.XAxes[0].GridLines.Major.Visible = TurnOn;
-					Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].GridLines.Major.Visible = TurnOn;
+					Graphs.Item[ii].Component.WaveformGraph1.XAxes[0].GridLines.Major.Visible = TurnOn;
+					Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].GridLines.Major.Visible = TurnOn;
 					// Minor gridlines need both the global switch and the UseGridLinesMinor
 					// preference.
-					Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.XAxes[0].GridLines.Minor.Visible = (TurnOn && DisplayPreference.UseGridLinesMinor);
-					Graphs.Item[Convert.ToInt32(ii)].Component.WaveformGraph1.YAxes[0].GridLines.Minor.Visible = (TurnOn && DisplayPreference.UseGridLinesMinor);
+					Graphs.Item[ii].Component.WaveformGraph1.XAxes[0].GridLines.Minor.Visible = (TurnOn && DisplayPreference.UseGridLinesMinor);
+					Graphs.Item[ii].Component.WaveformGraph1.YAxes[0].GridLines.Minor.Visible = (TurnOn && DisplayPreference.UseGridLinesMinor);
 				}
 			}
 			GridOn = TurnOn;
@@ -2023,8 +2023,8 @@ namespace VScope
 		private void PerformZoom(long Graph)
 		{
 
-			long ii = Graphs.Item[Convert.ToInt32(Graph)].CurrentCursorIndex;
-			long jj = Graphs.Item[Convert.ToInt32(Graph)].CurrentChannelIndex;
+			long ii = Graphs.Item[Graph].CurrentCursorIndex;
+			long jj = Graphs.Item[Graph].CurrentChannelIndex;
 			if (CursorsOn)
 			{
 				// The X axis is recentred on cursor 0 with its span kept, and the cursor is moved
@@ -2041,14 +2041,14 @@ namespace VScope
 		}
 		private void UnZoom(long Graph)
 		{
-			long ii = Graphs.Item[Convert.ToInt32(Graph)].CurrentCursorIndex;
-			long jj = Graphs.Item[Convert.ToInt32(Graph)].CurrentChannelIndex;
-			Graphs.Item[Convert.ToInt32(Graph)].Component.WaveformGraph1.ToolBarAdapter.DoButtonClickZoomOut();
+			long ii = Graphs.Item[Graph].CurrentCursorIndex;
+			long jj = Graphs.Item[Graph].CurrentChannelIndex;
+			Graphs.Item[Graph].Component.WaveformGraph1.ToolBarAdapter.DoButtonClickZoomOut();
 		}
 		private void FindPeeks(long Graph)
 		{
-			long ii = Graphs.Item[Convert.ToInt32(Graph)].CurrentCursorIndex;
-			long jj = Graphs.Item[Convert.ToInt32(Graph)].CurrentChannelIndex;
+			long ii = Graphs.Item[Graph].CurrentCursorIndex;
+			long jj = Graphs.Item[Graph].CurrentChannelIndex;
 			switch (CurrentFindMode)
 			{
 				case Scope.FindModes.FindCurrentChannelMin:
@@ -2317,8 +2317,8 @@ namespace VScope
 			if (CursorIndex > 7)
 				ActualCursorIndex = CursorIndex - 8;
 
-			double CursorPos = Graphs.Item[Convert.ToInt32(Graph)].Component.WaveformGraph1.DataCursors[Convert.ToInt32(CursorIndex)].Pointer1.Position;
-				if ((CursorPos - (double)ActualCursorIndex) > 0.0)
+			double CursorPos = Graphs.Item[Graph].Component.WaveformGraph1.DataCursors[Convert.ToInt32(CursorIndex)].Pointer1.Position;
+				if ((CursorPos - ActualCursorIndex) > 0.0)
 					CursorPastScanPointer = true;
 				else
 					CursorPastScanPointer = false;
@@ -2333,7 +2333,7 @@ namespace VScope
 			// Convert.ToInt32 rounds to the nearest integer, with halves going to the even one.
 			// For example, 0.0125 s at 0.001 s per update gives 12.5 and then 12. A zero interval
 			// gives infinity and throws OverflowException.
-			long CursorIndexHigh = System.Convert.ToInt32(CursorPos/Graphs.Item[Convert.ToInt32(Graph)].Display.TimeBetweenUpdates);
+			long CursorIndexHigh = System.Convert.ToInt32(CursorPos/Graphs.Item[Graph].Display.TimeBetweenUpdates);
 			CursorIndex1 = CursorIndexHigh;
 	
 			return CursorIndex1;
@@ -2344,13 +2344,13 @@ namespace VScope
 			long TempIndex =GetScanIndex((int)Graph, (int)TargetChannel, (int)CursorIndex);
             // Display.Data is indexed [channel, scan]. A cursor beyond the recorded data throws
             // IndexOutOfRangeException.
-            ReturnValue = (Graphs.Item[Convert.ToInt32(Graph)].Display.Data[Convert.ToInt32(TargetChannel), Convert.ToInt32(TempIndex)]);
+            ReturnValue = (Graphs.Item[Graph].Display.Data[TargetChannel, TempIndex]);
 			return ReturnValue;
 		}
         private long GetAllBitValues(long Graph, long CursorIndex, long ScanIndex)
         {
             long ReturnValue;
-            long ChannelIndex = Graphs.Item[Convert.ToInt32(Graph)].Channels.Item[0].ScanListIndex;
+            long ChannelIndex = Graphs.Item[Graph].Channels.Item[0].ScanListIndex;
 			// RawData.Data is interleaved by scan. Example: with 4 channels, scan 10 of scan-list
 			// channel 2 sits at 4 × 10 + 2 = 42.
 			ReturnValue =Convert.ToInt32(RawData.Data[Convert.ToInt32(Channels.Count*ScanIndex+ChannelIndex)]);
@@ -2645,7 +2645,7 @@ namespace VScope
                     // scan-list group's nodes when that group holds that many. Example: 8
                     // scan-list channels, a first file device with 5 channels, and the third
                     // channel of the next device give -8 + 8 + 5 + 2 = 7.
-                    newind = (int)(-pScope.Channels.Count);
+                    newind = -pScope.Channels.Count;
                     if (scanlist)
                         newind = 0;
 					try
@@ -2659,7 +2659,7 @@ namespace VScope
 							{
 								if(s2==i.Parent)
 								{
-                                    newind += (int)(i.Index);
+                                    newind += i.Index;
 									break;
 								}
 								newind += s2.Nodes.Count;
@@ -2675,7 +2675,7 @@ namespace VScope
 
 					// When the graph rejects the channel, the cloned node is taken out again so
 					// the graph's tree only lists channels it actually plots.
-					if(!Graphs.Item[index].Component.HandleDroppedNode((int)newind, !scanlist))
+					if(!Graphs.Item[index].Component.HandleDroppedNode(newind, !scanlist))
 						node.Remove();
 				}
 
