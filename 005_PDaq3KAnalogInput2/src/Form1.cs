@@ -734,8 +734,7 @@ public class Form1 : Form {
         List.Columns.Add("Reading", 80, HorizontalAlignment.Right);
 
         // Add the data so we can display it
-        var loopTo = checked(pNumChannels - 2L);
-        for (i = 1L; i <= loopTo; i++)
+        for (i = 1L; i <= pNumChannels - 2L; i++)
         {
           newItm = new ListViewItem(pScanList[(int)i].Name);
           List.Items.Add(newItm);
@@ -853,13 +852,11 @@ public class Form1 : Form {
           long pNumScans = pAcq.DataStore.PeekData(ref pData, 1);
           fData = (float[])pData;
 
-          int j = 0;
           // The scan list holds the four analog channels, the port entry and the set-point status
           // entry, plus the two extra AddToScanList calls on channel 1, so subtracting 3 walks
           // only the rows MakeDisplayChannels created. For example a count of 8 gives indexes 0
           // through 5, matching six rows.
-          int loopTo = (int)(pListCount - 3L);
-          for (int i = j; i <= loopTo; i++)
+          for (int i = 0; i <= pListCount - 3L; i++)
           {
             // Show the data in the grid as we get it, with 4
             // decimal places
