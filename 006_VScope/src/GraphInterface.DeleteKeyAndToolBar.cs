@@ -88,58 +88,58 @@ namespace VScope
 								}
 								else
 								{
-									int num = (int)(TreeView1.Nodes[0].Nodes.Count - myGraph.FileChannels.Count);
+									int firstFile = TreeView1.Nodes[0].Nodes.Count - myGraph.FileChannels.Count;
 									myGraph.FileChannels.Count--;
-									int num1 = 0;
+									int maxBlocks = 0;
 									// This shifts the file channel slots left over the removed
 									// one. Each later node's image index drops by one so it keeps
 									// matching its slot.
-									for (int k = myTreeNode.Index - num; k < myGraph.FileChannels.Count && k < (int)myGraph.FileChannels.Item.Length - 1; k++)
+									for (int k = myTreeNode.Index - firstFile; k < myGraph.FileChannels.Count && k < myGraph.FileChannels.Item.Length - 1; k++)
 									{
 										myGraph.FileChannels.Item[k] = myGraph.FileChannels.Item[k + 1];
-										TreeView1.Nodes[0].Nodes[k + 1 + num].SelectedImageIndex--;
-										TreeView1.Nodes[0].Nodes[k + 1 + num].ImageIndex--;
-										// After the RemoveAt below, plot channel k + 1 + num moves
-										// to k + num, so it takes that slot's color now.
-										WaveformGraph1.Channels[k + 1 + num].Color = PForm.DisplayPreference.TraceColors[k + num];
+										TreeView1.Nodes[0].Nodes[k + 1 + firstFile].SelectedImageIndex--;
+										TreeView1.Nodes[0].Nodes[k + 1 + firstFile].ImageIndex--;
+										// After the RemoveAt below, plot channel k + 1 + firstFile moves
+										// to k + firstFile, so it takes that slot's color now.
+										WaveformGraph1.Channels[k + 1 + firstFile].Color = PForm.DisplayPreference.TraceColors[k + firstFile];
 										if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogWindowedTime || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFilter)
 										{
 											int numScans = ((FileChannel)myGraph.FileChannels.Item[k]).NumScans;
 											// This is the block count with integer division: 1000
 											// scans and a blocksize of 256 give 999 / 256 = 3.
 											numScans = (numScans - 1) / myGraph.Processing.blocksize;
-											if (num1 < numScans)
+											if (maxBlocks < numScans)
 											{
-												num1 = numScans;
+												maxBlocks = numScans;
 											}
 										}
 									}
 									if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogWindowedTime || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFilter)
 									{
-										for (int m = 0; m < myTreeNode.Index - num; m++)
+										for (int m = 0; m < myTreeNode.Index - firstFile; m++)
 										{
-											int num2 = ((FileChannel)myGraph.FileChannels.Item[m]).NumScans;
+											int blocks = ((FileChannel)myGraph.FileChannels.Item[m]).NumScans;
 											// This rounds up instead: 999 / 256 = 3.90, plus
 											// 0.9999999999, truncates to 4.
-											num2 = (int)(((double)num2 - 1) / myGraph.Processing.blocksize + 0.9999999999);
-											if (num1 < num2)
+											blocks = (int)(((double)blocks - 1) / myGraph.Processing.blocksize + 0.9999999999);
+											if (maxBlocks < blocks)
 											{
-												num1 = num2;
+												maxBlocks = blocks;
 											}
 										}
 									}
 									// With one block or fewer the block scroller is hidden and
 									// Maximum is held at 1. Otherwise it is only rewritten when
 									// the count changes.
-									if (num1 <= 1)
+									if (maxBlocks <= 1)
 									{
 										hScrollBar1.Maximum = 1;
 										label1.Text = "of " + hScrollBar1.Maximum + " blocks";
 										panel1.Visible = false;
 									}
-									else if (num1 != hScrollBar1.Maximum)
+									else if (maxBlocks != hScrollBar1.Maximum)
 									{
-										hScrollBar1.Maximum = num1;
+										hScrollBar1.Maximum = maxBlocks;
 										label1.Text = "of " + hScrollBar1.Maximum + " blocks";
 										panel1.Visible = true;
 									}
@@ -209,18 +209,18 @@ namespace VScope
 									// (below) instead of being rebuilt empty.
 									if (myGraph.Channels.Count != 1 && myGraph.Axes.Y.Mode != Scope.YAxisModes.Logic && myTreeNode.Index < TreeView1.Nodes[0].Nodes.Count - myGraph.FileChannels.Count)
 									{
-										int num3 = 0;
-										int num4 = 0;
+										int sample = 0;
+										int kept = 0;
 										// Raw samples are interleaved by channel, so sample i
 										// belongs to channel i % Channels.Count. Dropping one
 										// channel keeps the rest: 3 channels and 300 samples leave
 										// 200. This assumes the length is a multiple of the count.
-										float[] rawData = new float[(int)myGraph.Processing.Buffer.RawData.Length - ((int)myGraph.Processing.Buffer.RawData.Length / myGraph.Channels.Count)];
-										for (num3 = 0; num3 < (int)myGraph.Processing.Buffer.RawData.Length; num3++)
+										float[] rawData = new float[myGraph.Processing.Buffer.RawData.Length - (myGraph.Processing.Buffer.RawData.Length / myGraph.Channels.Count)];
+										for (sample = 0; sample < myGraph.Processing.Buffer.RawData.Length; sample++)
 										{
-											if (num3 % myGraph.Channels.Count != myTreeNode.Index)
+											if (sample % myGraph.Channels.Count != myTreeNode.Index)
 											{
-												rawData[num4++] = myGraph.Processing.Buffer.RawData[num3];
+												rawData[kept++] = myGraph.Processing.Buffer.RawData[sample];
 											}
 										}
 										myGraph.Processing.Buffer.RawData = null;
@@ -241,55 +241,54 @@ namespace VScope
 								}
 								else
 								{
-									int num5 = (int)(TreeView1.Nodes[0].Nodes.Count - myGraph.FileChannels.Count);
+									int firstFile = TreeView1.Nodes[0].Nodes.Count - myGraph.FileChannels.Count;
 									myGraph.FileChannels.Count--;
-									int num6 = 0;
-									for (int p = myTreeNode.Index - num5; p < myGraph.FileChannels.Count && p < (int)myGraph.FileChannels.Item.Length - 1; p++)
+									int maxBlocks = 0;
+									for (int p = myTreeNode.Index - firstFile; p < myGraph.FileChannels.Count && p < myGraph.FileChannels.Item.Length - 1; p++)
 									{
 										myGraph.FileChannels.Item[p] = myGraph.FileChannels.Item[p + 1];
-										TreeView1.Nodes[0].Nodes[p + 1 + num5].SelectedImageIndex--;
-										TreeView1.Nodes[0].Nodes[p + 1 + num5].ImageIndex--;
+										TreeView1.Nodes[0].Nodes[p + 1 + firstFile].SelectedImageIndex--;
+										TreeView1.Nodes[0].Nodes[p + 1 + firstFile].ImageIndex--;
 										// Here the plot channel was already removed at the top of
-										// this branch, so p + num5 is already the shifted
+										// this branch, so p + firstFile is already the shifted
 										// position.
-										WaveformGraph1.Channels[p + num5].Color = PForm.DisplayPreference.TraceColors[p + num5];
+										WaveformGraph1.Channels[p + firstFile].Color = PForm.DisplayPreference.TraceColors[p + firstFile];
 										if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogWindowedTime || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFilter)
 										{
-											int numScans1 = ((FileChannel)myGraph.FileChannels.Item[p]).NumScans;
-											numScans1 = (numScans1 - 1) / myGraph.Processing.blocksize;
-											if (num6 < numScans1)
+											int numScans = ((FileChannel)myGraph.FileChannels.Item[p]).NumScans;
+											numScans = (numScans - 1) / myGraph.Processing.blocksize;
+											if (maxBlocks < numScans)
 											{
-												num6 = numScans1;
+												maxBlocks = numScans;
 											}
 										}
 									}
 									if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogWindowedTime || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFilter)
 									{
-										for (int q = 0; q < myTreeNode.Index - num5; q++)
+										for (int q = 0; q < myTreeNode.Index - firstFile; q++)
 										{
-											int numScans2 = ((FileChannel)myGraph.FileChannels.Item[q]).NumScans;
-											numScans2 = (int)(((double)numScans2 - 1) / myGraph.Processing.blocksize + 0.999999999999);
-											if (num6 < numScans2)
+											int blocks = ((FileChannel)myGraph.FileChannels.Item[q]).NumScans;
+											blocks = (int)(((double)blocks - 1) / myGraph.Processing.blocksize + 0.999999999999);
+											if (maxBlocks < blocks)
 											{
-												num6 = numScans2;
+												maxBlocks = blocks;
 											}
 										}
 									}
-									if (num6 <= 1)
+									if (maxBlocks <= 1)
 									{
 										hScrollBar1.Maximum = 1;
 										label1.Text = "of " + hScrollBar1.Maximum + " blocks";
 										panel1.Visible = false;
 									}
-									else if (num6 != hScrollBar1.Maximum)
+									else if (maxBlocks != hScrollBar1.Maximum)
 									{
-										hScrollBar1.Maximum = num6;
+										hScrollBar1.Maximum = maxBlocks;
 										label1.Text = "of " + hScrollBar1.Maximum + " blocks";
 										panel1.Visible = true;
 									}
 								}
-								TreeNode myTreeNode1 = myTreeNode;
-								myTreeNode1.Remove();
+								myTreeNode.Remove();
 								// Cursors and annotations are hidden once no channel remains.
 								if (TreeView1.Nodes[0].Nodes.Count == 0)
 								{
@@ -312,24 +311,24 @@ namespace VScope
 		private void HandleGButtons(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
 			PForm.currentgraph = Graph;
-			string str = e.Button.ToolTipText;
-			if (str == null)
+			string toolTip = e.Button.ToolTipText;
+			if (toolTip == null)
 			{
 				return;
 			}
 			// Buttons are matched by tooltip text, so renaming a tooltip disconnects its action.
-			switch (str)
+			switch (toolTip)
 			{
 				case "Edit Display":
 				{
-					int num = 1;
+					int tab = 1;
 					// The tab is 1 plus the number of non-null graphs before this one. Graph 3
 					// with graphs 0 and 2 present selects tab 3.
 					for (int i = 0; i < Graph; i++)
 					{
 						if (PForm.Graphs.Item[i] != null)
 						{
-							num++;
+							tab++;
 						}
 					}
 					PForm.FormOptions.Channels = PForm.Channels;
@@ -337,7 +336,7 @@ namespace VScope
 					PForm.FormOptions.RawData = PForm.RawData;
 					PForm.FormOptions.Graphs = PForm.Graphs;
 					PForm.FormOptions.DisplayPreference = PForm.DisplayPreference;
-					PForm.FormOptions.TabControl1.SelectedIndex = num;
+					PForm.FormOptions.TabControl1.SelectedIndex = tab;
 					PForm.FormOptions.ShowDialog(PForm);
 					break;
 				}
@@ -371,45 +370,45 @@ namespace VScope
 						}
 						else
 						{
-							int num1 = 1;
+							int factor = 1;
 							if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogAveraged)
 							{
-								num1 = (int)myGraph.Processing.Averaging.DataPointsToAverage;
+								factor = myGraph.Processing.Averaging.DataPointsToAverage;
 								if (myGraph.Processing.Averaging.HostAvg && PForm.RawData.InAvgMode)
 								{
-									num1 = PForm.RawData.AvgAmount;
+									factor = PForm.RawData.AvgAmount;
 								}
 							}
 							else if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogDecimate)
 							{
-								num1 = (int)myGraph.Processing.Decimation.DecimateInterval;
+								factor = myGraph.Processing.Decimation.DecimateInterval;
 							}
 							else if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogRMS)
 							{
-								num1 = (int)myGraph.Processing.RMS.DataPointsToRMS;
+								factor = myGraph.Processing.RMS.DataPointsToRMS;
 							}
 							WaveformGraph1.XAxes[0].Min = -pretrigger * PForm.RawData.TimeBetweenUpdates;
 							// The span is samples per channel times points folded into each
 							// displayed sample times the sample time. 4000 samples, 4 channels,
 							// averaging 10 and 0.001 s give 10 s.
-							WaveformGraph1.XAxes[0].Span = (double)myGraph.Processing.Buffer.RawData.Length * num1 / myGraph.Channels.Count * PForm.RawData.TimeBetweenUpdates;
+							WaveformGraph1.XAxes[0].Span = (double)myGraph.Processing.Buffer.RawData.Length * factor / myGraph.Channels.Count * PForm.RawData.TimeBetweenUpdates;
 						}
 					}
 					else if (WaveformGraph1.Channels.Count == myGraph.FileChannels.Count || (myGraph.Axes.Y.Mode == Scope.YAxisModes.Logic && myGraph.FileChannels.Count > 0))
 					{
-						double positiveInfinity = double.PositiveInfinity;
-						double num2 = double.NegativeInfinity;
+						double xMin = double.PositiveInfinity;
+						double xMax = double.NegativeInfinity;
 						if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum)
 						{
 							for (int j = 0; j < myGraph.FileChannels.Count; j++)
 							{
-								FileChannel item = (FileChannel)myGraph.FileChannels.Item[j];
-								if (num2 < 0.5 * (double)item.ScanRate)
+								FileChannel fileChannel = (FileChannel)myGraph.FileChannels.Item[j];
+								if (xMax < 0.5 * (double)fileChannel.ScanRate)
 								{
-									num2 = 0.5 * (double)item.ScanRate;
+									xMax = 0.5 * (double)fileChannel.ScanRate;
 								}
 							}
-							WaveformGraph1.XAxes[0].Span = num2;
+							WaveformGraph1.XAxes[0].Span = xMax;
 							WaveformGraph1.XAxes[0].Min = 0;
 						}
 						else if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogWindowedTime || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFilter)
@@ -417,47 +416,47 @@ namespace VScope
 							for (int k = 0; k < myGraph.FileChannels.Count; k++)
 							{
 								FileChannel fileChannel = (FileChannel)myGraph.FileChannels.Item[k];
-								int num3 = this.blockstart;
+								int firstScan = this.blockstart;
 								// A blockstart past the end snaps to the start of the last block:
 								// 1000 scans and a blocksize of 256 give 768.
-								if (num3 >= fileChannel.NumScans)
+								if (firstScan >= fileChannel.NumScans)
 								{
-									num3 = (fileChannel.NumScans - 1) / myGraph.Processing.blocksize * myGraph.Processing.blocksize;
+									firstScan = (fileChannel.NumScans - 1) / myGraph.Processing.blocksize * myGraph.Processing.blocksize;
 								}
-								if (positiveInfinity > (double)(num3 - fileChannel.Pretrigger) / fileChannel.ScanRate)
+								if (xMin > (double)(firstScan - fileChannel.Pretrigger) / fileChannel.ScanRate)
 								{
-									positiveInfinity = (double)(num3 - fileChannel.Pretrigger) / fileChannel.ScanRate;
+									xMin = (double)(firstScan - fileChannel.Pretrigger) / fileChannel.ScanRate;
 								}
-								if (positiveInfinity < 0)
+								if (xMin < 0)
 								{
 									// A negative start is rescaled from the scan rate to the
 									// pretrigger scan rate.
-									positiveInfinity = positiveInfinity * fileChannel.ScanRate / fileChannel.PretriggerScanRate;
+									xMin = xMin * fileChannel.ScanRate / fileChannel.PretriggerScanRate;
 								}
-								if (num2 < (double)((num3 + fileChannel.transformdata.Length - fileChannel.Pretrigger)) / fileChannel.ScanRate)
+								if (xMax < (double)((firstScan + fileChannel.transformdata.Length - fileChannel.Pretrigger)) / fileChannel.ScanRate)
 								{
-									num2 = (double)(num3 + fileChannel.transformdata.Length - fileChannel.Pretrigger) / fileChannel.ScanRate;
+									xMax = (double)(firstScan + fileChannel.transformdata.Length - fileChannel.Pretrigger) / fileChannel.ScanRate;
 								}
 							}
-							WaveformGraph1.XAxes[0].Span = num2 - positiveInfinity;
-							WaveformGraph1.XAxes[0].Min = positiveInfinity;
+							WaveformGraph1.XAxes[0].Span = xMax - xMin;
+							WaveformGraph1.XAxes[0].Min = xMin;
 						}
 						else
 						{
 							for (int l = 0; l < myGraph.FileChannels.Count; l++)
 							{
-								FileChannel item1 = (FileChannel)myGraph.FileChannels.Item[l];
-								if (positiveInfinity > (double)(-item1.Pretrigger) / item1.PretriggerScanRate)
+								FileChannel fileChannel = (FileChannel)myGraph.FileChannels.Item[l];
+								if (xMin > (double)(-fileChannel.Pretrigger) / fileChannel.PretriggerScanRate)
 								{
-									positiveInfinity = (double)(-item1.Pretrigger) / item1.PretriggerScanRate;
+									xMin = (double)(-fileChannel.Pretrigger) / fileChannel.PretriggerScanRate;
 								}
-								if (num2 < (double)(item1.NumScans - item1.Pretrigger) / item1.ScanRate)
+								if (xMax < (double)(fileChannel.NumScans - fileChannel.Pretrigger) / fileChannel.ScanRate)
 								{
-									num2 = (double)(item1.NumScans - item1.Pretrigger) / item1.ScanRate;
+									xMax = (double)(fileChannel.NumScans - fileChannel.Pretrigger) / fileChannel.ScanRate;
 								}
 							}
-							WaveformGraph1.XAxes[0].Span = num2 - positiveInfinity;
-							WaveformGraph1.XAxes[0].Min = positiveInfinity;
+							WaveformGraph1.XAxes[0].Span = xMax - xMin;
+							WaveformGraph1.XAxes[0].Min = xMin;
 						}
 					}
 					else if (WaveformGraph1.Channels.Count > 0)
@@ -490,23 +489,23 @@ namespace VScope
 					{
 						WaveformGraph1.YAxes[0].Tracking.ZoomToFitInView();
 					}
-					double positiveInfinity1 = double.PositiveInfinity;
-					double num4 = double.NegativeInfinity;
+					double yMin = double.PositiveInfinity;
+					double yMax = double.NegativeInfinity;
 					foreach (PlotChannelBase plotChannel in WaveformGraph1.Channels)
 					{
-						if (plotChannel.YMax > num4)
+						if (plotChannel.YMax > yMax)
 						{
-							num4 = plotChannel.YMax;
+							yMax = plotChannel.YMax;
 						}
-						if (plotChannel.YMin >= positiveInfinity1)
+						if (plotChannel.YMin >= yMin)
 						{
 							continue;
 						}
-						positiveInfinity1 = plotChannel.YMin;
+						yMin = plotChannel.YMin;
 					}
 					// All traces are flat here. With no channels the bounds stay +infinity and
 					// -infinity and never match, so Channels[0] below always exists.
-					if (positiveInfinity1 == num4)
+					if (yMin == yMax)
 					{
 						if (myGraph.Axes.Y.Mode == Scope.YAxisModes.Logic)
 						{
@@ -519,13 +518,11 @@ namespace VScope
 						}
 						WaveformGraph1.YAxes[0].Span = 1;
 					}
-					PlotYAxis yAxis = WaveformGraph1.YAxes[0];
 					// Min drops by 0.01% of the span while the span grows by the same amount, so
 					// only the bottom edge moves. Min 0 and span 10 become Min -0.001 and span
 					// 10.001, with the top still at 10.
-					yAxis.Min = yAxis.Min - WaveformGraph1.YAxes[0].Span * 0.0001;
-					PlotYAxis plotYAxis = WaveformGraph1.YAxes[0];
-					plotYAxis.Span = plotYAxis.Span + WaveformGraph1.YAxes[0].Span * 0.0001;
+					WaveformGraph1.YAxes[0].Min -= WaveformGraph1.YAxes[0].Span * 0.0001;
+					WaveformGraph1.YAxes[0].Span += WaveformGraph1.YAxes[0].Span * 0.0001;
 					break;
 				}
 				case "Select":
@@ -533,10 +530,8 @@ namespace VScope
 					WaveformGraph1.ToolBarAdapter.DoButtonClickDataCursor();
 					PForm.CursorsOn = !PForm.CursorsOn;
 					PForm.CursorToggle();
-					PlotToolBarButton plotToolBarButton = this.plotToolBarButton11;
-					toolBarButton3.Pushed = plotToolBarButton.Pushed;
-					PlotToolBarButton plotToolBarButton1 = this.plotToolBarButton12;
-					toolBarButton4.Pushed = plotToolBarButton1.Pushed;
+					toolBarButton3.Pushed = plotToolBarButton11.Pushed;
+					toolBarButton4.Pushed = plotToolBarButton12.Pushed;
 					break;
 				}
 				case "Zoom-Box":
@@ -544,10 +539,8 @@ namespace VScope
 					WaveformGraph1.ToolBarAdapter.DoButtonClickZoomBox();
 					PForm.CursorsOn = !PForm.CursorsOn;
 					PForm.CursorToggle();
-					PlotToolBarButton plotToolBarButton2 = this.plotToolBarButton11;
-					toolBarButton3.Pushed = plotToolBarButton2.Pushed;
-					PlotToolBarButton plotToolBarButton3 = this.plotToolBarButton10;
-					toolBarButton4.Pushed = plotToolBarButton3.Pushed;
+					toolBarButton3.Pushed = plotToolBarButton11.Pushed;
+					toolBarButton4.Pushed = plotToolBarButton10.Pushed;
 					break;
 				}
 				case "Zoom-In":
@@ -560,12 +553,12 @@ namespace VScope
 							selectedcursor = 0;
 						}
 						double position = WaveformGraph1.DataCursors[selectedcursor].Pointer1.Position;
-						double num5 = WaveformGraph1.DataCursors[selectedcursor].Pointer2.Position;
+						double yPosition = WaveformGraph1.DataCursors[selectedcursor].Pointer2.Position;
 						// Pointer positions are fractions of the axis span. The axis shifts so the
 						// cursor point lands in the centre, and the cursor is then reset to 0.5. A
 						// span of 10 at position 0.8 moves Min by 3.
 						WaveformGraph1.XAxes[0].Min += WaveformGraph1.XAxes[0].Span * position - WaveformGraph1.XAxes[0].Span * 0.5;
-						WaveformGraph1.YAxes[0].Min += WaveformGraph1.YAxes[0].Span * num5 - WaveformGraph1.YAxes[0].Span * 0.5;
+						WaveformGraph1.YAxes[0].Min += WaveformGraph1.YAxes[0].Span * yPosition - WaveformGraph1.YAxes[0].Span * 0.5;
 						WaveformGraph1.DataCursors[selectedcursor].Pointer1.Position = 0.5;
 						WaveformGraph1.DataCursors[selectedcursor].Pointer2.Position = 0.5;
 					}
@@ -616,8 +609,8 @@ namespace VScope
 			if (PForm.GraphsInitialized & !PForm.ProcessingScaleChange)
 			{
 				// This shifts the range by 1% of its width.
-				double maximum = (myGraph.Axes.Y.Maximum - myGraph.Axes.Y.Minimum) * 0.01;
-				ChangeRangeY(myGraph.Axes.Y.Minimum + maximum, myGraph.Axes.Y.Maximum + maximum);
+				double step = (myGraph.Axes.Y.Maximum - myGraph.Axes.Y.Minimum) * 0.01;
+				ChangeRangeY(myGraph.Axes.Y.Minimum + step, myGraph.Axes.Y.Maximum + step);
 			}
 		}
 
@@ -625,8 +618,8 @@ namespace VScope
 		{
 			if (PForm.GraphsInitialized & !PForm.ProcessingScaleChange)
 			{
-				double maximum = (myGraph.Axes.Y.Maximum - myGraph.Axes.Y.Minimum) * 0.01;
-				ChangeRangeY(myGraph.Axes.Y.Minimum - maximum, myGraph.Axes.Y.Maximum - maximum);
+				double step = (myGraph.Axes.Y.Maximum - myGraph.Axes.Y.Minimum) * 0.01;
+				ChangeRangeY(myGraph.Axes.Y.Minimum - step, myGraph.Axes.Y.Maximum - step);
 			}
 		}
 
@@ -635,8 +628,8 @@ namespace VScope
 			if (PForm.GraphsInitialized & !PForm.ProcessingScaleChange)
 			{
 				// This widens each end by 10%, so the range grows to 1.2 times its width.
-				double maximum = (myGraph.Axes.Y.Maximum - myGraph.Axes.Y.Minimum) * 0.1;
-				ChangeRangeY(myGraph.Axes.Y.Minimum - maximum, myGraph.Axes.Y.Maximum + maximum);
+				double step = (myGraph.Axes.Y.Maximum - myGraph.Axes.Y.Minimum) * 0.1;
+				ChangeRangeY(myGraph.Axes.Y.Minimum - step, myGraph.Axes.Y.Maximum + step);
 			}
 		}
 
@@ -646,11 +639,11 @@ namespace VScope
 			{
 				// This narrows each end by 10%, giving 0.8 times the width, and only while the
 				// width exceeds 0.001.
-				double maximum = (myGraph.Axes.Y.Maximum - myGraph.Axes.Y.Minimum) * 0.1;
-				double num = myGraph.Axes.Y.Maximum - myGraph.Axes.Y.Minimum;
-				if (num > 0.001)
+				double step = (myGraph.Axes.Y.Maximum - myGraph.Axes.Y.Minimum) * 0.1;
+				double width = myGraph.Axes.Y.Maximum - myGraph.Axes.Y.Minimum;
+				if (width > 0.001)
 				{
-					ChangeRangeY(myGraph.Axes.Y.Minimum + maximum, myGraph.Axes.Y.Maximum - maximum);
+					ChangeRangeY(myGraph.Axes.Y.Minimum + step, myGraph.Axes.Y.Maximum - step);
 				}
 			}
 		}
