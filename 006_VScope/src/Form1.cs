@@ -2328,23 +2328,21 @@ namespace VScope
 
 		internal long GetScanIndex(int Graph, int TargetChannel, int CursorIndex)
 		{
-            long CursorIndex1;
 			double CursorPos = Graphs.Item[Graph].Component.WaveformGraph1.DataCursors[CursorIndex].Pointer1.Position;
 			// Convert.ToInt32 rounds to the nearest integer, with halves going to the even one.
 			// For example, 0.0125 s at 0.001 s per update gives 12.5 and then 12. A zero interval
 			// gives infinity and throws OverflowException.
 			long CursorIndexHigh = System.Convert.ToInt32(CursorPos/Graphs.Item[Graph].Display.TimeBetweenUpdates);
-			CursorIndex1 = CursorIndexHigh;
 	
-			return CursorIndex1;
+			return CursorIndexHigh;
 		}
 		internal double GetChannelValue(long Graph, long TargetChannel, long CursorIndex)
 		{
 			double ReturnValue;
-			long TempIndex =GetScanIndex((int)Graph, (int)TargetChannel, (int)CursorIndex);
+			long ScanIndex =GetScanIndex((int)Graph, (int)TargetChannel, (int)CursorIndex);
             // Display.Data is indexed [channel, scan]. A cursor beyond the recorded data throws
             // IndexOutOfRangeException.
-            ReturnValue = (Graphs.Item[Graph].Display.Data[TargetChannel, TempIndex]);
+            ReturnValue = (Graphs.Item[Graph].Display.Data[TargetChannel, ScanIndex]);
 			return ReturnValue;
 		}
         private long GetAllBitValues(long Graph, long CursorIndex, long ScanIndex)
@@ -2516,8 +2514,7 @@ namespace VScope
 		}
 		private PrintPageEventHandler GetPrintPageEventHandler()
 		{
-			PrintPageEventHandler p = new PrintPageEventHandler(PrintPageEntireGraph);
-			return p;
+			return new PrintPageEventHandler(PrintPageEntireGraph);
 		}
 
 		private void GetElementsBounds(PrintPageEventArgs e, ref Rectangle plotBounds, 
@@ -2574,8 +2571,6 @@ namespace VScope
 			if(e.Button == MouseButtons.None) return;
 			TreeView s = (TreeView)sender;
 			if(e.X >= 0 & e.X < s.Width & e.Y >= 0 & e.Y < s.Height) return;
-			object o = new object();
-			Type t = o.GetType();		
 		}
 
 		private void ContextMenu2_Popup(object sender, System.EventArgs e)
@@ -2809,12 +2804,12 @@ namespace VScope
                 names.Add(Int32.Parse(doc.Text.Substring(13)));
             }
             // The lowest unused page number is taken. Example: pages 1, 2 and 4 give page 3.
-            int tempind = 1;
-            while (names.Contains(tempind))
+            int pagenumber = 1;
+            while (names.Contains(pagenumber))
             {
-                tempind++;
+                pagenumber++;
             }
-            d.Text = "Display Page " + tempind;
+            d.Text = "Display Page " + pagenumber;
             // The panel must stay Controls[0]; graph placement, removal and page_Closing all reach
             // graphs through it.
             d.Controls.Add(new Panel());
@@ -3190,12 +3185,12 @@ namespace VScope
 
             // With a cached scan list, the first acquisition node is kept and only the file nodes
             // after it are cleared.
-            int v1 = 0;
+            int firstFileNode = 0;
             if (pScope.Cache.Count > 0)
-                v1=1;
-            while (ScanListTreeView.Nodes[0].Nodes.Count > v1)
+                firstFileNode=1;
+            while (ScanListTreeView.Nodes[0].Nodes.Count > firstFileNode)
             {
-                TreeNode selectednode = ScanListTreeView.Nodes[0].Nodes[v1]; //selected node becomes the acq node
+                TreeNode selectednode = ScanListTreeView.Nodes[0].Nodes[firstFileNode]; //selected node becomes the acq node
                 // Each pass closes the first channel through the Close handler. The loop ends only
                 // when the node has no children left or has been removed from the tree.
                 while (selectednode.Nodes.Count > 0)//while we still have channels to remove 
