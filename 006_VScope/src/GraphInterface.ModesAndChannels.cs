@@ -130,7 +130,7 @@ namespace VScope
 					// narrowed back after the call.
 					double[] BFD = new double[FC.transformdata.Length];
 					Array.Copy(FC.transformdata,BFD,BFD.Length);
-					ApplyFunction(ref BFD,(int)FC.ScanListIndex);
+					ApplyFunction(ref BFD,FC.ScanListIndex);
 					// ApplyFunction takes the array by ref, so the result's length can differ from
 					// the input. The float array is sized from BFD after the call.
 					FC.transformdata = new float[BFD.Length];
@@ -146,7 +146,7 @@ namespace VScope
 					// File channels take the last FileChannels.Count graph channels, after the
 					// live ones. With 5 graph channels and 2 file channels, file channel 0 is
 					// graph channel 3.
-					this.WaveformGraph1.Channels[i+(int)(this.WaveformGraph1.Channels.Count-myGraph.FileChannels.Count)].Clear();
+					this.WaveformGraph1.Channels[i+this.WaveformGraph1.Channels.Count-myGraph.FileChannels.Count].Clear();
 				}
 				// With one block or fewer, paging has nothing to offer, so the panel is hidden and
 				// Maximum stays at 1.
@@ -176,7 +176,7 @@ namespace VScope
 					FC.xmax = -10;
 					FC.interval = 5000000;
 				
-					this.WaveformGraph1.Channels[i+(int)(this.WaveformGraph1.Channels.Count-myGraph.FileChannels.Count)].Clear();
+					this.WaveformGraph1.Channels[i+this.WaveformGraph1.Channels.Count-myGraph.FileChannels.Count].Clear();
 				}	
 				displayAllFiles(this.WaveformGraph1.XAxes[0].Min,this.WaveformGraph1.XAxes[0].Max);
 			}
@@ -315,13 +315,11 @@ namespace VScope
 		}
 		private void menuItem1_Click(object sender, System.EventArgs e)
 		{
-			long t = DateTime.Now.Ticks;
 			PForm.currentgraph = Graph;
 			// Tab-separated export needs a fixed-trigger capture with a raw buffer. In every other
 			// case the graph's own copy-data action is used.
-			if(((int)Type== (int)Scope.ScopeModes.FixedTrigger) && myGraph.Processing.Buffer.RawData !=null)
+			if((Type== Scope.ScopeModes.FixedTrigger) && myGraph.Processing.Buffer.RawData !=null)
 			{
-				t = DateTime.Now.Ticks;
 				// Text is gathered in a linked list while ln counts its characters, so the
 				// StringBuilder below is sized once.
 				StringNode H = new StringNode("");
@@ -343,8 +341,6 @@ namespace VScope
 							{
 								if (myGraph.Axes.Y.Mode == Scope.YAxisModes.Logic) 
 								{
-									double inc1 = 2d*myGraph.Processing.Buffer.RawData.Length / myGraph.Channels.Count;
-									double incy1 = PForm.RawData.TimeBetweenUpdates;
 									// Logic samples pack one bit per channel, and bit j is (value
 									// / 2^j) % 2. A value of 6 gives 1 for j=1 and 0 for j=0. Time
 									// is zero at the pretrigger sample and negative before it.
@@ -403,7 +399,6 @@ namespace VScope
 					// After an error the rows built so far are still copied below.
 					PForm.ErrorBox.Show(err.Message+"\r\n"+err.StackTrace);
 				}
-				HI=H;
 				StringBuilder oString = new StringBuilder(ln);
 				HI=H;        
 				while(HI!=null)
