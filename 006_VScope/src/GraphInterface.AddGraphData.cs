@@ -16,10 +16,10 @@ namespace VScope
 			// window.
 			if (scans > PForm.pScope.Trigger.PostScans + PForm.pScope.Trigger.PreScans)
 			{
-				scans = (int)(PForm.pScope.Trigger.PostScans + PForm.pScope.Trigger.PreScans);
+				scans = PForm.pScope.Trigger.PostScans + PForm.pScope.Trigger.PreScans;
 			}
 
-			pretrigger = (int)PForm.pScope.Trigger.PreScans;
+			pretrigger = PForm.pScope.Trigger.PreScans;
 
 			// FFT and spectrum views start at frequency zero, so no pretrigger offset applies.
 			if (myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT || myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum) {pretrigger = 0;}
@@ -41,7 +41,6 @@ namespace VScope
 
 			DataProcessing.Buffer.RawData = new float[scans * Channels.Count];
 			//gets rid of any overloaded memory before adding DataProcessing.Buffer.Rawdata which consumes a large amount of memory
-			long code = 0;
 			System.GC.Collect();
 
 			int graphchannel;
@@ -50,7 +49,7 @@ namespace VScope
 			float tempval;
 			for (graphchannel = 0;graphchannel < Channels.Count;graphchannel++)
 			{
-				rawchannel = (int)myGraph.Channels.Item[graphchannel].ScanListIndex;
+				rawchannel = myGraph.Channels.Item[graphchannel].ScanListIndex;
 				if (PForm.RawData.dbk9)
 				{
 					// The offset is looked up with the index before it is adjusted.
@@ -76,9 +75,9 @@ namespace VScope
 					// The source is read as interleaved scans, wrapped modulo the raw data length.
 					// With 4 scope channels, rawchannel 2 and start 10, row 0 reads 2 + 10*4 = 42.
 					// The target is interleaved by graph channel count instead.
-					DataProcessing.Buffer.RawData[code + graphchannel + (long)row * Channels.Count] = PForm.pScope.RawData.Data[(rawchannel + (row + start) * PForm.pScope.Channels.Count) % PForm.pScope.RawData.Data.Length];
+					DataProcessing.Buffer.RawData[graphchannel + (long)row * Channels.Count] = PForm.pScope.RawData.Data[(rawchannel + (row + start) * PForm.pScope.Channels.Count) % PForm.pScope.RawData.Data.Length];
 
-					tempval = DataProcessing.Buffer.RawData[code + graphchannel + (long)row * Channels.Count];
+					tempval = DataProcessing.Buffer.RawData[graphchannel + (long)row * Channels.Count];
 					// This adds onto whatever Value holds on entry. Avg and RMS stay sums until
 					// they are divided after the loop.
 					myGraph.Channels.Item[graphchannel].Value.Avg = myGraph.Channels.Item[graphchannel].Value.Avg + tempval;
@@ -101,11 +100,11 @@ namespace VScope
 			}
 
 			int relativepretrigger = -pretrigger;
-			var temp2 = (int)(DataProcessing.Buffer.RawData.Length / (double)myGraph.Channels.Count - pretrigger );
+			var posttrigger = (int)(DataProcessing.Buffer.RawData.Length / (double)myGraph.Channels.Count - pretrigger );
 
 			if (myGraph.Axes.Y.Mode == Scope.YAxisModes.Logic)
 			{
-				LoadLogicData(relativepretrigger, temp2);
+				LoadLogicData(relativepretrigger, posttrigger);
 			}
 			else
 			{
@@ -131,10 +130,10 @@ namespace VScope
 				ApplyFunction();
 
 				relativepretrigger = -pretrigger;
-				temp2 = (int)(DataProcessing.Buffer.RawData.Length/(double)myGraph.Channels.Count - pretrigger);
+				posttrigger = (int)(DataProcessing.Buffer.RawData.Length/(double)myGraph.Channels.Count - pretrigger);
 				// The second argument is the per-channel scan count / 1000, truncated, so 5000
 				// scans gives 5.
-				Process(DataProcessing.Buffer.RawData, (int)(DataProcessing.Buffer.RawData.Length/(double)myGraph.Channels.Count / (double)1000), relativepretrigger, temp2);
+				Process(DataProcessing.Buffer.RawData, (int)(DataProcessing.Buffer.RawData.Length/(double)myGraph.Channels.Count / (double)1000), relativepretrigger, posttrigger);
 			}
 
 
@@ -218,13 +217,13 @@ namespace VScope
 			PForm.CursorsOn = !PForm.CursorsOn;
 			PForm.CursorToggle();
 
-			((PlotDataCursorChannel)(object)WaveformGraph1.DataCursors[0]).ChannelName = TreeView1.Nodes[0].Nodes[0].Text;
-			((PlotDataCursorChannel)(object)WaveformGraph1.DataCursors[1]).ChannelName = TreeView1.Nodes[0].Nodes[0].Text;
+			((PlotDataCursorChannel)WaveformGraph1.DataCursors[0]).ChannelName = TreeView1.Nodes[0].Nodes[0].Text;
+			((PlotDataCursorChannel)WaveformGraph1.DataCursors[1]).ChannelName = TreeView1.Nodes[0].Nodes[0].Text;
 
 			if (myGraph.Axes.Y.Mode == Scope.YAxisModes.Logic)
 			{
-				((PlotDataCursorChannel)(object)WaveformGraph1.DataCursors[0]).ChannelName = TreeView1.Nodes[0].Nodes[0].Nodes[0].Text;
-				((PlotDataCursorChannel)(object)WaveformGraph1.DataCursors[1]).ChannelName = TreeView1.Nodes[0].Nodes[0].Nodes[0].Text;
+				((PlotDataCursorChannel)WaveformGraph1.DataCursors[0]).ChannelName = TreeView1.Nodes[0].Nodes[0].Nodes[0].Text;
+				((PlotDataCursorChannel)WaveformGraph1.DataCursors[1]).ChannelName = TreeView1.Nodes[0].Nodes[0].Nodes[0].Text;
 			}
 
 			addingdata = false;
