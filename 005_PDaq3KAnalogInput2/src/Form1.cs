@@ -522,7 +522,7 @@ public class Form1 : Form {
       {
         DevIndex = DevicesCombo.SelectedIndex;
         // CreateFromIndex is 1-based while the combo box is 0-based, hence the +1.
-        pDev = pSysDevices.CreateFromIndex((int)(DevIndex + 1L));
+        pDev = (DAQCOMLib.Device)pSysDevices.CreateFromIndex((int)(DevIndex + 1L));
         // Only the three PersonalDaq/3000 models fall through to Open; any other type returns with
         // the device left unopened, DEV still false, and Setup still disabled.
         switch (pDev.DeviceType)
@@ -593,14 +593,14 @@ public class Form1 : Form {
         // new differential input, so the four channel names follow the order of the Add calls.
         pBaseChannel = pAvailableChannels[1];
 
-        pAnalogInput = pAnalogInputs.Add(DAQCOMLib.AnalogInputType.daqDifferential, pBaseChannel.BaseChannel, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
+        pAnalogInput = (DAQCOMLib.AnalogInput)pAnalogInputs.Add(DAQCOMLib.AnalogInputType.daqDifferential, pBaseChannel.BaseChannel, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
         pAnalogInput.Channels[1].Name = "Channel 1";
         pAnalogInput.Channels[1].AddToScanList();
 
         // Add the 2nd analog channel.
         pBaseChannel = pAvailableChannels[1];
 
-        pAnalogInput = pAnalogInputs.Add(DAQCOMLib.AnalogInputType.daqDifferential, pBaseChannel.BaseChannel, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
+        pAnalogInput = (DAQCOMLib.AnalogInput)pAnalogInputs.Add(DAQCOMLib.AnalogInputType.daqDifferential, pBaseChannel.BaseChannel, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
         pAnalogInput.Channels[1].AddToScanList();
 
         pAnalogInput.Channels[1].Name = "Channel 2";
@@ -608,14 +608,14 @@ public class Form1 : Form {
         // Add the 3rd analog channel.
         pBaseChannel = pAvailableChannels[1];
 
-        pAnalogInput = pAnalogInputs.Add(DAQCOMLib.AnalogInputType.daqDifferential, pBaseChannel.BaseChannel, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
+        pAnalogInput = (DAQCOMLib.AnalogInput)pAnalogInputs.Add(DAQCOMLib.AnalogInputType.daqDifferential, pBaseChannel.BaseChannel, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
         pAnalogInput.Channels[1].AddToScanList();
         pAnalogInput.Channels[1].Name = "Channel 3";
 
         // Add the 4th analog channel.
         pBaseChannel = pAvailableChannels[1];
 
-        pAnalogInput = pAnalogInputs.Add(DAQCOMLib.AnalogInputType.daqDifferential, pBaseChannel.BaseChannel, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
+        pAnalogInput = (DAQCOMLib.AnalogInput)pAnalogInputs.Add(DAQCOMLib.AnalogInputType.daqDifferential, pBaseChannel.BaseChannel, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
         pAnalogInput.Channels[1].AddToScanList();
         pAnalogInput.Channels[1].Name = "Channel 4";
 
@@ -666,10 +666,10 @@ public class Form1 : Form {
         // Setup and initialize the rest of the net bits...
         pBaseChannel = pAvailableChannels[1];
 
-        pDIO = pDev.DigitalIOs.Add(DAQCOMLib.DigitalIOType.daqP3KBoard, DAQCOMLib.DeviceBaseAddress.base0, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
+        pDIO = (DAQCOMLib.DigitalIO)pDev.DigitalIOs.Add(DAQCOMLib.DigitalIOType.daqP3KBoard, DAQCOMLib.DeviceBaseAddress.base0, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
 
         // setup the port as digital output.
-        pPort = pDIO.Ports[3];
+        pPort = (DAQCOMLib.Port)pDIO.Ports[3];
 
         // Set the port to false.
         pPort.Write(0);
@@ -678,7 +678,7 @@ public class Form1 : Form {
         pDIO.Ports[2].AddToScanList();
 
         // add the setpoint status bits.
-        pSpStat = pDev.DigitalIOs.Add(DAQCOMLib.DigitalIOType.daqTwinSetPoints, DAQCOMLib.DeviceBaseAddress.base4, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
+        pSpStat = (DAQCOMLib.DigitalIO)pDev.DigitalIOs.Add(DAQCOMLib.DigitalIOType.daqTwinSetPoints, DAQCOMLib.DeviceBaseAddress.base4, DAQCOMLib.DeviceModulePosition.dpModuleFixed);
         // The set-point status bits are added to the scan list last, after port 2, which is why
         // the display code drops the final entries.
         pSpStat.AddToScanList();
