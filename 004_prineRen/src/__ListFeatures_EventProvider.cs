@@ -25,17 +25,13 @@ namespace prineRen
 		//*************************************************************************
 		private void Init()
 		{
-			UCOMIConnectionPoint tmp = null;
-        
 			// Interface ID of the source interface requested from the container.
 			Guid guid = new Guid(new Byte[] {11, 164, 198, 138, 203, 68, 211, 17, 139, 47, 0, 64, 51, 145, 147, 72});
 
 			//
 			// Find the matching Connection Point.
 			//
-			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out tmp);
-
-			m_ConnectionPoint = tmp;
+			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out m_ConnectionPoint);
 			// A fresh list each time, because the last removal sets the old one to null.
 			m_aEventSinkHelpers = new ArrayList();
 		}
@@ -55,13 +51,11 @@ namespace prineRen
 					Init();
 
 				__ListFeatures_SinkHelper aEventSinkHelper = new __ListFeatures_SinkHelper();
-				int dwCookie = 0;
                 
 				//
 				// Start listening.
 				//
-				m_ConnectionPoint.Advise(aEventSinkHelper, out dwCookie);
-				aEventSinkHelper.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(aEventSinkHelper, out aEventSinkHelper.m_dwCookie);
 				aEventSinkHelper.m_ItmRemoveDelegate = handler;
 				m_aEventSinkHelpers.Add(aEventSinkHelper);
 			}
@@ -120,13 +114,11 @@ namespace prineRen
 					Init();
 
 				__ListFeatures_SinkHelper aEventSinkHelper = new __ListFeatures_SinkHelper();
-				int dwCookie = 0;
                 
 				//
 				// Start listening.
 				//
-				m_ConnectionPoint.Advise(aEventSinkHelper, out dwCookie);
-				aEventSinkHelper.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(aEventSinkHelper, out aEventSinkHelper.m_dwCookie);
 				aEventSinkHelper.m_ItmAddDelegate = handler;
 				m_aEventSinkHelpers.Add(aEventSinkHelper);
 			}

@@ -25,16 +25,12 @@ namespace prineRen
 		//*************************************************************************
 		private void Init()
 		{
-			UCOMIConnectionPoint tmp = null;
-        
 			Guid guid = new Guid(new Byte[] {175, 35, 31, 68, 62, 229, 211, 17, 130, 7, 0, 64, 51, 160, 178, 57});
 
 			//
 			// Find the matching Connection Point.
 			//
-			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out tmp);
-
-			m_ConnectionPoint = tmp;
+			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -52,13 +48,11 @@ namespace prineRen
 					Init();
 
 				__prineRenorization_SinkHelper aEventSinkHelper = new __prineRenorization_SinkHelper();
-				int dwCookie = 0;
                 
 				//
 				// Start listening.
 				//
-				m_ConnectionPoint.Advise(aEventSinkHelper, out dwCookie);
-				aEventSinkHelper.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(aEventSinkHelper, out aEventSinkHelper.m_dwCookie);
 				aEventSinkHelper.m_CodeStatusChangeDelegate = handler;
 				m_aEventSinkHelpers.Add(aEventSinkHelper);
 			}

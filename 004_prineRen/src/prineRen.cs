@@ -10,10 +10,9 @@ namespace prineRen
     /// different GUID. The GUID must match an interface the component answers in QueryInterface, or
     /// casting the COM object to this type throws InvalidCastException. Because the interface is
     /// dual, declaration order fixes the vtable slots. Reordering, inserting or removing a member
-    /// breaks early-bound calls even when every DispId stays the same. TypeLibType 0x10 is the
-    /// hidden flag.
+    /// breaks early-bound calls even when every DispId stays the same.
     /// </summary>
-    [ComImport, Guid("CBBDE59E-E1D1-11D2-8B2E-004033919348"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(0x10)]
+    [ComImport, Guid("CBBDE59E-E1D1-11D2-8B2E-004033919348"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface prineRenorization___v0
     {
         /// <summary>
@@ -83,7 +82,7 @@ namespace prineRen
     /// Layout and DispIds must stay identical to prineRenorization___v0. A change made to one
     /// interface has to be repeated here, in the same position.
     /// </summary>
-    [ComImport, Guid("8AC6A40C-44CB-11D3-8B2F-004033919348"), TypeLibType(0x10), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [ComImport, Guid("8AC6A40C-44CB-11D3-8B2F-004033919348"), TypeLibType(TypeLibTypeFlags.FHidden), InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface prineRenorization___v1
     {
         [DispId(0x68030004), ComAliasName("stdole.OLE_COLOR")]
@@ -130,7 +129,7 @@ namespace prineRen
     /// <summary>
     /// Same members and slot order as the two interfaces above. Only the GUID differs.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), Guid("922B608D-4B27-11D3-81FB-004033A0B239"), TypeLibType(0x10)]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), Guid("922B608D-4B27-11D3-81FB-004033A0B239"), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface prineRenorization___v2
     {
         [DispId(0x68030004), ComAliasName("stdole.OLE_COLOR")]

@@ -30,7 +30,7 @@ namespace prineRen
 	/// The control's event (source) interface. The IID is the one the event provider asks the
 	/// connection point container for.
 	/// </summary>
-	[ComImport, Guid("441F23AF-E53E-11D3-8207-004033A0B239"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(0x1010)]
+	[ComImport, Guid("441F23AF-E53E-11D3-8207-004033A0B239"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
 	public interface __prineRenorization
 	{
 		[DispId(1)]
