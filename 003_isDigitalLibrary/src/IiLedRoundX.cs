@@ -5,10 +5,10 @@ namespace isDigitalLibrary
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Flag 0x1040 marks the interface as dual and nonextensible. The GUID has to match the
+    /// The flags mark the interface as dual and dispatchable. The GUID has to match the
     /// registered control, or the cast from the COM object fails.
     /// </summary>
-    [ComImport, TypeLibType((short) 0x1040), Guid("0A36234F-2E5E-11D3-85BF-00105AC8B715")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("0A36234F-2E5E-11D3-85BF-00105AC8B715")]
     public interface IiLedRoundX
     {
         /// <summary>

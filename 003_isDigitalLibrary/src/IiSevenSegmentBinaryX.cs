@@ -8,7 +8,7 @@ namespace isDigitalLibrary
     /// The GUID must match the registered control. DispIds here differ from the round lamp's, so
     /// the two interfaces are not interchangeable.
     /// </summary>
-    [ComImport, TypeLibType((short) 0x1040), Guid("0A362358-2E5E-11D3-85BF-00105AC8B715")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("0A362358-2E5E-11D3-85BF-00105AC8B715")]
     public interface IiSevenSegmentBinaryX
     {
         [DispId(-552), MethodImpl(MethodImplOptions.InternalCall)]

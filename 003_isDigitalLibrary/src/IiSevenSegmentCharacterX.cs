@@ -8,7 +8,7 @@ namespace isDigitalLibrary
     /// Unlike the other displays, this one exposes no value setter on this interface, only
     /// character-size queries.
     /// </summary>
-    [TypeLibType((short) 0x1040), Guid("0A362362-2E5E-11D3-85BF-00105AC8B715"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("0A362362-2E5E-11D3-85BF-00105AC8B715"), ComImport]
     public interface IiSevenSegmentCharacterX
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace isDigitalLibrary
     /// The clock keeps its time both as a double (SetTimeNoEvent) and as whole seconds
     /// (SetTimeInSeconds).
     /// </summary>
-    [ComImport, TypeLibType((short) 0x1040), Guid("0A36236C-2E5E-11D3-85BF-00105AC8B715")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("0A36236C-2E5E-11D3-85BF-00105AC8B715")]
     public interface IiSevenSegmentClockX
     {
         [DispId(-552), MethodImpl(MethodImplOptions.InternalCall)]

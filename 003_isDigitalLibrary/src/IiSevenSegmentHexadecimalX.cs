@@ -8,7 +8,7 @@ namespace isDigitalLibrary
     /// Uses the same DispId layout as the binary display, but it has its own GUID and cannot be
     /// cast to the binary interface.
     /// </summary>
-    [TypeLibType((short) 0x1040), Guid("0A362376-2E5E-11D3-85BF-00105AC8B715"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("0A362376-2E5E-11D3-85BF-00105AC8B715"), ComImport]
     public interface IiSevenSegmentHexadecimalX
     {
         [DispId(-552), MethodImpl(MethodImplOptions.InternalCall)]
