@@ -8,7 +8,7 @@ namespace isAnalogLibrary
     /// Events arrive through IDispatch::Invoke and are matched by DispId alone, so each DispId must
     /// equal the one in the control's type library. Member order here does not matter.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("C5412DE5-2E2F-11D3-85BF-00105AC8B715"), TypeLibType((short)0x1000)]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("C5412DE5-2E2F-11D3-85BF-00105AC8B715"), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface IiLinearGaugeXEvents
     {
         /// <summary>
@@ -48,11 +48,11 @@ namespace isAnalogLibrary
     }
     /// <summary>
     /// This interface has no InterfaceType attribute, so it defaults to a dual interface, which
-    /// flags 0x1040 also declare as dual and dispatchable. Early-bound calls then go through the
+    /// its flags also declare as dual and dispatchable. Early-bound calls then go through the
     /// vtable in declaration order. Reordering or inserting members here shifts every later slot
     /// and calls the wrong native method, even with DispIds unchanged.
     /// </summary>
-    [ComImport, Guid("C5412E24-2E2F-11D3-85BF-00105AC8B715"), TypeLibType((short)0x1040)]
+    [ComImport, Guid("C5412E24-2E2F-11D3-85BF-00105AC8B715"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IiOdometerX
     {
     /// <summary>
@@ -84,10 +84,10 @@ namespace isAnalogLibrary
     void Unlock();
     }
     /// <summary>
-    /// This is a dispinterface with flags 0x1000, dispatchable only. The host implements it as an
+    /// This is a dispinterface, flagged dispatchable only. The host implements it as an
     /// event sink, and the control calls it by DispId.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType((short)0x1000), Guid("C5412E26-2E2F-11D3-85BF-00105AC8B715")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("C5412E26-2E2F-11D3-85BF-00105AC8B715")]
     public interface IiOdometerXEvents
     {
         
@@ -112,7 +112,7 @@ namespace isAnalogLibrary
     /// Same vtable rule as the odometer: declaration order is binding. The DispIds are hex and
     /// differ from the odometer's, so they cannot be copied between controls.
     /// </summary>
-    [ComImport, TypeLibType((short)0x1040), Guid("C5412E2F-2E2F-11D3-85BF-00105AC8B715")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("C5412E2F-2E2F-11D3-85BF-00105AC8B715")]
     public interface IiSevenSegmentAnalogX
     {
         
@@ -133,7 +133,7 @@ namespace isAnalogLibrary
     [DispId(0x1a), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
     void Unlock();
     }
-    [TypeLibType((short)0x1000), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport, Guid("C5412E31-2E2F-11D3-85BF-00105AC8B715")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport, Guid("C5412E31-2E2F-11D3-85BF-00105AC8B715")]
     public interface IiSevenSegmentAnalogXEvents
     {
         
@@ -154,7 +154,7 @@ namespace isAnalogLibrary
     /// Dual interface, so member order is the vtable layout. ResetMinMax comes first here, and
     /// moving it would shift every call after it.
     /// </summary>
-    [ComImport, Guid("C5412E02-2E2F-11D3-85BF-00105AC8B715"), TypeLibType((short)0x1040)]
+    [ComImport, Guid("C5412E02-2E2F-11D3-85BF-00105AC8B715"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IiSliderX
     {
         
@@ -185,7 +185,7 @@ namespace isAnalogLibrary
     /// DispIds in this sink are not in declaration order (2, 4, 5, … then 1, 3). This is valid only
     /// because dispatch is by DispId. Do not renumber them to match the order.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType((short)0x1000), Guid("C5412E04-2E2F-11D3-85BF-00105AC8B715")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("C5412E04-2E2F-11D3-85BF-00105AC8B715")]
     public interface IiSliderXEvents
     {
         
