@@ -30,7 +30,7 @@ namespace VScope
 
 						// The acquisition's own averaging amount overrides the panel setting when
 						// HostAvg is on and the acquisition is in averaging mode.
-						count = (int)myGraph.Processing.Averaging.DataPointsToAverage;
+						count = myGraph.Processing.Averaging.DataPointsToAverage;
 						if(myGraph.Processing.Averaging.HostAvg && PForm.RawData.InAvgMode)
 						{
 							count = PForm.RawData.AvgAmount;
@@ -64,7 +64,7 @@ namespace VScope
 
 					case Scope.YAxisModes.AnalogDecimate:
 
-						count = (int)myGraph.Processing.Decimation.DecimateInterval;
+						count = myGraph.Processing.Decimation.DecimateInterval;
 						start = (int)(((double)a.Length/(double)count + (count-1)/count)/myGraph.Channels.Count);
 						raw = new float[(int)((double)a.Length/(double)count)+(count-1)/count];
 						for(int j = 0;j<myGraph.Channels.Count;j++)
@@ -88,7 +88,7 @@ namespace VScope
 						break;
 
 					case Scope.YAxisModes.AnalogRMS:
-						count = (int)myGraph.Processing.RMS.DataPointsToRMS;
+						count = myGraph.Processing.RMS.DataPointsToRMS;
 						start = (int)(((double)a.Length/(double)count + (count-1)/count)/myGraph.Channels.Count);
 						// Here the rounding term is floating point, so the length rounds up: 10
 						// elements with count 4 gives 2.5 + 0.75, which truncates to 3.
@@ -311,7 +311,7 @@ namespace VScope
 
 								// Integer division drops any trailing partial frame, which stays
 								// unfiltered in a.
-								start = (int)(a.Length/myGraph.Channels.Count);
+								start = a.Length/myGraph.Channels.Count;
 								double[] filtered = new double[start];
 
 								for(int j=0;j<myGraph.Channels.Count;j++)
@@ -339,8 +339,7 @@ namespace VScope
 								// rethrown to the outer handler.
 								if(e.Message.StartsWith("Number of coefficients must be odd for this filter"))
 								{
-									Scope.ProcessFilter tmp = myGraph.Processing.Filter;
-									tmp.var1 += 1;
+									myGraph.Processing.Filter.var1 += 1;
 								}
 								else
 								{
@@ -414,7 +413,7 @@ namespace VScope
 								}
 							}
 
-							start = (int)(a.Length/myGraph.Channels.Count);
+							start = a.Length/myGraph.Channels.Count;
 							double[] wind = new double[start];
 
 							for(int j=0;j<myGraph.Channels.Count;j++)
@@ -479,7 +478,7 @@ namespace VScope
 
 						if(myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogFFT)
 						{
-							start = (int)(a.Length/myGraph.Channels.Count);
+							start = a.Length/myGraph.Channels.Count;
 							double[] std = new double[start];
 							NationalInstruments.ComplexDouble[] stc = null;
 							double df;
@@ -491,7 +490,7 @@ namespace VScope
 								myGraph.Processing.Buffer.RawData = new float[(myGraph.Processing.FFT.DataPoints)*myGraph.Channels.Count];
 								std = new double[myGraph.Processing.FFT.DataPoints];
 
-								start = (int)myGraph.Processing.FFT.DataPoints;
+								start = myGraph.Processing.FFT.DataPoints;
 								int cur1 = 0, ind = 0;
 
 								// When DataPoints exceeds the samples per channel, the whole
@@ -614,7 +613,7 @@ namespace VScope
 
 							// Keeps the first half of the buffer, so 1024 elements become 512.
 							// With one channel that is the first half of the bins.
-							if((int)myGraph.Processing.FFT.Type < 3 || myGraph.Processing.FFT.Type == Scope.TransType.PowerSpectrum)
+							if(myGraph.Processing.FFT.Type < Scope.TransType.PowerSpectrum || myGraph.Processing.FFT.Type == Scope.TransType.PowerSpectrum)
 							{
 								//assume only a single channel
 								myGraph.Processing.Buffer.RawData = new float[a.Length/2];
@@ -624,7 +623,7 @@ namespace VScope
 						}
 						else if(myGraph.Axes.Y.Mode == Scope.YAxisModes.AnalogSpectrum)
 						{
-							start = (int)(a.Length/myGraph.Channels.Count);
+							start = a.Length/myGraph.Channels.Count;
 							double[] std = new double[start];
 							double[] retspec = null;
 							double df;

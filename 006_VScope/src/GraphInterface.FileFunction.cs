@@ -38,7 +38,7 @@ namespace VScope
 
 				switch (myGraph.Axes.Y.Mode) {
 					case YAxisModes.AnalogAveraged:
-						k = (int)myGraph.Processing.Averaging.DataPointsToAverage;
+						k = myGraph.Processing.Averaging.DataPointsToAverage;
 						// This is a ceiling division so a partial last group still gets an output
 						// point, e.g. 10 samples with k = 3 gives 3.33 + 0.67 = 4.
 						inc = (int)(((double)info.Length / k) + ((k - 1.0) / k));
@@ -57,7 +57,7 @@ namespace VScope
 						break;
 
 					case YAxisModes.AnalogDecimate:
-						k = (int)myGraph.Processing.Decimation.DecimateInterval;
+						k = myGraph.Processing.Decimation.DecimateInterval;
 						inc = (int)(((double)info.Length / k) + ((k - 1.0) / k));
 						tempDoubleA = new double[inc];
 						// Every k-th sample is kept, starting at index 0, so 10 samples with k = 3
@@ -72,7 +72,7 @@ namespace VScope
 						break;
 
 					case YAxisModes.AnalogRMS:
-						k = (int)myGraph.Processing.RMS.DataPointsToRMS;
+						k = myGraph.Processing.RMS.DataPointsToRMS;
 						inc = (int)(((double)info.Length / k) + ((k - 1.0) / k));
 						tempDoubleA = new double[inc];
 						for (ii = 0; ii < inc; ii++) {
@@ -277,11 +277,11 @@ namespace VScope
 							//This section is for applying the windows
 							windowa = null;
 							if (myGraph.Processing.Window.Scaled) {
-								// The stored windowtype is cast through int to ScaledWindowType
+								// The stored windowtype is cast to ScaledWindowType
 								// here but read as the literal 0–10 list in the unscaled branch.
 								// The same number can therefore pick different windows. If no case
 								// matches, windowa stays null and Apply throws.
-								switch ((ScaledWindowType)(int)myGraph.Processing.Window.windowtype) {
+								switch ((ScaledWindowType)myGraph.Processing.Window.windowtype) {
 									case ScaledWindowType.Blackman:		
 										windowa = NationalInstruments.Analysis.Dsp.ScaledWindow.CreateBlackmanWindow();
 										break;
@@ -372,7 +372,7 @@ namespace VScope
 							if (myGraph.Processing.FFT.power2 || inc > 1048576) {
 
 								tempDoubleA = new double[myGraph.Processing.FFT.DataPoints];
-								inc = (int)myGraph.Processing.FFT.DataPoints;
+								inc = myGraph.Processing.FFT.DataPoints;
 								int cc = 0;
 								int sp = 0;
 
@@ -452,10 +452,10 @@ namespace VScope
 							}
 
 							//if fft or powerspectrum, reduce to only half of the data
-							if (((int)myGraph.Processing.FFT.Type) < 3 || myGraph.Processing.FFT.Type == TransType.PowerSpectrum) {
+							if (myGraph.Processing.FFT.Type < TransType.PowerSpectrum || myGraph.Processing.FFT.Type == TransType.PowerSpectrum) {
 								// Integer division drops the last point of an odd length, so 1025
 								// becomes 512.
-								tempDoubleA = new double[(int)(info.Length / 2)];
+								tempDoubleA = new double[info.Length / 2];
 								Array.Copy(info, 0, tempDoubleA, 0, info.Length / 2);
 								info = tempDoubleA;
 							}
@@ -472,7 +472,7 @@ namespace VScope
 								tempDoubleA = new double[1048576];
 								tempFft = new double[1048576];
 
-								inc = (int)1048576;
+								inc = 1048576;
 								int cc = 0;
                                 int sp = 0;
 
@@ -486,7 +486,7 @@ namespace VScope
 							try {
 								//This section is for calculating the powerspectrum
 								for (ii = 0; ii < inc; ii++)
-									tempFft[ii] = (double)info[ii];
+									tempFft[ii] = info[ii];
 
 							} catch {
 								// For some reason this can throw. And if it does, ignore it
