@@ -27,7 +27,6 @@ namespace VScope
 				int min=pretrigger+premin;
 				int max=pretrigger+premax;
 
-				long count=System.DateTime.Now.Ticks;
 				int i;
 
 				if(myGraph.Axes.Y.Mode==Scope.YAxisModes.AnalogSpectrum)
@@ -95,37 +94,37 @@ namespace VScope
 					for(int j=0;j<myGraph.Channels.Count;j++)
 					{
 						int k;
-						int bigspot;
-						int smallspot;
+						int lowspot;
+						int highspot;
 						for(i=0;i<size;i++)
 						{
-							bigspot=0;
-							smallspot=0;
+							lowspot=0;
+							highspot=0;
 							for(k=0;k<factor&&i*factor+k<info.Length;k++)
 							{
 								try
 								{
-									// Despite the names, bigspot ends at the smallest value in the
-									// bucket and smallspot at the largest.
-									if(info[(i*factor+min+bigspot)*myGraph.Channels.Count+j]>info[(i*factor+min+k)*myGraph.Channels.Count+j])
+									// lowspot ends at the smallest value in the bucket and highspot at
+									// the largest.
+									if(info[(i*factor+min+lowspot)*myGraph.Channels.Count+j]>info[(i*factor+min+k)*myGraph.Channels.Count+j])
 									{
-										bigspot=k;
+										lowspot=k;
 									}
-									else if(info[(i*factor+min+smallspot)*myGraph.Channels.Count+j]<info[(i*factor+min+k)*myGraph.Channels.Count+j])
+									else if(info[(i*factor+min+highspot)*myGraph.Channels.Count+j]<info[(i*factor+min+k)*myGraph.Channels.Count+j])
 									{
-										smallspot=k;
+										highspot=k;
 									}
 								}
 								catch{}
 							}
 							// The pair is written in time order, so whichever extreme came first
 							// is plotted first and the trace keeps its true shape.
-							if(smallspot>bigspot)
+							if(highspot>lowspot)
 							{
 								try
 								{
-									data[i*2]=info[(i*factor+min+bigspot)*myGraph.Channels.Count+j];
-									data[i*2+1]=info[(i*factor+min+smallspot)*myGraph.Channels.Count+j];
+									data[i*2]=info[(i*factor+min+lowspot)*myGraph.Channels.Count+j];
+									data[i*2+1]=info[(i*factor+min+highspot)*myGraph.Channels.Count+j];
 								}
 								catch
 								{
@@ -135,8 +134,8 @@ namespace VScope
 							{
 								try
 								{
-									data[i*2+1]=info[(i*factor+min+bigspot)*myGraph.Channels.Count+j];
-									data[i*2]=info[(i*factor+min+smallspot)*myGraph.Channels.Count+j];
+									data[i*2+1]=info[(i*factor+min+lowspot)*myGraph.Channels.Count+j];
+									data[i*2]=info[(i*factor+min+highspot)*myGraph.Channels.Count+j];
 								}
 								catch
 								{
