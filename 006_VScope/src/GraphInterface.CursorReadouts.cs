@@ -204,7 +204,7 @@ namespace VScope
 					// buffer, from 0 to Length-1.
 					if (PForm.DisplayPreference.CursorMode != Scope.CursorModes.DualCursor || !PForm.DisplayPreference.ShowCursors)
 					{
-						otherSample = (otherSample = myGraph.Processing.Buffer.RawData.Length - 1);
+						otherSample = myGraph.Processing.Buffer.RawData.Length - 1;
 						cursorSample = 0;
 					}
 					// Duty cycle is the change in highs between the two samples divided by the
@@ -410,7 +410,7 @@ namespace VScope
 					// to Length-1.
 					if (PForm.DisplayPreference.CursorMode != Scope.CursorModes.DualCursor || !PForm.DisplayPreference.ShowCursors)
 					{
-						otherSample = (otherSample = myGraph.Processing.Buffer.RawData.Length - 1);
+						otherSample = myGraph.Processing.Buffer.RawData.Length - 1;
 						cursorSample = 0;
 					}
 					// Change in highs over the sample span, times 100. Math.Abs keeps the result
