@@ -16,18 +16,17 @@ namespace VScope {
 			if (toolBarButton11.Enabled)
 				return;
 			addingdata = true;
-			// tenths counts the new scans. end is one past the last, as the clamps to end - 1
-			// show.
-			long tenths = end - start;
+			// end is one past the last new scan, as the clamps to end - 1 show.
+			long newscans = end - start;
 			ChannelCollection channels = myGraph.Channels;
 			myGraph.Display.TimeBetweenUpdates = PForm.RawData.TimeBetweenUpdates;
 			if (myGraph.Axes.Y.Mode != YAxisModes.Logic) {
 				// A single new scan is plotted as is, with no bucketing.
-				if (tenths == 1) {
+				if (newscans == 1) {
 					try {
 						int j;
 						for(j = 0;j < channels.Count;j++) {
-							int ch = (int)myGraph.Channels.Item[j].ScanListIndex;
+							int ch = myGraph.Channels.Item[j].ScanListIndex;
 							if (PForm.RawData.dbk9) 
 								ch = ch - PForm.RawData.dbk9mod[ch];
 							// Scan-list position 0 and HWTrigSwitch swap places in the raw data,
@@ -61,13 +60,13 @@ namespace VScope {
 				int ndatapoints = 1;
 				int spacing = 2;
 				if (Type == ScopeModes.ScrollingUpdate) {
-					ndatapoints = (int)tenths / 2;
+					ndatapoints = (int)newscans / 2;
 					spacing = 2;
 					// With at most 50 buckets of at most two points each, one update adds no more
 					// than 100 points per channel. 400 new scans give spacing 8.
 					if (ndatapoints > 50) {
 						ndatapoints = 50;
-						spacing = (int)tenths / ndatapoints;
+						spacing = (int)newscans / ndatapoints;
 					}
 				} else {
 					// Sweep spacing is two sweep intervals of samples, and ndatapoints rounds up:
@@ -75,11 +74,11 @@ namespace VScope {
 					// below uses the plain ratio as an int, so SweepXInterval must be at least
 					// TimeBetweenUpdates.
 					spacing = (int)((2 * ((PlotChannelSweepInterval)WaveformGraph1.Channels[0]).SweepXInterval / PForm.pScope.RawData.TimeBetweenUpdates));
-					ndatapoints = ((int)tenths - 1) / spacing + 1;
+					ndatapoints = ((int)newscans - 1) / spacing + 1;
 				}
 				try {
 					for(int j = 0;j < channels.Count;j++) {
-						int ch = (int)myGraph.Channels.Item[j].ScanListIndex;
+						int ch = myGraph.Channels.Item[j].ScanListIndex;
 						if (PForm.RawData.dbk9) 
 							ch = ch - PForm.RawData.dbk9mod[ch];
 						if (ch == 0)
@@ -171,7 +170,7 @@ namespace VScope {
 				}
 			} else {
 				int i;
-				if (tenths == 1) {
+				if (newscans == 1) {
 					for(i = 0;i < TreeView1.Nodes[0].Nodes[0].Nodes.Count;i++) {
 						WaveformGraph1.Channels[i].AddXY(time+myGraph.Display.TimeBetweenUpdates,(int)(PForm.RawData.Data[start*PForm.pScope.Channels.Count+myGraph.Channels.Item[0].ScanListIndex]/Math.Pow(2,i))%2);
 					}
@@ -191,14 +190,14 @@ namespace VScope {
       
 				// assume the most data we could get in a redraw is how many data points we can see
 				//  i.e. we won't draw more data than there is space on the graph.
-				int ndatapoints = (int)tenths / 2;
+				int ndatapoints = (int)newscans / 2;
 				int spacing = 2;
 				if (ndatapoints > 100) {
 					ndatapoints = 100;
-					// Dividing tenths - 1 by 99 keeps the last block start, start + 99 * spacing,
-					// at or before end - 1. tenths = 1000 gives spacing 10 and a last start of
+					// Dividing newscans - 1 by 99 keeps the last block start, start + 99 * spacing,
+					// at or before end - 1. newscans = 1000 gives spacing 10 and a last start of
 					// start + 990.
-					spacing = ((int)tenths - 1) / (ndatapoints - 1);
+					spacing = ((int)newscans - 1) / (ndatapoints - 1);
 				}
 				double[] data = new double[ndatapoints * 2];
         
@@ -215,9 +214,9 @@ namespace VScope {
 						data[j*2+1] = (int)(PForm.RawData.Data[end1*PForm.pScope.Channels.Count+myGraph.Channels.Item[0].ScanListIndex] / Math.Pow(2,i))%2;
 					}
 					// Each block yields two values, one at its start and one halfway, so the X
-					// step is half a block times TimeBetweenUpdates. tenths / ndatapoints is
+					// step is half a block times TimeBetweenUpdates. newscans / ndatapoints is
 					// integer division: 1000 / 100 gives a step of 5 update intervals.
-					WaveformGraph1.Channels[i].AddDataArray(time + 0.5 * ((tenths/ndatapoints) * myGraph.Display.TimeBetweenUpdates), 0.5*(tenths/ndatapoints) * myGraph.Display.TimeBetweenUpdates, data);
+					WaveformGraph1.Channels[i].AddDataArray(time + 0.5 * ((newscans/ndatapoints) * myGraph.Display.TimeBetweenUpdates), 0.5*(newscans/ndatapoints) * myGraph.Display.TimeBetweenUpdates, data);
 				}
 			} // end logic part
 			// This scrolls the axis so the newest point sits at the right edge and the span is
@@ -606,7 +605,7 @@ namespace VScope {
       
 			float[] data;
 			double xinc = 2*fc.transformdata.Length / fc.ScanRate;
-			float xmul = (float)(2);
+			float xmul = 2;
             
 			long x = (long)(dxmin * fc.ScanRate);
 			long y = (long)(dxmax * fc.ScanRate);
@@ -675,7 +674,7 @@ namespace VScope {
 					data = new float[2 * ((y - x) / interval) + 4]; // to be safe
           
 					int firstxdatapoint = (int)(x / interval);
-					for(int i = (int)firstxdatapoint;i <= y / interval;i++) {
+					for(int i = firstxdatapoint;i <= y / interval;i++) {
               
 						int max = 0;
 						int min = 0;                                         
