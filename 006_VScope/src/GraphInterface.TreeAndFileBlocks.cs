@@ -46,10 +46,10 @@ namespace VScope
 
             // Remove old treeview and reset it
             TreeNode tempnode = TreeView1.SelectedNode;
-            TreeNode n1 = TreeView1.Nodes[0];
+            TreeNode root = TreeView1.Nodes[0];
             // A TreeNode can belong to only one tree, so the root is detached here before it is
             // added to the new view below.
-            TreeView1.Nodes.Remove(n1);
+            TreeView1.Nodes.Remove(root);
 
             PanelTree.Controls.Remove(TreeView1);
             TreeView1.Dispose();
@@ -75,7 +75,7 @@ namespace VScope
             myGraph.ChannelTree = TreeView1;
 
             // add all nodes back
-            TreeView1.Nodes.Add(n1);
+            TreeView1.Nodes.Add(root);
             TreeView1.SelectedNode = tempnode;
 
             TreeView1.ImageList = Iconlist.IconList;
@@ -145,8 +145,7 @@ namespace VScope
                 this.ApplyFunction(ref newdata, af.ScanListIndex);
                 af.transformdata = new float[newdata.Length];
 
-                int len = newdata.Length;
-                for (int i = 0; i < len; i++) af.transformdata[i] = (float)newdata[i];
+                for (int i = 0; i < newdata.Length; i++) af.transformdata[i] = (float)newdata[i];
 
                 // These are the same reset values that SetFileMaxScans and RefreshFile use.
                 af.xmin = -50;
