@@ -52,7 +52,7 @@ namespace VScope
 					// Plot-channel statistics are used when there is no raw buffer or when the
 					// node's selected image index is below 32. Otherwise the node goes on to the
 					// mode-specific branches.
-					if (myGraph.Processing.Buffer.RawData == null || TreeView1.SelectedNode.SelectedImageIndex < 32)
+					if (myGraph.Processing.Buffer.RawData == null || TreeView1.SelectedNode.SelectedImageIndex < (int)DCIconList.iidTrace1)
 					{
 						// File-channel nodes are the last FileChannels.Count children of the root,
 						// so this is true only for nodes before that block. With 6 nodes and 2
@@ -270,7 +270,7 @@ namespace VScope
 				PForm.StatusBar1.Panels[4].Text = "Value: " + Y.ToString(".000000");
 				if (myGraph.Axes.Y.Mode != Scope.YAxisModes.Logic)
 				{
-					if (myGraph.Processing.Buffer.RawData == null || TreeView1.SelectedNode.SelectedImageIndex < 32)
+					if (myGraph.Processing.Buffer.RawData == null || TreeView1.SelectedNode.SelectedImageIndex < (int)DCIconList.iidTrace1)
 					{
 						// True only for nodes before the trailing block of file-channel nodes. The
 						// return skips the mode-specific panels in every non-logic mode.

@@ -54,7 +54,7 @@ namespace VScope
 				{
 					if (PForm.ToolBarButton4.Enabled || myGraph.Display.Mode == Scope.DisplayModes.ContinuousDisplay)
 					{
-						if (myGraph.Processing.Buffer.RawData == null && myGraph.Display.Mode != Scope.DisplayModes.ContinuousDisplay || !object.ReferenceEquals(myTreeNode, TreeView1.Nodes[0]) && object.ReferenceEquals(myTreeNode.Parent, TreeView1.Nodes[0]) && (myTreeNode.Nodes.Count == 0 && myTreeNode.ImageIndex < 32 || myTreeNode.Nodes.Count > 0 && myTreeNode.Nodes[0].ImageIndex < 32))
+						if (myGraph.Processing.Buffer.RawData == null && myGraph.Display.Mode != Scope.DisplayModes.ContinuousDisplay || !object.ReferenceEquals(myTreeNode, TreeView1.Nodes[0]) && object.ReferenceEquals(myTreeNode.Parent, TreeView1.Nodes[0]) && (myTreeNode.Nodes.Count == 0 && myTreeNode.ImageIndex < (int)DCIconList.iidTrace1 || myTreeNode.Nodes.Count > 0 && myTreeNode.Nodes[0].ImageIndex < (int)DCIconList.iidTrace1))
 						{
 							// In Logic mode deleting any channel clears everything: plot channels,
 							// tree children, cursors, annotations, both counts and the raw data.
@@ -81,7 +81,7 @@ namespace VScope
 								{
 									// Only nodes with a selected image index of 32 or more are
 									// counted in myGraph.Channels.Count.
-									if (myTreeNode.SelectedImageIndex >= 32)
+									if (myTreeNode.SelectedImageIndex >= (int)DCIconList.iidTrace1)
 									{
 										myGraph.Channels.Count--;
 									}
@@ -181,8 +181,8 @@ namespace VScope
 											// This keeps the offset of 32 and steps back one slot.
 											// 35 becomes slot 2, the node gets 34, and the trace
 											// takes TraceColors[2].
-											int selectedImageIndex = TreeView1.Nodes[0].Nodes[n].SelectedImageIndex - 32 - 1;
-											TreeView1.Nodes[0].Nodes[n].SelectedImageIndex = 32 + selectedImageIndex;
+											int selectedImageIndex = TreeView1.Nodes[0].Nodes[n].SelectedImageIndex - (int)DCIconList.iidTrace1 - 1;
+											TreeView1.Nodes[0].Nodes[n].SelectedImageIndex = (int)DCIconList.iidTrace1 + selectedImageIndex;
 											TreeView1.Nodes[0].Nodes[n].ImageIndex = TreeView1.Nodes[0].Nodes[n].SelectedImageIndex;
 											// n == 15 is skipped so Item[n + 1] is never read past
 											// index 15.
@@ -234,7 +234,7 @@ namespace VScope
 								}
 								if (myTreeNode.Index < TreeView1.Nodes[0].Nodes.Count - myGraph.FileChannels.Count)
 								{
-									if (myTreeNode.SelectedImageIndex >= 32)
+									if (myTreeNode.SelectedImageIndex >= (int)DCIconList.iidTrace1)
 									{
 										myGraph.Channels.Count--;
 									}

@@ -172,7 +172,7 @@ namespace VScope
 					System.Windows.Forms.TreeNode bitNode = new System.Windows.Forms.TreeNode
 					{
 						Text = "Bit " + i,
-						ImageIndex = 16,
+						ImageIndex = (int)DCIconList.iidPort,
 						Tag = i
 					};
 					TreeView1.Nodes[0].Nodes[TreeView1.Nodes[0].Nodes.Count - 1].Nodes.Add(bitNode);
@@ -193,17 +193,17 @@ namespace VScope
 							ringSize = 0;
 						}
 						WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1].RingBufferCount = ringSize;
-						bitNode.SelectedImageIndex = 32 + i;
+						bitNode.SelectedImageIndex = (int)DCIconList.iidTrace1 + i;
 						bitNode.ImageIndex = bitNode.SelectedImageIndex;
 						WaveformGraph1.Channels[i].Color = PForm.DisplayPreference.TraceColors[i];
 					}
 					if (File)
 					{
-						bitNode.SelectedImageIndex = 32 + i;
+						bitNode.SelectedImageIndex = (int)DCIconList.iidTrace1 + i;
 					}
 					else
 					{
-						bitNode.SelectedImageIndex = 16;
+						bitNode.SelectedImageIndex = (int)DCIconList.iidPort;
 					}
 					bitNode.ImageIndex = bitNode.SelectedImageIndex;
 					((PlotChannelDigital)WaveformGraph1.Channels[WaveformGraph1.Channels.Count - 1]).Fill.Visible = false;
@@ -421,7 +421,7 @@ namespace VScope
 				myGraph.Channels.Item[liveCount].ScanListIndex = int.Parse(TreeView1.Nodes[0].Nodes[liveCount].Tag.ToString());
 				if (myGraph.Axes.Y.Mode != Scope.YAxisModes.Logic)
 				{
-					TreeView1.Nodes[0].Nodes[liveCount].ImageIndex = 32 + liveCount + myGraph.FileChannels.Count;
+					TreeView1.Nodes[0].Nodes[liveCount].ImageIndex = (int)DCIconList.iidTrace1 + liveCount + myGraph.FileChannels.Count;
 					TreeView1.Nodes[0].Nodes[liveCount].SelectedImageIndex = TreeView1.Nodes[0].Nodes[liveCount].ImageIndex;
 					WaveformGraph1.Channels[liveCount].Color = PForm.DisplayPreference.TraceColors[liveCount + myGraph.FileChannels.Count];
 					if (liveCount > 0 && PForm.ToolBarButton5.Enabled)
@@ -444,7 +444,7 @@ namespace VScope
 					slot += TreeView1.Nodes[0].Nodes.Count - (myGraph.FileChannels.Count + 1);
 					if (myGraph.Axes.Y.Mode != Scope.YAxisModes.Logic)
 					{
-						TreeView1.Nodes[0].Nodes[slot].ImageIndex = 32 + slot;
+						TreeView1.Nodes[0].Nodes[slot].ImageIndex = (int)DCIconList.iidTrace1 + slot;
 						TreeView1.Nodes[0].Nodes[slot].SelectedImageIndex = TreeView1.Nodes[0].Nodes[slot].ImageIndex;
 						WaveformGraph1.Channels[slot].Color = PForm.DisplayPreference.TraceColors[slot];
 					}
