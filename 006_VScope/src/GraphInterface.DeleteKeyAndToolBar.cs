@@ -8,7 +8,6 @@ using Microsoft.VisualBasic;
 using System.Diagnostics;
 using Iocomp.Instrumentation.Plotting;
 using Iocomp.Classes;
-using Scope;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace VScope

@@ -5,12 +5,9 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
-using NationalInstruments.Analysis.TimeFrequency;
-using NationalInstruments.Analysis.Math;
 using NationalInstruments.Analysis.SpectralMeasurements;
 using Iocomp.Instrumentation.Plotting;
 using Iocomp.Classes;
-using VTools;
 using VScope;
 using WeifenLuo.WinFormsUI.Docking;
 

@@ -4,7 +4,6 @@ namespace VScope {
 	using System.IO;
 	using System.Windows.Forms;
 	using static VScope.Scope;
-	using Iocomp.DSP;
 	using System.ComponentModel;
     using Iocomp.Classes;
   using System.Diagnostics;

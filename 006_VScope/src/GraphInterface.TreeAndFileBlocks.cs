@@ -2,13 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using IOLogik;
-
 using Iocomp.Instrumentation.Plotting;
-using Iocomp.Interactive.Plotting;
 using Iocomp.Classes;
-using Iocomp.Instrumentation.Panels;
-using Iocomp.Instrumentation.Controls;
 
 namespace VScope
 {
