@@ -123,8 +123,8 @@ namespace VScope
 		{
 			Scope.YAxisModes mode = myGraph.Axes.Y.Mode;
 			PForm.currentgraph = Graph;
-			// File channels are accepted only when Type is the zero mode.
-			if (File && Type != 0)
+			// File channels are accepted only in BlockUpdate mode, whose value FixedTrigger and Simple share.
+			if (File && Type != Scope.ScopeModes.BlockUpdate)
 			{
 				PForm.ErrorBox.Show("You cannot add File Channels to real time data graphs", false);
 				return false;
