@@ -14,7 +14,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 
-using NationalInstruments.Analysis.Spectral;
 using Microsoft.VisualBasic.Logging;
 
 using Scope=VScope.Scope;
@@ -1872,8 +1871,8 @@ namespace VScope
 				}
 				// Swatches go to the shared icon list in trace order: appended the first time,
 				// drawn again in place after that.
-				if (icons.IconList.Images.Count > 32 + ii)
-					icons.IconList.Images[32 + ii] = NewImage;
+				if (icons.IconList.Images.Count > (int)DCIconList.iidTrace1 + ii)
+					icons.IconList.Images[(int)DCIconList.iidTrace1 + ii] = NewImage;
 				else
 					icons.IconList.Images.Add(NewImage);
 			}

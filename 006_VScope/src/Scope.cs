@@ -7,17 +7,6 @@ using WeifenLuo.WinFormsUI.Docking;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
 
-// Namespaces that files import with a using directive and take nothing from.
-namespace Scope
-{
-}
-namespace IOLogik
-{
-}
-namespace VTools
-{
-}
-
 namespace VScope
 {
     /// <summary>

@@ -4,8 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using VScope;
 using Iocomp.Instrumentation;
-using Iocomp.Instrumentation.Controls;
-using Iocomp.Instrumentation.Panels;
 using Microsoft.VisualBasic;
 using Iocomp.Instrumentation.Plotting;
 using System.Windows.Forms;

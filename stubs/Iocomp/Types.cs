@@ -22,12 +22,6 @@ namespace Iocomp.Delegates
 	public delegate void PropertyChangeEventHandler(object sender, Iocomp.Classes.PropertyChangedEventArgs e);
 }
 
-// Namespaces that 006 imports but takes no type from.
-namespace Iocomp.DSP { internal class DspNamespace { } }
-namespace Iocomp.Interactive.Plotting { internal class InteractivePlottingNamespace { } }
-namespace Iocomp.Instrumentation.Controls { internal class InstrumentationControlsNamespace { } }
-namespace Iocomp.Instrumentation.Panels { internal class InstrumentationPanelsNamespace { } }
-
 namespace Iocomp.Classes
 {
 	public class PropertyChangedEventArgs : EventArgs

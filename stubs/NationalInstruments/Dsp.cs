@@ -1,5 +1,5 @@
 // A small working stand-in for the analysis library behind 006_VScope's processing displays, written
-// from its callers (GraphInterface.6.cs, GraphInterface.7.cs): transforms and time-domain windows.
+// from its callers (GraphInterface.ApplyFunction.cs, GraphInterface.FileFunction.cs): transforms and time-domain windows.
 // The FFT is MathNet.Numerics' (any length, unscaled forward); the windows are written here because
 // neither served package has these cosine sums in their periodic (DFT-even) form.
 using System.Numerics;

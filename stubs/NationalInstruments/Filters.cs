@@ -1,5 +1,5 @@
 // A small working stand-in for the analysis library behind 006_VScope's processing displays, written
-// from its callers (GraphInterface.6.cs, GraphInterface.7.cs): the IIR and FIR filters of the filter
+// from its callers (GraphInterface.ApplyFunction.cs, GraphInterface.FileFunction.cs): the IIR and FIR filters of the filter
 // display. NWaves designs them (analog prototypes with the bilinear transform, windowed sinc, Remez);
 // written here are the Bessel -3 dB scaling and the inverse Chebyshev poles (NWaves' own are wrong), the
 // Kaiser beta, FIR high pass and band stop as inverted low pass and band pass (NWaves' FirWinHp and

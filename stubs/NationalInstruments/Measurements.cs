@@ -1,5 +1,5 @@
 // A small working stand-in for the analysis library behind 006_VScope's processing displays, written
-// from its callers (GraphInterface.6.cs, GraphInterface.7.cs): the spectrum display's measurements.
+// from its callers (GraphInterface.ApplyFunction.cs, GraphInterface.FileFunction.cs): the spectrum display's measurements.
 // Spectra come from one MathNet.Numerics FFT (Transforms.Fft), mean and deviation from its Statistics.
 using System.Numerics;
 using System.Text;
